@@ -1,0 +1,36 @@
+using DG.Tweening;
+using UnityEngine;
+using FairyGUI;
+using GameLib.NotificationCenter;
+using Battle;
+
+/// <summary>
+/// Completes when a popup shows and the window second from the top is "BattleNode".
+/// </summary>
+public class BattleWaitingGameStep : NPCGuideStep
+{
+    #region Constructor
+
+    public BattleWaitingGameStep()
+    {
+        // Registered in the constructor, so every popup show is checked for the whole life of the
+        // object.
+        NotificationCenter.Default.Register("PopupWindowOnShowNotification", this, this.checkComplete);
+    }
+
+    #endregion
+
+    #region Private Methods
+
+    private void checkComplete(NotificationMessage msg)
+    {
+        // The second window is checked, not the top one.
+        var topWindow = SingletonData<PopupManager>.Instance.GetSecondWindow();
+        if (topWindow != null && topWindow.ResourceName == "BattleNode")
+        {
+            this.StepComplete();
+        }
+    }
+
+    #endregion
+}

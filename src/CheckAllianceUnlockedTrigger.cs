@@ -1,0 +1,48 @@
+using EducationUI;
+public class CheckAllianceUnlockedTrigger : GuideTrigger 
+{
+	private const string CheckAllianceUnlockedTriggerKey = "CheckAllianceUnlockedTrigger";
+	public CheckAllianceUnlockedTrigger()
+	{
+		// Three notifications lead to the same check. Each one must be removed in
+		// ClearNotification with the same key.
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+	}
+
+	private void OnHideEvent(GameLib.NotificationCenter.NotificationMessage msg)
+	{
+		CheckCanOperation();
+	}
+
+	protected override void ClearNotification()
+	{
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+	}
+
+	protected override void CheckTrigger()
+	{
+		// Reset first so that every early return leaves the trigger off.
+		base.Triggered = false;
+		if (EducationNode.educationNode == null)
+		{
+			return;
+		}
+		// Any popup on top blocks the trigger.
+		IPopupWindow topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
+		if (topWindow != null)
+		{
+			return;
+		}
+		// Both matesTab and alliance must be unlocked, and matesTab is checked first.
+		bool flag = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("matesTab", null);
+		if (!flag)
+		{
+			return;
+		}
+		base.Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("alliance", null);
+	}
+}

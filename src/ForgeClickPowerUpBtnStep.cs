@@ -1,0 +1,19 @@
+using FairyGUI;
+
+public class ForgeClickPowerUpBtnStep : NPCGuideStep
+{
+    public ForgeClickPowerUpBtnStep()
+    {
+
+    }
+
+    public override void StepProcess()
+    {
+        base.StepProcess();
+
+        ForgeWindow window = GetTopWindow() as ForgeWindow;
+        GObject touchNode = window.mainNode.guideTouchNode;
+        // Points at the node the forge window exposes for guide touches.
+        SetGestures(touchNode, touchNode);
+    }
+}

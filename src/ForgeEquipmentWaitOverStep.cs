@@ -1,0 +1,10 @@
+/// <summary>
+/// Adds nothing to NPCGuideStep. The inherited step flow runs unchanged.
+/// </summary>
+public class ForgeEquipmentWaitOverStep : NPCGuideStep
+{
+    public ForgeEquipmentWaitOverStep()
+    {
+
+    }
+}

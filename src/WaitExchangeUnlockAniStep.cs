@@ -1,0 +1,12 @@
+using FairyGUI;
+using DG.Tweening;
+using EducationUI;
+/// <summary>
+/// Has no overrides. All of its behaviour comes from NPCGuideStep.
+/// </summary>
+public class WaitExchangeUnlockAniStep : NPCGuideStep 
+{
+	public WaitExchangeUnlockAniStep()
+	{
+	}
+}
