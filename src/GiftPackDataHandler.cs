@@ -162,7 +162,7 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
         _giftPackDatas.Clear();
 
         var config = DictionaryConvert.dictionaryValue<string, object>(_config, "config");
-        var serverUserData = DictionaryConvert.dictionaryValue<string, object>(_userData, "main");
+        var serverUserData = DictionaryConvert.dictionaryValue<string, object>(_userData, "main", new Dictionary<string, object>());
 
         foreach (var data in config)
         {

@@ -2,16 +2,10 @@ using System;
 using Google.Protobuf.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using GameLib.Notification;
 using GameLib.NotificationCenter;
 using FairyGUI;
-using Stage;
-using PVEUI;
-using BackpackUI;
 using EducationUI;
-using SetDecorationUI;
 using CommonUI;
-using Battle;
 using GuideUI;
 
 /// <summary>
@@ -285,11 +279,9 @@ public class NPCGuideStep : GuideStep
         {
             GlobalController.Instance.GuideLayer.ReloadNPCDialogText(text, location);
 
-            // With no typing effect, the next ShowText update finishes the line at once.
-            if (_typingEffect != null)
-            {
-                _typingEffect = null;
-            }
+            // The line types out while the status is ShowText; a tap shows it whole.
+            _typingEffect = new TypingEffect(GlobalController.Instance.GuideLayer.GetNpcDialogNode().dialogText);
+            _typingEffect.Start();
         }
     }
     void CreateShowNpcDialog()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Google.Protobuf.Collections;
 using UnityEngine;
 using GameHTTP;
-using GameLib.Alg;
 using GameLib.NotificationCenter;
 using Google.Protobuf;
 using GameLib;

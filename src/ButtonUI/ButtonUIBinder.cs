@@ -1,0 +1,12 @@
+using FairyGUI;
+
+namespace ButtonUI
+{
+	public class ButtonUIBinder
+	{
+		public static void BindAll()
+		{
+			UIObjectFactory.SetPackageItemExtension(OrangeButton14.URL, typeof(OrangeButton14));
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public static class CommonDefine
+{
+	public const string LoadingSFX = "Sound/loading";
+}

@@ -1,0 +1,5 @@
+public enum SceneName
+{
+	LoadingScene,
+	MainScene,
+}

@@ -1,0 +1,6 @@
+public enum InviteFriendsItemRewardStatus
+{
+	CanNotGet,
+	CanGet,
+	Got,
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// A count of one keyed object (an ore, points, an item).
+/// </summary>
+public class ObjectData
+{
+	public string key;
+	public long count;
+
+	public ObjectData(string key, long count)
+	{
+		this.key = key;
+		this.count = count;
+	}
+}

@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using GameLib.NotificationCenter;
+
+/// <summary>
+/// Counts of the player's objects by key. Resource keys are counted by ResourceDataHandler; every
+/// other key here, from the table "object" ({"main": {key: count}}) and from what the game caches
+/// locally (order points).
+/// </summary>
+public class ObjectDataHandler : DataHandler<ObjectDataHandler>
+{
+	readonly Dictionary<string, ObjectData> _objectDatas = new Dictionary<string, ObjectData>();
+
+	protected override void OnInit()
+	{
+		_tableName = "object";
+	}
+
+	public override void CleanCacheData()
+	{
+		_objectDatas.Clear();
+	}
+
+	protected override void OnLoadUserData()
+	{
+		var mainData = _userData.dictionaryValue("main", null);
+		if (mainData == null)
+		{
+			return;
+		}
+		foreach (var pair in mainData)
+		{
+			long count;
+			if (ObjectConvert.TryGetLong(pair.Value, out count))
+			{
+				GetCacheData(pair.Key).count = count;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Merges the changed counts of a server answer.
+	/// </summary>
+	public override void SetCacheData(object userData)
+	{
+		var changed = ObjectConvert.toDictionary(userData).dictionaryValue("main", null);
+		if (changed.isEmpty())
+		{
+			return;
+		}
+		var mainData = _userData.dictionaryValue("main", null);
+		if (mainData == null)
+		{
+			mainData = new Dictionary<string, object>();
+			_userData["main"] = mainData;
+		}
+		foreach (var pair in changed)
+		{
+			long count;
+			if (ObjectConvert.TryGetLong(pair.Value, out count))
+			{
+				GetCacheData(pair.Key).count = count;
+				mainData[pair.Key] = count;
+			}
+		}
+		SaveUserData();
+		NotificationCenter.Default.Post("ObjectDataReload", this, null);
+	}
+
+	/// <summary>
+	/// The cached count of the key; a key not seen yet starts at 0.
+	/// </summary>
+	public ObjectData GetCacheData(string key)
+	{
+		ObjectData data;
+		if (!_objectDatas.TryGetValue(key, out data))
+		{
+			data = new ObjectData(key, 0);
+			_objectDatas[key] = data;
+		}
+		return data;
+	}
+
+	public void CleanDataByKey(string key)
+	{
+		_objectDatas.Remove(key);
+	}
+
+	public long GetCount(string key)
+	{
+		ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheDataByKey(key);
+		if (resourceData != null)
+		{
+			return resourceData.Count;
+		}
+		return GetCacheData(key).count;
+	}
+
+	public ServerErrorCode CheckEnough(ObjectKeyCount objectKeyCount)
+	{
+		if (objectKeyCount == null || GetCount(objectKeyCount.Key) >= objectKeyCount.Count)
+		{
+			return ServerErrorCode.NO_ERROR;
+		}
+		return ServerErrorCode.OBJECT_NOT_ENOUGH;
+	}
+
+	/// <summary>
+	/// NO_ERROR when every count is covered, else the code of the first that is not.
+	/// </summary>
+	public ServerErrorCode CheckEnough(IEnumerable<ObjectKeyCount> objectKeyCounts)
+	{
+		foreach (var objectKeyCount in objectKeyCounts)
+		{
+			ServerErrorCode errorCode = CheckEnough(objectKeyCount);
+			if (errorCode != ServerErrorCode.NO_ERROR)
+			{
+				return errorCode;
+			}
+		}
+		return ServerErrorCode.NO_ERROR;
+	}
+}

@@ -1,0 +1,8 @@
+public partial class ObjectKeyCount
+{
+	public ObjectKeyCount(string key, long count)
+	{
+		Key = key;
+		Count = count;
+	}
+}

@@ -1,0 +1,64 @@
+using DG.Tweening;
+using FairyGUI;
+
+namespace EducationUI
+{
+	/// <summary>
+	/// The mines page: the list of mine cells (MantoCellNode, each with its mine's id as data).
+	/// </summary>
+	public class MantoNode : GComponent
+	{
+		public GList list;
+		public const string URL = "ui://i5c3g3lsgwnt6";
+
+		const float ScrollTime = 0.3f;
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			list = (GList)GetChildAt(0);
+		}
+
+		public MantoCellNode GetMantoCellNode(int mantoId)
+		{
+			for (int i = 0; i < list.numChildren; i++)
+			{
+				var cell = list.GetChildAt(i) as MantoCellNode;
+				if (cell != null && cell.data is int && (int)cell.data == mantoId)
+				{
+					return cell;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Scrolls the list so that the mine's cell is in its middle and returns the new scroll
+		/// position (0 when the mine has no cell). The callback runs when the scroll has ended.
+		/// </summary>
+		public float ScrollToCentre(int mantoId, TweenCallback callback)
+		{
+			float posY = 0;
+			var cell = GetMantoCellNode(mantoId);
+			if (cell != null)
+			{
+				list.scrollPane.SetPosY(cell.y + cell.height / 2 - list.scrollPane.viewHeight / 2, true);
+				posY = list.scrollPane.posY;
+			}
+			if (callback != null)
+			{
+				Timers.inst.Add(ScrollTime, 1, param => callback());
+			}
+			return posY;
+		}
+
+		/// <summary>
+		/// Renders the mine cells again.
+		/// </summary>
+		public void ReloadTestUI()
+		{
+			list.RefreshVirtualList();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using FairyGUI;
+
+namespace EducationUI
+{
+	public class MantoRewardBtn : GButton
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameHTTP
+{
+	public enum ActivityIndicatorType
+	{
+		None,
+		Always,
+	}
+}

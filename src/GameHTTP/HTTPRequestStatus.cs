@@ -1,0 +1,9 @@
+namespace GameHTTP
+{
+	public enum HTTPRequestStatus
+	{
+		None,
+		Requesting,
+		Complete,
+	}
+}

@@ -1,0 +1,8 @@
+namespace GameHTTP
+{
+	public enum ProtocolType
+	{
+		HTTP,
+		WebSocket,
+	}
+}

@@ -1,0 +1,4 @@
+namespace GameLib.NotificationCenter
+{
+	public delegate void NotificationDelegate(NotificationMessage message);
+}

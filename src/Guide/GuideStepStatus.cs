@@ -1,0 +1,8 @@
+public enum GuideStepStatus
+{
+	None,
+	Start,
+	Prepare,
+	Process,
+	Complete,
+}

@@ -1,0 +1,7 @@
+public enum NPCGuideStepMantoGesturesType
+{
+	None,
+	Manto,
+	Foreman,
+	TNT,
+}

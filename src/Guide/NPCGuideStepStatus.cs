@@ -1,0 +1,11 @@
+public enum NPCGuideStepStatus
+{
+	None,
+	ShowInPrepare,
+	ShowIn,
+	ShowTextPrepare,
+	ShowText,
+	ShowTextEnd,
+	ShowOutPrepare,
+	ShowOut,
+}

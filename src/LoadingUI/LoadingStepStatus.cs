@@ -1,0 +1,9 @@
+namespace LoadingUI
+{
+    public enum LoadingStepStatus
+    {
+        LoadingStepBegin,
+        LoadingStepWaiting,
+        LoadingStepComplete,
+    }
+}

@@ -1,0 +1,5 @@
+public enum NTPMangerStep
+{
+	StepNone,
+	StepCheckTime,
+}

@@ -1,0 +1,5 @@
+// Stand-in for DOTween: the callback type of its tweens.
+namespace DG.Tweening
+{
+    public delegate void TweenCallback();
+}

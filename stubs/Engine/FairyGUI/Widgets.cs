@@ -1,0 +1,261 @@
+// Stand-in for FairyGUI's widgets: buttons, labels, text, inputs, loaders, bars, groups, graphs,
+// images and lists.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FairyGUI
+{
+    public enum ButtonMode
+    {
+        Common,
+        Check,
+        Radio,
+    }
+
+    public class GButton : GComponent
+    {
+        string _title = string.Empty;
+        bool _selected;
+
+        public GButton()
+        {
+            opaque = true;
+            onChanged = new EventListener(this, "onChanged");
+            onClick.Add(OnClickSelf);
+        }
+
+        public ButtonMode mode;
+        public Controller relatedController;
+        public string relatedPage;
+        public bool changeStateOnClick = true;
+        public EventListener onChanged { get; private set; }
+
+        public string title
+        {
+            get { return _title; }
+            set
+            {
+                _title = value ?? string.Empty;
+                var child = GetChild("title");
+                if (child != null)
+                {
+                    child.text = _title;
+                }
+            }
+        }
+
+        public override string text
+        {
+            get { return title; }
+            set { title = value; }
+        }
+
+        public bool selected
+        {
+            get { return _selected; }
+            set { _selected = value; }
+        }
+
+        void OnClickSelf()
+        {
+            if (changeStateOnClick && mode == ButtonMode.Check)
+            {
+                selected = !selected;
+                onChanged.Call();
+            }
+            else if (changeStateOnClick && mode == ButtonMode.Radio && !selected)
+            {
+                selected = true;
+                onChanged.Call();
+            }
+            if (relatedController != null)
+            {
+                relatedController.selectedPage = relatedPage;
+            }
+        }
+
+        internal override void Setup(Utils.XML xml)
+        {
+            base.Setup(xml);
+            var titleText = xml.GetAttribute("title", null);
+            if (titleText != null)
+            {
+                title = titleText;
+            }
+            var buttonMode = xml.GetAttribute("mode", null);
+            if (buttonMode != null)
+            {
+                mode = (ButtonMode)System.Enum.Parse(typeof(ButtonMode), buttonMode);
+            }
+        }
+
+        public override string Describe()
+        {
+            return base.Describe() + (mode != ButtonMode.Common && selected ? " (selected)" : "");
+        }
+    }
+
+    public class GLabel : GComponent
+    {
+        string _title = string.Empty;
+
+        public string title
+        {
+            get { return _title; }
+            set
+            {
+                _title = value ?? string.Empty;
+                var child = GetChild("title");
+                if (child != null)
+                {
+                    child.text = _title;
+                }
+            }
+        }
+
+        public override string text
+        {
+            get { return title; }
+            set { title = value; }
+        }
+
+        public Color titleColor;
+
+        internal override void Setup(Utils.XML xml)
+        {
+            base.Setup(xml);
+            var titleText = xml.GetAttribute("title", null);
+            if (titleText != null)
+            {
+                title = titleText;
+            }
+        }
+    }
+
+    public class GTextField : GObject
+    {
+        public Color color;
+        public bool UBBEnabled;
+        public TextFormat textFormat = new TextFormat();
+
+        public float textWidth
+        {
+            get { return text.Length * 20; }
+        }
+
+        public float textHeight
+        {
+            get { return text.Split('\n').Length * 30; }
+        }
+    }
+
+    public class GRichTextField : GTextField
+    {
+    }
+
+    public class GTextInput : GTextField
+    {
+        public GTextInput()
+        {
+            onChanged = new EventListener(this, "onChanged");
+            onFocusOut = new EventListener(this, "onFocusOut");
+            inputTextField = new InputTextField(this);
+        }
+
+        public InputTextField inputTextField { get; private set; }
+
+        public string promptText;
+        public int maxLength;
+        public bool editable = true;
+        public EventListener onChanged { get; private set; }
+        public EventListener onFocusOut { get; private set; }
+
+        /// <summary>What typing does: the text changes, then the input loses focus.</summary>
+        public void Type(string value)
+        {
+            text = maxLength > 0 && value.Length > maxLength ? value.Substring(0, maxLength) : value;
+            onChanged.Call();
+            onFocusOut.Call();
+        }
+
+        public override string Describe()
+        {
+            return base.Describe() + (string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(promptText) ? " (prompt \"" + promptText + "\")" : "");
+        }
+    }
+
+    public class TextFormat
+    {
+        public int size;
+    }
+
+    /// <summary>The display object of an input: its text is the input's.</summary>
+    public class InputTextField
+    {
+        readonly GTextInput _owner;
+
+        public InputTextField(GTextInput owner)
+        {
+            _owner = owner;
+        }
+
+        public string text
+        {
+            get { return _owner.text; }
+            set { _owner.text = value; }
+        }
+    }
+
+    public class NTexture
+    {
+        public NTexture(Texture texture)
+        {
+            nativeTexture = texture;
+        }
+
+        public Texture nativeTexture { get; private set; }
+    }
+
+    public class GLoader : GObject
+    {
+        public NTexture texture;
+        public Color color;
+
+        public string url
+        {
+            get { return icon; }
+            set { icon = value; }
+        }
+
+        public override string Describe()
+        {
+            return base.Describe() + (string.IsNullOrEmpty(url) ? "" : " <" + url + ">") + (texture != null ? " <texture>" : "");
+        }
+    }
+
+    public class GProgressBar : GComponent
+    {
+        public double min;
+        public double max = 100;
+        public double value;
+
+        public override string Describe()
+        {
+            return base.Describe() + string.Format(" {0:0}/{1:0}", value, max);
+        }
+    }
+
+    public class GGroup : GObject
+    {
+    }
+
+    public class GGraph : GObject
+    {
+        public Color color;
+    }
+
+    public class GImage : GObject
+    {
+        public Color color;
+    }
+}

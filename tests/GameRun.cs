@@ -1,0 +1,121 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
+
+/// <summary>
+/// One run of the game as a player would have it: the server stand-in in this process, the game in
+/// the player stand-in (a child process, so each run starts fresh), fed a script of commands.
+/// </summary>
+public sealed class GameRun : IDisposable
+{
+    static readonly Dictionary<string, string> PlayerCopies = new Dictionary<string, string>();
+
+    readonly Microsoft.AspNetCore.Builder.WebApplication _server;
+    readonly string _playerFolder;
+
+    public int Port { get; }
+    public string DataFolder { get; }
+
+    /// <summary>
+    /// settings: values put over src/Resources/settings.json; seed: the server's seed file content.
+    /// </summary>
+    public GameRun(JsonObject settings = null, JsonObject seed = null, string cdnFolder = null)
+    {
+        Port = FreePort();
+        DataFolder = Directory.CreateTempSubdirectory("player").FullName;
+        string seedFile = null;
+        if (seed != null)
+        {
+            seedFile = Path.Combine(DataFolder, "..", Path.GetFileName(DataFolder) + "-seed.json");
+            File.WriteAllText(seedFile, seed.ToJsonString());
+        }
+        _server = GameServer.Server.Start(Port, seedFile, cdnFolder);
+        settings ??= new JsonObject();
+        settings["GetServerUrl"] = "http://127.0.0.1:" + Port + "/";
+        _playerFolder = PlayerCopy(settings);
+    }
+
+    /// <summary>
+    /// The player's files with their own settings.json.
+    /// </summary>
+    static string PlayerCopy(JsonObject settings)
+    {
+        lock (PlayerCopies)
+        {
+            var key = settings.ToJsonString();
+            if (!PlayerCopies.TryGetValue(key, out var folder))
+            {
+                folder = Directory.CreateTempSubdirectory("program").FullName;
+                foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
+                {
+                    var target = Path.Combine(folder, Path.GetRelativePath(AppContext.BaseDirectory, file));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target);
+                }
+                PlayerCopies[key] = folder;
+            }
+            var settingsFile = Path.Combine(folder, "Resources", "settings.json");
+            var values = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "settings.json"))).AsObject();
+            foreach (var pair in settings)
+            {
+                values[pair.Key] = pair.Value?.DeepClone();
+            }
+            File.WriteAllText(settingsFile, values.ToJsonString());
+            return folder;
+        }
+    }
+
+    static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>
+    /// Starts the game, types the commands, quits, and gives back all it printed.
+    /// </summary>
+    public string Play(params string[] commands)
+    {
+        var info = new ProcessStartInfo("dotnet", new[] { Path.Combine(_playerFolder, "UnityPlayer.dll"), "--data", DataFolder })
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+            WorkingDirectory = _playerFolder,
+        };
+        using var process = Process.Start(info);
+        var output = process.StandardOutput.ReadToEndAsync();
+        var errors = process.StandardError.ReadToEndAsync();
+        foreach (var command in commands)
+        {
+            process.StandardInput.WriteLine(command);
+        }
+        process.StandardInput.WriteLine("quit");
+        process.StandardInput.Close();
+        if (!process.WaitForExit(120000))
+        {
+            process.Kill();
+        }
+        return output.Result + errors.Result;
+    }
+
+    /// <summary>
+    /// What the server holds for the player, read as a login over HTTP.
+    /// </summary>
+    public JsonObject Login(long userId)
+    {
+        using var client = new HttpClient();
+        var body = new StringContent("{\"params\":{\"userId\":" + userId + "}}");
+        var text = client.PostAsync("http://127.0.0.1:" + Port + "/User/login", body).Result.Content.ReadAsStringAsync().Result;
+        return JsonNode.Parse(text)["data"].AsObject();
+    }
+
+    public void Dispose()
+    {
+        _server.StopAsync().Wait();
+    }
+}
