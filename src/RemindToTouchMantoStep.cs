@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using EducationUI;
-using ExpandSystem;
 using FairyGUI;
 using GameLib.NotificationCenter;
 

@@ -1,6 +1,4 @@
-using DigDig;
 using EducationUI;
-using Logic;
 using UnityEngine;
 
 public class TouchMantoAddForemanStep : NPCDialogueStep

@@ -28,6 +28,10 @@ public class PopupManager : SingletonData<PopupManager>
 		NotificationCenter.Default.Post("PopupWindowWillHideNotification", this, window);
 		window.Hide();
 		NotificationCenter.Default.Post("PopupWindowOnHideNotification", this, window);
+		if (_windows.Count == 0)
+		{
+			NotificationCenter.Default.Post(GuideNotification.BackHomeGuideCheckNotification, this, null);
+		}
 		TriggerAniOption();
 	}
 

@@ -59,6 +59,11 @@ public static class Common
 		PlayerPrefs.SetInt(key, value ? 1 : 0);
 	}
 
+	public static void ChangeGraphicsLayer(FairyGUI.DisplayObject displayObject, string layerName)
+	{
+		displayObject.sortingLayerName = layerName;
+	}
+
 	/// <summary>
 	/// The player's language, "en" until one is chosen.
 	/// </summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The player's foremen (table "foreman"), each working in a mine or free (mantoId 0).
@@ -31,5 +32,69 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 	public ForemanData GetForemanByMantoId(int mantoId)
 	{
 		return _foremans.Find(f => f.mantoId == mantoId);
+	}
+
+	/// <summary>
+	/// The foremen that work in no mine.
+	/// </summary>
+	public List<ForemanData> GetFreeForemans()
+	{
+		return GetForemanList(f => f.mantoId == 0);
+	}
+
+	public List<ForemanData> GetForemanList(System.Predicate<ForemanData> match)
+	{
+		return _foremans.FindAll(match);
+	}
+
+	/// <summary>
+	/// Sends the foreman to work in the mine; a foreman who worked there before becomes free.
+	/// </summary>
+	public void AssignForeman(int foremanId, int mantoId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman == null)
+		{
+			return;
+		}
+		var before = GetForemanByMantoId(mantoId);
+		if (before != null)
+		{
+			before.mantoId = 0;
+		}
+		foreman.mantoId = mantoId;
+		SaveForemans();
+	}
+
+	/// <summary>
+	/// A new foreman of the first grade joins, free.
+	/// </summary>
+	public ForemanData HireForeman()
+	{
+		var foreman = new ForemanData();
+		foreman.ReloadData(new Dictionary<string, object> { { "id", _foremans.Count == 0 ? 1 : _foremans.Max(f => f.id) + 1 } });
+		_foremans.Add(foreman);
+		SaveForemans();
+		return foreman;
+	}
+
+	public void ImproveForeman(int foremanId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman != null)
+		{
+			foreman.level++;
+			SaveForemans();
+		}
+	}
+
+	void SaveForemans()
+	{
+		var main = new Dictionary<string, object>();
+		foreach (var data in _foremans)
+		{
+			main[data.id.ToString()] = data.ToDictionary();
+		}
+		SetUserData("main", main, true);
 	}
 }

@@ -4,10 +4,22 @@ public class MantoData
 {
 	public int id;
 	public MantoStatus Status;
+	public int unlockCostId;
+	public int unlockLevel;
+
+	/// <summary>
+	/// The player's level has reached the mine's unlock level.
+	/// </summary>
+	public bool canUnlockByUserLevel
+	{
+		get { return DataHandler<UserDataHandler>.Instance.GameUserData.userLevel >= unlockLevel; }
+	}
 
 	public void ReloadData(Dictionary<string, object> data)
 	{
 		id = data.intValue("id", id);
 		Status = (MantoStatus)data.intValue("status", (int)Status);
+		unlockCostId = data.intValue("unlockCostId", unlockCostId);
+		unlockLevel = data.intValue("unlockLevel", unlockLevel);
 	}
 }

@@ -62,4 +62,100 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 			return result;
 		}
 	}
+
+	/// <summary>
+	/// The next mine to open: the locked one of lowest id, or null.
+	/// </summary>
+	public MantoData GetLockedMantoData()
+	{
+		return FindFirst(MantoStatus.Locked);
+	}
+
+	/// <summary>
+	/// A mine paid for whose TNT has not been set off yet, or null.
+	/// </summary>
+	public MantoData GetUnlockedMantoData()
+	{
+		return FindFirst(MantoStatus.Unlocked);
+	}
+
+	/// <summary>
+	/// The working mine of lowest id without a foreman, or null.
+	/// </summary>
+	public MantoData getFreeManto()
+	{
+		return ActivatedMantoDatas.Find(m => DataHandler<ForemanDataHandler>.Instance.GetForemanByMantoId(m.id) == null);
+	}
+
+	MantoData FindFirst(MantoStatus status)
+	{
+		MantoData result = null;
+		foreach (var data in _mantoDatas.Values)
+		{
+			if (data.Status == status && (result == null || data.id < result.id))
+			{
+				result = data;
+			}
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Pays the first cost of a locked mine that the player's level allows; the mine is then
+	/// unlocked and waits for its TNT.
+	/// </summary>
+	public ServerErrorCode UnlockManto(int mantoId)
+	{
+		var data = GetCacheData(mantoId);
+		if (data == null || data.Status != MantoStatus.Locked || !data.canUnlockByUserLevel)
+		{
+			return ServerErrorCode.OBJECT_NOT_ENOUGH;
+		}
+		var cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(data.unlockCostId);
+		var code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
+		if (code != ServerErrorCode.NO_ERROR)
+		{
+			return code;
+		}
+		if (cost != null && cost.Count > 0)
+		{
+			var resource = DataHandler<ResourceDataHandler>.Instance.GetCacheDataByKey(cost.Key);
+			if (resource != null)
+			{
+				var main = new Dictionary<string, object> { { resource.Id.ToString(), resource.Count - cost.Count } };
+				DataHandler<ResourceDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", main } });
+			}
+			else
+			{
+				var main = new Dictionary<string, object> { { cost.Key, ConfigHandler<ObjectDataHandler>.Instance.GetCount(cost.Key) - cost.Count } };
+				DataHandler<ObjectDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", main } });
+			}
+		}
+		SaveStatus(data, MantoStatus.Unlocked);
+		return ServerErrorCode.NO_ERROR;
+	}
+
+	/// <summary>
+	/// The TNT of an unlocked mine goes off: the mine starts working.
+	/// </summary>
+	public void ActivateManto(int mantoId)
+	{
+		var data = GetCacheData(mantoId);
+		if (data != null && data.Status == MantoStatus.Unlocked)
+		{
+			SaveStatus(data, MantoStatus.Activate);
+		}
+	}
+
+	void SaveStatus(MantoData data, MantoStatus status)
+	{
+		data.Status = status;
+		var main = _userData.dictionaryValue("main", null);
+		if (main == null)
+		{
+			main = new Dictionary<string, object>();
+		}
+		main[data.id.ToString()] = new Dictionary<string, object> { { "id", data.id }, { "status", (int)status } };
+		SetUserData("main", main, true);
+	}
 }

@@ -95,6 +95,22 @@ public class ObjectDataHandler : DataHandler<ObjectDataHandler>
 		return GetCacheData(key).count;
 	}
 
+	/// <summary>
+	/// Changes the count of a key (a resource's or an object's) by delta and saves its table.
+	/// </summary>
+	public void AddCount(string key, long delta)
+	{
+		ResourceData resource = DataHandler<ResourceDataHandler>.Instance.GetCacheDataByKey(key);
+		if (resource != null)
+		{
+			var resourceMain = new Dictionary<string, object> { { resource.Id.ToString(), resource.Count + delta } };
+			DataHandler<ResourceDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", resourceMain } });
+			return;
+		}
+		var main = new Dictionary<string, object> { { key, GetCount(key) + delta } };
+		SetCacheData(new Dictionary<string, object> { { "main", main } });
+	}
+
 	public ServerErrorCode CheckEnough(ObjectKeyCount objectKeyCount)
 	{
 		if (objectKeyCount == null || GetCount(objectKeyCount.Key) >= objectKeyCount.Count)

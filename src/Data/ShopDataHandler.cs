@@ -24,6 +24,14 @@ public class ShopDataHandler : ConfigHandler<ShopDataHandler>
 		}
 	}
 
+	/// <summary>
+	/// The goods of a shop of the game ("westShop", "decoration"): id to config.
+	/// </summary>
+	public Dictionary<string, object> GetShopConfig(string shop)
+	{
+		return _config.dictionaryValue(shop, new Dictionary<string, object>());
+	}
+
 	public ShopProductConfig GetConfigData(int productId)
 	{
 		return _productConfigs.objectValue(productId, null);

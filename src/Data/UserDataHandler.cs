@@ -54,9 +54,9 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 
 	public void Login(long userId)
 	{
+		GameUserData.userId = userId;
 		var request = WebSocketRequest.CreateRequest(WebSocketModuleUser, "login", LoginHandler);
 		request.PopupType = ErrorPopupType.None;
-		request.SetParams("userId", userId);
 		request.RequestStart();
 	}
 

@@ -32,9 +32,14 @@ namespace EducationUI
 		public EduTabButton weaponTabBtn;
 		public EduTabButton matesTabBtn;
 		public EmailButton emailButton;
+		public GGraph guideMask;
+		public DailyRewardBtn dailyRewardBtn;
+		public EntryComboBox entryComboxBox;
+		public string unlockTabType;
 		public const string URL = "ui://i5c3g3lsgwnt0";
 
 		const float NpcDialogTime = 0.3f;
+		const float UnlockTabTime = 1f;
 		int _npcDialogPlay;
 
 		public static EducationNode CreateInstance()
@@ -60,6 +65,9 @@ namespace EducationUI
 			weaponTabBtn = (EduTabButton)GetChildAt(10);
 			matesTabBtn = (EduTabButton)GetChildAt(11);
 			emailButton = (EmailButton)GetChildAt(12);
+			guideMask = (GGraph)GetChildAt(13);
+			dailyRewardBtn = (DailyRewardBtn)GetChildAt(14);
+			entryComboxBox = (EntryComboBox)GetChildAt(15);
 
 			educationNode = this;
 
@@ -69,6 +77,13 @@ namespace EducationUI
 			SetupTab(weaponTabBtn, PAGE_WEAPON);
 			SetupTab(matesTabBtn, PAGE_MATES);
 			RefreshTabs();
+
+			// The daily bonus shows once its system is open; its guide checks on the next frame.
+			dailyRewardBtn.visible = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("dailyReward");
+			if (dailyRewardBtn.visible)
+			{
+				NotificationCenter.Default.Post(GuideNotification.GuideDailyBonusExceptionNotification, this, null, false);
+			}
 
 			// The player is back on the main screen; posted on the next frame, when it is on the stage.
 			NotificationCenter.Default.Post(GuideNotification.BackHomeGuideCheckNotification, this, null, false);
@@ -81,6 +96,38 @@ namespace EducationUI
 				educationNode = null;
 			}
 			base.Dispose();
+		}
+
+		/// <summary>
+		/// The list of the page in view (mines or trade), or null.
+		/// </summary>
+		public GList currentList
+		{
+			get
+			{
+				if (page.selectedPage == PAGE_MANTO)
+				{
+					return mantoNode.list;
+				}
+				return page.selectedPage == PAGE_TRADE ? tradeNode.list : null;
+			}
+		}
+
+		/// <summary>
+		/// Lets the guides check whether a mine waits for a foreman.
+		/// </summary>
+		public void CheckHasToRemainAddForeman()
+		{
+			NotificationCenter.Default.Post(GuideNotification.GuideStepInRemindToSetForemanNotification, this, null);
+			NotificationCenter.Default.Post(GuideNotification.RemindToSetForemanTriggerNotification, this, null);
+		}
+
+		/// <summary>
+		/// Lets the guides check whether a foreman can be upgraded.
+		/// </summary>
+		public void CheckHasToRemainUpgradeForeman()
+		{
+			NotificationCenter.Default.Post(GuideNotification.GuideStepInRemindToUpgradeForemanNotification, this, null);
 		}
 
 		/// <summary>
@@ -149,7 +196,45 @@ namespace EducationUI
 			if (tabPage == PAGE_MANTO)
 			{
 				NotificationCenter.Default.Post(GuideNotification.GuideStepInTouchMantoTabNotification, this, null);
+				CheckHasToRemainAddForeman();
+				CheckHasToRemainUpgradeForeman();
 			}
+		}
+
+		/// <summary>
+		/// Shows the tab of unlockTabType ("tradeTab", ...) opening; when its animation ends, posts
+		/// GuideStepUnlockTabEndNotification and EducationTabUnlcokAnimationEndNotification.
+		/// </summary>
+		public void startUnlockTab()
+		{
+			string tabName = unlockTabType;
+			UnlockTabBtn(tabName);
+			Timers.inst.Add(UnlockTabTime, 1, param =>
+			{
+				NotificationCenter.Default.Post(GuideNotification.GuideStepUnlockTabEndNotification, this, tabName);
+				NotificationCenter.Default.Post(GuideNotification.EducationTabUnlcokAnimationEndNotification, this, tabName);
+			});
+		}
+
+		public EduTabButton getUnlockTab()
+		{
+			return getTabBtn(unlockTabType);
+		}
+
+		/// <summary>
+		/// Shows the tab ("tradeTab", ...) as open.
+		/// </summary>
+		public void UnlockTabBtn(string tabName)
+		{
+			getTabBtn(tabName).grayed = false;
+		}
+
+		/// <summary>
+		/// Shows the western shop on the weapons page.
+		/// </summary>
+		public void WestShopSelectedEvent()
+		{
+			weaponNode.type.selectedPage = "westShop";
 		}
 
 		/// <summary>

@@ -18,6 +18,34 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			list = (GList)GetChildAt(0);
+			list.itemRenderer = RenderCell;
+			list.numItems = MantoIds().Count;
+		}
+
+		static System.Collections.Generic.List<int> MantoIds()
+		{
+			var ids = new System.Collections.Generic.List<int>();
+			for (int id = 1; DataHandler<MantoDataHandler>.Instance.GetCacheData(id) != null; id++)
+			{
+				ids.Add(id);
+			}
+			return ids;
+		}
+
+		void RenderCell(int index, GObject item)
+		{
+			var cell = (MantoCellNode)item;
+			cell.data = MantoIds()[index];
+			cell.Reload();
+		}
+
+		/// <summary>
+		/// True when the mine's cell is not wholly in view at the list's scroll position.
+		/// </summary>
+		public bool CheckNeedScroll(int mantoId)
+		{
+			var cell = GetMantoCellNode(mantoId);
+			return cell == null || cell.y < list.scrollPane.posY || cell.y + cell.height > list.scrollPane.posY + list.scrollPane.viewHeight;
 		}
 
 		public MantoCellNode GetMantoCellNode(int mantoId)

@@ -2,7 +2,11 @@ using FairyGUI;
 
 namespace EducationUI
 {
-	public class MantoUnlockedNode : GComponent
+	/// <summary>
+	/// The button of a mine that is not working yet: its unlock, then its TNT.
+	/// </summary>
+	public class MantoUnlockedNode : GButton
 	{
+		public const string URL = "ui://i5c3g3lsc3lw29";
 	}
 }

@@ -21,6 +21,11 @@ namespace FairyGUI
             get { return _controllers; }
         }
 
+        public GObject[] GetChildren()
+        {
+            return _children.ToArray();
+        }
+
         public int numChildren
         {
             get { return _children.Count; }

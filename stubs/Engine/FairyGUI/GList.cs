@@ -150,6 +150,8 @@ namespace FairyGUI
             onScrollEnd = new EventListener(this, "onScrollEnd");
         }
 
+        /// <summary>The pane a finger is dragging; commands never drag, so it stays null.</summary>
+        public static ScrollPane draggingPane;
         public bool touchEffect = true;
         public float posX;
         public float posY;

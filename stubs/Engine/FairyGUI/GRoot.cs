@@ -32,6 +32,10 @@ namespace FairyGUI
 
         public void ShowWindow(Window window)
         {
+            if (string.IsNullOrEmpty(window.name))
+            {
+                window.name = window.GetType().Name;
+            }
             AddChild(window);
         }
 

@@ -48,10 +48,12 @@ namespace FairyGUI
 
         public GObject gOwner { get; private set; }
         public string sortingLayerName = NGraphics.sortingLayer;
+        public NGraphics graphics = new NGraphics();
     }
 
-    public static class NGraphics
+    public class NGraphics
     {
         public static string sortingLayer = "Default";
+        public UnityEngine.MeshRenderer meshRenderer = new UnityEngine.MeshRenderer();
     }
 }

@@ -1,0 +1,57 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+public class GuideTests
+{
+    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
+
+    static JsonObject Seed(JsonObject tables)
+    {
+        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = tables } } };
+    }
+
+    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 6" };
+
+    [Fact]
+    public void TabGuideRunsToItsSavedEnd()
+    {
+        using var run = new GameRun(Settings, Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true } }));
+
+        var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 0.2", "print", "tap mantoTabBtn", "print", "wait 2", "tap background", "wait 2", "tap background", "wait 8", "print" }).ToArray());
+
+        Assert.Contains("[page=trade]", output);
+        Assert.Contains("dialogText \"This is the trading\"", output);
+        Assert.Contains("tapped GuideNodeLayer/background", output);
+        Assert.Contains("dialogText \"This is the trading post. Miners bring ore here.\"", output);
+        Assert.Contains("StopGuideData 30", output);
+        var guide = run.Login(10001)["tables"]["guide"]["30"];
+        Assert.True((bool)guide["complete"]);
+        Assert.True((bool)guide["isUpload"]);
+
+        var again = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 1", "print" }).ToArray());
+        Assert.DoesNotContain("GuideNodeLayer", again);
+    }
+
+    [Fact]
+    public void ServerCompletionOverridesTheLocalStore()
+    {
+        var done = new JsonObject { ["id"] = 30, ["complete"] = true, ["completeCount"] = 1, ["triggerCount"] = 1, ["isUpload"] = true };
+        using var run = new GameRun(Settings, Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true }, ["guide"] = new JsonObject { ["30"] = done } }));
+
+        var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 1", "print" }).ToArray());
+
+        Assert.Contains("[page=trade]", output);
+        Assert.DoesNotContain("GuideNodeLayer", output);
+    }
+
+    [Fact]
+    public void LockedTabNeitherChangesNorTriggers()
+    {
+        using var run = new GameRun();
+
+        var output = run.Play("wait 6", "tap guestBtn", "wait 8", "tap tradeTabBtn", "wait 1", "print");
+
+        Assert.Contains("[page=manto]", output);
+        Assert.DoesNotContain("GuideNodeLayer", output);
+    }
+}
