@@ -1,5 +1,4 @@
 using EducationUI;
-using Logic;
 
 public class NPCTouchTradeDialogueStep : NPCDialogueStep
 {

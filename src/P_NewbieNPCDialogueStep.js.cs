@@ -1,9 +1,9 @@
 using EducationUI;
-using Logic;
+
 using UnityEngine;
 using Spine.Unity;
 using FairyGUI;
-using DigDig;
+
 using DG.Tweening;
 
 public class NewbieNPCDialogueStep : NPCDialogueStep

@@ -1,5 +1,5 @@
 using GameLib.NotificationCenter;
-using DigDig;
+
 
 public class NewbiePopupPveStep : NPCGuideStep
 {

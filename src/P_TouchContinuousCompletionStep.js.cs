@@ -2,7 +2,6 @@ using DG.Tweening;
 using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
-using Logic;
 
 public class TouchContinuousCompletionStep : NPCGuideStep
 {

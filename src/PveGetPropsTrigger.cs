@@ -8,7 +8,6 @@ using EducationAnimation;
 using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
-using UnityEngine.Events;
 
 public class PveGetPropsTrigger : GuideTrigger
 {

@@ -1,13 +1,9 @@
 using Google.Protobuf.Collections;
 using DG.Tweening;
-using GameLib.Notification;
 using GameLib.NotificationCenter;
 using FairyGUI;
-using Stage;
 using PVEUI;
-using BackpackUI;
 using EducationUI;
-using SetDecorationUI;
 using CommonUI;
 using Battle;
 

@@ -8,7 +8,6 @@ using EducationAnimation;
 using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
-using JetBrains.Annotations;
 using UnityEngine;
 
 public class UnlockTradeSystemTrigger : GuideTrigger

@@ -27,6 +27,11 @@ public class ForemanData
 		get { return level; }
 	}
 
+	public bool IsMaxLevel
+	{
+		get { return DataHandler<FoodDataHandler>.Instance.GetLevelUpExp(level) <= 0; }
+	}
+
 	public void ReloadData(Dictionary<string, object> data)
 	{
 		id = data.intValue("id", 0);

@@ -88,6 +88,61 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 		}
 	}
 
+	/// <summary>
+	/// The foremen working in mines, by mine.
+	/// </summary>
+	public List<ForemanData> getInMantoForemansSort()
+	{
+		var list = GetForemanList(f => f.mantoId != 0);
+		list.Sort((a, b) => a.mantoId.CompareTo(b.mantoId));
+		return list;
+	}
+
+	/// <summary>
+	/// The foods (id to count) that take the foreman to the next level, or null at the max level or
+	/// when the player's food is not enough.
+	/// </summary>
+	public Dictionary<string, int> getCanUpgradeLevelEatFoodDict(int foremanId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman == null || foreman.IsMaxLevel)
+		{
+			return null;
+		}
+		var foodHandler = DataHandler<FoodDataHandler>.Instance;
+		return foodHandler.GetEatFoodDict(foodHandler.GetLevelUpExp(foreman.level));
+	}
+
+	/// <summary>
+	/// The first foreman working in a mine who has the food for the next level, or null.
+	/// </summary>
+	public ForemanData getInMantoCanUpgradeForeman()
+	{
+		return getInMantoForemansSort().Find(f => getCanUpgradeLevelEatFoodDict(f.id) != null);
+	}
+
+	/// <summary>
+	/// The idle foremen: those working in no mine.
+	/// </summary>
+	public List<ForemanData> getNotInTeamForemans()
+	{
+		return GetFreeForemans();
+	}
+
+	/// <summary>
+	/// The foreman eats another: the eaten one leaves, the eater gains a star.
+	/// </summary>
+	public void EatForeman(int foremanId, int eatenId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman == null || _foremans.RemoveAll(f => f.id == eatenId && f.id != foremanId) == 0)
+		{
+			return;
+		}
+		foreman.grade++;
+		SaveForemans();
+	}
+
 	void SaveForemans()
 	{
 		var main = new Dictionary<string, object>();

@@ -6,4 +6,9 @@ public class ResourceData
 	public int Id;
 	public string Key;
 	public long Count;
+
+	public long ShowCount
+	{
+		get { return Count; }
+	}
 }

@@ -4,5 +4,14 @@ namespace EducationUI
 {
 	public class BattleUpgradeNode : GComponent
 	{
+		public GButton closeButton;
+		public const string URL = "ui://i5c3g3lsfysrtadira";
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			closeButton = (GButton)GetChildAt(0);
+		}
 	}
 }

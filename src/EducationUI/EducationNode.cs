@@ -32,9 +32,16 @@ namespace EducationUI
 		public EduTabButton weaponTabBtn;
 		public EduTabButton matesTabBtn;
 		public EmailButton emailButton;
+		public AllianceBtn allianceBtn;
 		public GGraph guideMask;
+		public GGraph newbieGuideMask;
 		public DailyRewardBtn dailyRewardBtn;
+		public SubTopBar subTopBar;
 		public EntryComboBox entryComboxBox;
+		/// <summary>
+		/// Where the mines list was last scrolled to.
+		/// </summary>
+		public float mantoListPosY;
 		public string unlockTabType;
 		public const string URL = "ui://i5c3g3lsgwnt0";
 
@@ -68,6 +75,10 @@ namespace EducationUI
 			guideMask = (GGraph)GetChildAt(13);
 			dailyRewardBtn = (DailyRewardBtn)GetChildAt(14);
 			entryComboxBox = (EntryComboBox)GetChildAt(15);
+			allianceBtn = (AllianceBtn)GetChildAt(16);
+			newbieGuideMask = (GGraph)GetChildAt(17);
+			subTopBar = (SubTopBar)GetChildAt(18);
+			allianceBtn.onClick.Add(() => PopupManager.Instance.ShowWindow(new AllianceUI.AllianceCreateWindow()));
 
 			educationNode = this;
 

@@ -36,6 +36,7 @@ namespace EducationUI
 		{
 			var cell = (MantoCellNode)item;
 			cell.data = MantoIds()[index];
+			cell.name = "manto" + cell.data;
 			cell.Reload();
 		}
 

@@ -10,11 +10,19 @@ namespace EducationUI
 	public class NpcButton : GButton
 	{
 		public HumanData humanData;
+		public GGraph npcGraph;
 		public const string URL = "ui://i5c3g3lss37zadiev";
+
+		public static NpcButton CreateInstance()
+		{
+			return (NpcButton)UIPackage.CreateObject("EducationUI", "NpcButton");
+		}
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
 		{
 			base.ConstructFromXML(xml);
+
+			npcGraph = (GGraph)GetChildAt(0);
 
 			humanData = new HumanData();
 			humanData.AddState(new State("npcIdle"));

@@ -1,13 +1,17 @@
 using FairyGUI;
+using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
 	/// <summary>
-	/// The trade page: the list of order cells.
+	/// The trade page: in its "trade" mode the list of order cells (type "order"), one for each
+	/// opened ore's order; in its "exchange" mode the trades of the exchange.
 	/// </summary>
 	public class TradeNode : GComponent
 	{
 		public GList list;
+		public string tradeType = "trade";
+		public string type = "order";
 		public const string URL = "ui://i5c3g3lslp6u3j";
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
@@ -15,6 +19,48 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			list = (GList)GetChildAt(0);
+
+			ReloadList();
+			NotificationCenter.Default.Register(OrderNotification.DataReload, this, msg => ReloadList());
+			NotificationCenter.Default.Register(TradeDataHandler.DataReload, this, msg => ReloadList());
+		}
+
+		public override void Dispose()
+		{
+			NotificationCenter.Default.RemoveRegister(this);
+			base.Dispose();
+		}
+
+		public void ReloadList()
+		{
+			list.RemoveChildrenToPool();
+			if (tradeType == "exchange")
+			{
+				foreach (var tradeData in DataHandler<TradeDataHandler>.Instance.GetTradeDatas())
+				{
+					((TradeCellNode)list.AddItemFromPool(TradeCellNode.URL)).SetData(tradeData);
+				}
+				return;
+			}
+			if (tradeType != "trade")
+			{
+				return;
+			}
+			foreach (var orderData in DataHandler<OrderDataHandler>.Instance.GetOrderDatas())
+			{
+				if (DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("ore", orderData.Id.toString()))
+				{
+					((OrderCellNode)list.AddItemFromPool(OrderCellNode.URL)).SetData(orderData);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The first trade cell of the exchange list, or null when the list holds none.
+		/// </summary>
+		public TradeCellNode GetTradeCellNode()
+		{
+			return list.numChildren > 0 ? list.GetChildAt(0) as TradeCellNode : null;
 		}
 
 		/// <summary>

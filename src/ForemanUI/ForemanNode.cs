@@ -63,6 +63,7 @@ namespace ForemanUI
 			var cell = (ForemanCellNode)item;
 			var foreman = FreeForemans()[index];
 			cell.data = foreman.Id;
+			cell.name = "foreman" + foreman.Id;
 			cell.title.text = Common.LocalizedStringForKey("manto_foreman") + " " + foreman.Id + " Lv." + foreman.Level;
 			cell.foremanButtons.assignButton.onClick.Clear();
 			cell.foremanButtons.assignButton.onClick.Add(() => TouchAssign(foreman.Id));

@@ -36,7 +36,8 @@ public partial class GuideConfig
 	}
 
 	/// <summary>
-	/// Makes the steps from their class names.
+	/// Drops the steps of an earlier run. The steps are made when the guide starts, so that steps
+	/// of guides that are not running listen for nothing.
 	/// </summary>
 	public void Init()
 	{
@@ -46,6 +47,14 @@ public partial class GuideConfig
 		}
 		_steps.Clear();
 		_stepIndex = -1;
+	}
+
+	/// <summary>
+	/// Makes the steps from their class names.
+	/// </summary>
+	void MakeSteps()
+	{
+		Init();
 		foreach (var stepConfig in Steps)
 		{
 			var step = (GuideStep)Activator.CreateInstance(Type.GetType(stepConfig.ClassName, true));
@@ -73,10 +82,11 @@ public partial class GuideConfig
 	public bool CheckGuideTriggere()
 	{
 		var handler = DataHandler<GuideDataHandler>.Instance;
-		if (handler.IsGuiding || _trigger == null || !_trigger.Triggered || _steps.Count == 0)
+		if (handler.IsGuiding || _trigger == null || !_trigger.Triggered || Steps.Count == 0)
 		{
 			return false;
 		}
+		MakeSteps();
 		handler.IsGuiding = true;
 		handler.CurrentGuideData = GuideData;
 		GlobalController.Instance.controlType = GlobalControlType.Guide;
@@ -118,7 +128,7 @@ public partial class GuideConfig
 			GuideCurrentStep.Stop();
 		}
 		DataHandler<GuideDataHandler>.Instance.EndGuideData();
-		_stepIndex = -1;
+		Init();
 	}
 
 	/// <summary>

@@ -270,6 +270,8 @@ namespace GameServer
                         return Result(0, "", null);
                     case "Order/complete":
                         return TableAnswer(player, "order");
+                    case "Trade/complete":
+                        return TableAnswer(player, "trade");
                     case "GiftPack/canBuy":
                     case "GiftPack/buy":
                         return TableAnswer(player, "giftPack");

@@ -153,6 +153,7 @@ namespace FairyGUI
         /// <summary>The pane a finger is dragging; commands never drag, so it stays null.</summary>
         public static ScrollPane draggingPane;
         public bool touchEffect = true;
+        public bool bouncebackEffect = true;
         public float posX;
         public float posY;
         public EventListener onScroll { get; private set; }

@@ -33,6 +33,9 @@ namespace FairyGUI
         public float alpha = 1;
         public float scaleX = 1;
         public float scaleY = 1;
+        public float pivotX;
+        public float pivotY;
+        public bool pivotAsAnchor;
         public bool grayed;
         public bool touchable = true;
         public GGroup group;

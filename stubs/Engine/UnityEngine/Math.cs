@@ -79,6 +79,11 @@ namespace UnityEngine
             this.height = height;
         }
 
+        public static Rect zero
+        {
+            get { return new Rect(0, 0, 0, 0); }
+        }
+
         public Vector2 position
         {
             get { return new Vector2(x, y); }

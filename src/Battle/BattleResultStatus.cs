@@ -1,0 +1,8 @@
+namespace Battle
+{
+	public enum BattleResultStatus
+	{
+		Lose,
+		Win
+	}
+}

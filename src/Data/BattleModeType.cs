@@ -1,0 +1,10 @@
+/// <summary>
+/// The kinds of battle that the battle tab lists.
+/// </summary>
+public enum BattleModeType
+{
+	PVE,
+	League,
+	CupRank,
+	Trial
+}

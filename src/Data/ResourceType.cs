@@ -1,0 +1,7 @@
+/// <summary>
+/// Resource ids of resource.json.
+/// </summary>
+public static class ResourceType
+{
+	public const int EXP = 3;
+}

@@ -1,0 +1,147 @@
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>
+/// The card pack, cowboy piece, western shop and decoration guides, each tried as a player from its
+/// trigger to its saved end; every other guide is seeded complete so that only the one tried runs.
+/// </summary>
+public class CowboyShopGuideTests
+{
+    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
+    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 10" };
+
+    static GameRun Run(string unlocked, string tables, params int[] open)
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")))
+        {
+            dir = dir.Parent;
+        }
+        var guides = new JsonObject();
+        foreach (Match m in Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")), @"key: (\d+)"))
+        {
+            if (!open.Contains(int.Parse(m.Groups[1].Value)))
+            {
+                guides[m.Groups[1].Value] = JsonNode.Parse("{\"complete\": true, \"completeCount\": 1, \"isUpload\": true}");
+                guides[m.Groups[1].Value]["id"] = int.Parse(m.Groups[1].Value);
+            }
+        }
+        var seed = JsonNode.Parse(tables).AsObject();
+        seed["guide"] = guides;
+        seed["unlockSystem"] = JsonNode.Parse(unlocked);
+        seed["manto"] ??= JsonNode.Parse("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}, \"2\": {\"id\": 2, \"status\": 2}}}");
+        var player = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = seed };
+        return new GameRun(Settings, new JsonObject { ["players"] = new JsonObject { ["10001"] = player } });
+    }
+
+    static string Play(GameRun run, params string[] commands)
+    {
+        return run.Play(Login.Concat(commands).ToArray());
+    }
+
+    static JsonNode Tables(GameRun run)
+    {
+        return run.Login(10001)["tables"];
+    }
+
+    static void AssertSaved(GameRun run, int guideId)
+    {
+        var guide = Tables(run)["guide"][guideId.ToString()];
+        Assert.True((bool)guide["complete"]);
+        Assert.True((bool)guide["isUpload"]);
+    }
+
+    [Fact]
+    public void CardPackGuideOpensAPack()
+    {
+        using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}}", 8);
+
+        var output = Play(run, "print", "tap controlBtn", "tap cowboy", "wait 1", "print", "tap closeButton", "tap package1", "wait 1",
+            "print", "tap OpenPackageWindow/closeButton", "wait 1", "print", "tap CowboyWindow/closeButton", "wait 1");
+
+        Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/cowboy", output);
+        Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/cowboyPackageList/package1", output);
+        Assert.Contains("gesture -> points at OpenPackageWindow/OpenPackageNode/closeButton", output);
+        Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/closeButton", output);
+        Assert.Contains("StopGuideData 8", output);
+        AssertSaved(run, 8);
+        Assert.Equal(10, (int)Tables(run)["cowboyPiece"]["main"]["1"]);
+
+        Assert.DoesNotContain("GuideNodeLayer", Play(run, "wait 2", "print"));
+    }
+
+    [Fact]
+    public void PieceGuideHiresACowboyAfterAPackGivesEnoughPieces()
+    {
+        using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}, \"resource\": {\"main\": {\"1\": 600}}}", 601);
+
+        var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "tap package1", "wait 1", "print", "tap OpenPackageWindow/closeButton",
+            "wait 1", "print", "tap piece1", "wait 1", "print", "tap hireBtn", "wait 1", "tap CowboyWindow/closeButton", "wait 1");
+
+        Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/pieceList/piece1", output);
+        Assert.Contains("gesture -> points at CowboyPieceWindow/CowboyPieceWindowNode/mainNode/hireBtn", output);
+        Assert.Contains("StopGuideData 601", output);
+        AssertSaved(run, 601);
+        var tables = Tables(run);
+        Assert.Equal(0, (int)tables["cowboyPiece"]["main"]["1"]);
+        Assert.Equal(100, (int)tables["resource"]["main"]["1"]);
+        Assert.NotNull(tables["foreman"]["main"]["1"]);
+    }
+
+    [Fact]
+    public void PieceGuideNeedsTheGold()
+    {
+        using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}, \"resource\": {\"main\": {\"1\": 400}}}", 601);
+
+        var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "tap package1", "wait 1", "print");
+
+        Assert.Contains("OpenPackageWindow", output);
+        Assert.DoesNotContain("GuideNodeLayer", output);
+    }
+
+    [Fact]
+    public void WestShopGuideShowsTheShop()
+    {
+        using var run = Run("{\"westShop\": true, \"weaponTab\": true}", "{}", 602);
+
+        var output = Play(run, "print", "tap mantoTabBtn", "wait 1", "print", "tap weaponTabBtn", "wait 2", "print",
+            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 2");
+
+        Assert.Contains("gesture -> points at EducationNode/weaponTabBtn", output);
+        Assert.Contains("dialogText \"These goods can be bought here.", output);
+        Assert.Contains("WeaponNode weaponNode [type=westShop]", output);
+        Assert.Contains("StopGuideData 602", output);
+        AssertSaved(run, 602);
+        // The tap on the mines tab while the gesture waits changed nothing.
+        Assert.Equal(2, Regex.Matches(output, "points at EducationNode/weaponTabBtn").Count);
+    }
+
+    [Fact]
+    public void DecorationGuideEndsWithAPurchase()
+    {
+        using var run = Run("{\"decoration\": true, \"weaponTab\": true}", "{\"object\": {\"main\": {\"diamond\": 150}}}", 20);
+
+        var output = Play(run, "print", "tap weaponTabBtn", "wait 2", "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode",
+            "wait 2", "print", "tap decorationList/DecorationShopCellNode/buyButton", "wait 3");
+
+        Assert.DoesNotContain("GuideNodeLayer", output.Substring(0, output.IndexOf("tapped EducationNode/weaponTabBtn")));
+        Assert.Contains("dialogText \"Buy your first decoration here!", output);
+        Assert.Contains("StopGuideData 20", output);
+        AssertSaved(run, 20);
+        Assert.Equal(50, (int)Tables(run)["object"]["main"]["diamond"]);
+        Assert.Equal(1, (int)Tables(run)["object"]["main"]["decoration1"]);
+    }
+
+    [Fact]
+    public void LockedSystemsStartNoGuide()
+    {
+        // No pack for the card pack guide, the shop and decorations locked.
+        using var run = Run("{\"weaponTab\": true, \"cowboy\": true}", "{}", 8, 602, 20);
+
+        var output = Play(run, "tap weaponTabBtn", "wait 2", "print");
+
+        Assert.Contains("[page=weapon]", output);
+        Assert.DoesNotContain("GuideNodeLayer", output);
+    }
+}

@@ -1,0 +1,166 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+public class MineGuideTests
+{
+    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
+    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 8" };
+
+    static JsonObject Done(params int[] ids)
+    {
+        var guides = new JsonObject();
+        foreach (var id in ids)
+        {
+            guides[id.ToString()] = new JsonObject { ["id"] = id, ["complete"] = true, ["completeCount"] = 1, ["triggerCount"] = 1, ["isUpload"] = true };
+        }
+        return guides;
+    }
+
+    static JsonObject Seed(int level, JsonObject tables)
+    {
+        var user = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = level };
+        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = user, ["tables"] = tables } } };
+    }
+
+    static JsonObject Foremen(params int[] mantoIds)
+    {
+        var main = new JsonObject();
+        for (int i = 0; i < mantoIds.Length; i++)
+        {
+            main[(i + 1).ToString()] = new JsonObject { ["id"] = i + 1, ["mantoId"] = mantoIds[i], ["grade"] = i + 1 };
+        }
+        return new JsonObject { ["main"] = main };
+    }
+
+    static JsonObject Active(params int[] ids)
+    {
+        var main = new JsonObject();
+        foreach (var id in ids)
+        {
+            main[id.ToString()] = new JsonObject { ["id"] = id, ["status"] = 2 };
+        }
+        return new JsonObject { ["main"] = main };
+    }
+
+    static JsonObject Diamonds(int count)
+    {
+        return new JsonObject { ["main"] = new JsonObject { ["diamond"] = count } };
+    }
+
+    static string Play(GameRun run, params string[] commands)
+    {
+        return run.Play(Login.Concat(commands).ToArray());
+    }
+
+    static void AssertSavedEnd(GameRun run, int guideId, string output)
+    {
+        Assert.Contains("StopGuideData " + guideId, output);
+        var guide = run.Login(10001)["tables"]["guide"][guideId.ToString()];
+        Assert.True((bool)guide["complete"]);
+        Assert.True((bool)guide["isUpload"]);
+    }
+
+    [Fact]
+    public void UnlockMantoGuideLeadsThroughUnlockAndTnt()
+    {
+        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["object"] = Diamonds(150) }));
+
+        var output = Play(run, "tap background", "wait 2", "tap manto1", "print", "tap manto2/unlockedNode", "wait 2", "print",
+            "tap manto2/unlockedNode", "wait 2", "print");
+
+        Assert.Contains("触发引导id 300", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto2/unlockedNode", output);
+        Assert.Contains("tapped GuideNodeLayer/background", output);
+        Assert.Contains("manto2 [status=unlocked]", output);
+        Assert.Contains("manto2 [status=activate]", output);
+        AssertSavedEnd(run, 300, output);
+        var tables = run.Login(10001)["tables"];
+        Assert.Equal(2, (int)tables["manto"]["main"]["2"]["status"]);
+        Assert.Equal(50, (int)tables["object"]["main"]["diamond"]);
+
+        Assert.DoesNotContain("触发引导id 300", Play(run, "tap mantoTabBtn", "wait 1"));
+    }
+
+    [Fact]
+    public void UnlockMantoGuideWaitsForCostAndLevel()
+    {
+        using var poor = new GameRun(Settings, Seed(1, new JsonObject { ["object"] = Diamonds(99) }));
+        Assert.DoesNotContain("触发引导id 300", Play(poor, "tap mantoTabBtn", "wait 1"));
+
+        var tables = new JsonObject { ["object"] = Diamonds(500), ["manto"] = Active(2), ["guide"] = Done(7, 302) };
+        using var young = new GameRun(Settings, Seed(1, tables));
+        var output = Play(young, "tap mantoTabBtn", "wait 1", "print");
+        Assert.DoesNotContain("触发引导", output);
+        Assert.Contains("manto3 [status=locked]", output);
+    }
+
+    [Fact]
+    public void HireForemanGuideAssignsAFreeForeman()
+    {
+        var tables = new JsonObject { ["guide"] = Done(300), ["manto"] = Active(2), ["foreman"] = Foremen(0, 0) };
+        using var run = new GameRun(Settings, Seed(1, tables));
+
+        var output = Play(run, "tap background", "wait 2", "tap manto1/foremanAddButton", "wait 1", "tap foreman1/assignButton", "print",
+            "tap foreman2/assignButton", "wait 1", "print", "tap closeButton", "wait 2");
+
+        Assert.Contains("触发引导id 7", output);
+        Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman2/foremanButtons/assignButton", output);
+        Assert.Contains("points at ForemanWindow/ForemanNode/closeButton", output);
+        AssertSavedEnd(run, 7, output);
+        Assert.Equal(1, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
+    }
+
+    [Fact]
+    public void HireForemanGuideNeedsTheUnlockGuideDone()
+    {
+        var tables = new JsonObject { ["manto"] = Active(2), ["foreman"] = Foremen(0), ["guide"] = Done(301, 302) };
+        using var run = new GameRun(Settings, Seed(1, tables));
+
+        Assert.DoesNotContain("触发引导", Play(run, "tap mantoTabBtn", "wait 1"));
+    }
+
+    [Fact]
+    public void RemindToSetForemanGuideHiresAndAssigns()
+    {
+        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["guide"] = Done(300, 7), ["manto"] = Active(2) }));
+
+        var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 1", "tap manto1/foremanAddButton", "wait 1",
+            "tap hireButton", "wait 1", "print", "tap okBtn", "wait 1", "print", "tap assignButton", "wait 1", "tap closeButton", "wait 2");
+
+        Assert.Contains("触发引导id 301", output);
+        Assert.Contains("points at GetForemanWindow/GetForemanNode/okBtn", output);
+        Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman1/foremanButtons/assignButton", output);
+        AssertSavedEnd(run, 301, output);
+        Assert.Equal(1, (int)run.Login(10001)["tables"]["foreman"]["main"]["1"]["mantoId"]);
+    }
+
+    [Fact]
+    public void RemindToTouchMantoGuideEndsAtTheUnlock()
+    {
+        var tables = new JsonObject { ["guide"] = Done(300), ["object"] = Diamonds(300), ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
+        using var run = new GameRun(Settings, Seed(3, tables));
+
+        var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 2", "print", "tap manto3/unlockedNode", "wait 1", "print");
+
+        Assert.Contains("触发引导id 302", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto3/unlockedNode", output);
+        Assert.Contains("manto3 [status=unlocked]", output);
+        AssertSavedEnd(run, 302, output);
+    }
+
+    [Fact]
+    public void SecondGuideOpenMantoLeadsFromTradeToTheNewMine()
+    {
+        var tables = new JsonObject { ["guide"] = Done(30, 201, 203, 300), ["unlockSystem"] = new JsonObject { ["tradeTab"] = true },
+            ["object"] = Diamonds(300), ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
+        using var run = new GameRun(Settings, Seed(3, tables));
+
+        var output = Play(run, "tap tradeTabBtn", "wait 1", "tap allianceBtn", "wait 1", "tap closeButton", "wait 1", "tap background", "wait 2", "print",
+            "tap mantoTabBtn", "wait 2", "tap manto3/unlockedNode", "wait 2", "tap manto3/unlockedNode", "wait 2", "print");
+
+        Assert.Contains("触发引导id 55", output);
+        Assert.Contains("points at EducationNode/mantoTabBtn", output);
+        Assert.Contains("manto3 [status=activate]", output);
+        AssertSavedEnd(run, 55, output);
+    }
+}
