@@ -1,6 +1,5 @@
 using EducationUI;
 using GameLib.NotificationCenter;
-using Logic;
 
 public class WaitAutoCollectStep : NPCGuideStep
 {

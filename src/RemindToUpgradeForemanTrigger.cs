@@ -10,7 +10,6 @@ using EducationAnimation;
 using EducationUI;
 using FairyGUI;
 using GameLib.NotificationCenter;
-using LitJson;
 using UnityEngine;
 
 public class RemindToUpgradeForemanTrigger : GuideTrigger

@@ -10,7 +10,7 @@ public class BattleGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
     static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 8" };
-    static readonly string[] OpenAdventure = { "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/BattleRankCellNode/bg", "wait 2" };
+    static readonly string[] OpenAdventure = { "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/pveBattle/bg", "wait 2" };
     static readonly string[] Taps = { "tap GuideNodeLayer/background", "wait 1", "tap GuideNodeLayer/background", "wait 1" };
 
     static JsonObject Seed(int[] openGuides, JsonObject tables, int userLevel = 1)
@@ -73,11 +73,11 @@ public class BattleGuideTests
         using var run = new GameRun(Settings, Seed(new[] { 23, 501 }, Tables(1, 1, "pveBattle")));
 
         var output = Play(run, OpenAdventure, Do("tap GuideNodeLayer/background", "wait 2"),
-            Taps, Do("print", "tap PVEAdventureNode/closeButton", "wait 1", "print", "tap PVEStageCellNode/bg", "wait 2", "tap PVEAdventureNode/guideTouchNode", "wait 2",
+            Taps, Do("print", "tap PVEAdventureNode/closeButton", "wait 1", "print", "tap stage1/bg", "wait 2", "tap PVEAdventureNode/guideTouchNode", "wait 2",
             "tap duleBtn", "wait 2"), Repeat(5, Taps), Do("wait 30", "print", "tap confirmButton", "wait 2", "tap BattleUpgradeNode/closeButton", "wait 2",
             "print", "tap PVEAdventureNode/closeButton", "wait 3"));
 
-        Assert.Equal(2, Regex.Matches(output, "gesture -> points at PVEAdventureWindow/PVEAdventureNode/checkpointNode/list/PVEStageCellNode/bg").Count);
+        Assert.Equal(2, Regex.Matches(output, "gesture -> points at PVEAdventureWindow/PVEAdventureNode/checkpointNode/list/stage1/bg").Count);
         Assert.Contains("GTextField winLabel \"Victory\"", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
         AssertSaved(run, 23, output);
@@ -112,8 +112,8 @@ public class BattleGuideTests
         tables["league"] = new JsonObject { ["enemies"] = new JsonArray("Bandit Bill", "Rattlesnake Rita") };
         using var run = new GameRun(Settings, Seed(new[] { 3, 502 }, tables, 5));
 
-        var output = Play(run, Do("tap battleTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 3"), Taps,
-            Do("print", "tap list/BattleRankCellNode/bg", "wait 2", "print", "tap battleButton", "wait 25", "print"), Taps,
+        var output = Play(run, Do("tap battleTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 3", "print"), Taps,
+            Do("print", "tap list/league/bg", "wait 2", "print", "tap battleButton", "wait 25", "print"), Taps,
             Do("print", "tap LeagueMainNode/closeButton", "wait 2"));
 
         Assert.Contains("gesture -> points at EducationNode/groundNode/battePrepareGroundNode/barBuildingBtn", output);
@@ -125,5 +125,148 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at LeagueMainWindow/LeagueMainNode/closeButton", output);
         AssertSaved(run, 502, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["battle"]["leagueCount"]);
+    }
+
+    [Fact]
+    public void CupRankGuideFightsTheFirstRival()
+    {
+        var tables = Tables(1, 1, "cupRank");
+        tables["cupRank"] = new JsonObject { ["cup"] = 12, ["rivals"] = new JsonArray("Doc Holly") };
+        using var run = new GameRun(Settings, Seed(new[] { 16 }, tables));
+
+        var output = Play(run, Do("tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 3", "print"), Taps,
+            Do("print", "tap list/cupRank/bg", "wait 2", "print", "tap ChampionMainNode/battleBtn", "wait 2", "print", "tap fightingBtn", "wait 2", "print"), Taps,
+            Do("print", "tap ChampionMainNode/closeButton", "wait 2"));
+
+        Assert.Contains("dialogText \"The cup rank is open!", output);
+        Assert.Contains("gesture -> points at EducationNode/battlePrepareNode/list/cupRank/bg", output);
+        Assert.Contains("gesture -> points at ChampionMainWindow/ChampionMainNode/battleBtn", output);
+        Assert.Contains("gesture -> points at ChampionRivalWindow/ChampionRivalNode/list/ChampionRivalCellNode/fightingBtn", output);
+        Assert.Contains("gesture -> points at ChampionMainWindow/ChampionMainNode/closeButton", output);
+        AssertSaved(run, 16, output);
+        Assert.Contains("Doc Holly", run.Login(10001)["tables"]["cupRank"]["fights"].ToJsonString());
+    }
+
+    [Fact]
+    public void SkillGuidePausesTheBattleUntilTheSkillIsUsed()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 45 }, Tables(1, 1, "pveBattle")));
+
+        var output = Play(run, OpenAdventure, Do("tap PVEAdventureNode/guideTouchNode", "wait 1", "tap duleBtn", "wait 4", "print", "wait 5", "print",
+            "tap shootButton", "wait 1", "print", "tap heroSkillBtn", "wait 2", "print"));
+
+        Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/heroSkillNode/heroSkillBtn", output);
+        Assert.Equal(3, Regex.Matches(output, "enemyLife 70/80").Count);
+        AssertSaved(run, 45, output);
+    }
+
+    [Fact]
+    public void MapGuidesShowTheNewChapterAndTheMap()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 503, 504 }, Tables(2, 6, "pveBattle")));
+
+        var output = Play(run, OpenAdventure, Do("print"), Taps, Do("print", "tap mapBtn", "wait 2", "print", "tap chapter2/bg", "wait 2", "print"));
+
+        Assert.Contains("dialogText \"A new chapter is open!", output);
+        Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/mapBtn", output);
+        Assert.Contains("gesture -> points at PVEMapWindow/PVEMapNode/list/chapter2/bg", output);
+        Assert.Contains("GTextField chapterLabel \"2\"", output);
+        AssertSaved(run, 503, output);
+        Assert.DoesNotContain("StopGuideData 504", output);
+
+        var again = Play(run, OpenAdventure, Do("tap mapBtn", "wait 2", "print"), Taps);
+        Assert.DoesNotContain("StopGuideData 503", again);
+        Assert.Contains("dialogText \"This is the map of all the chapters.", again);
+        AssertSaved(run, 504, again);
+    }
+
+    [Fact]
+    public void StageGuidesShowTheTargetAndTheIdleReward()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 505, 506 }, Tables(1, 3, "pveBattle")));
+
+        var output = Play(run, OpenAdventure, Do("print"), Taps, Do("wait 1", "print"));
+
+        Assert.Contains("GGraph maskGroup (untouchable)\n", output.Substring(0, output.IndexOf("Reach the target")));
+        Assert.Contains("dialogText \"Reach the target of this stage", output);
+        AssertSaved(run, 505, output);
+        Assert.DoesNotContain("StopGuideData 506", output);
+
+        var idle = Play(run, Do("tap PVEAdventureNode/closeButton", "wait 1"));
+        Assert.DoesNotContain("StopGuideData 506", idle);
+    }
+
+    [Fact]
+    public void IdleRewardGuideCollectsTheGold()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 506 }, Tables(1, 2, "pveBattle")));
+
+        var output = Play(run, OpenAdventure, Do("print"), Taps, Do("print", "tap getBtn", "wait 1", "print", "tap PVEAdventureNode/closeButton", "wait 2"));
+
+        Assert.Contains("dialogText \"Your cowboys earned gold", output);
+        Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/getBtn", output);
+        Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
+        AssertSaved(run, 506, output);
+        Assert.NotNull(run.Login(10001)["tables"]["pve"]["idleRewardTime"]);
+    }
+
+    [Fact]
+    public void BattleTabGuideAfterAnotherGuideEnds()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 500, 504 }, Tables(1, 1, "pveBattle")));
+
+        var output = Play(run, OpenAdventure, Do("tap mapBtn", "wait 2"), Taps, Do("tap PVEMapNode/closeButton", "wait 1", "tap PVEAdventureNode/closeButton", "wait 1",
+            "print", "wait 2", "print", "tap teamNode", "wait 1", "print", "tap BattlePrepareEquipNode/closeButton", "wait 2", "print"), Taps,
+            Do("print", "tap mantoTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 2"));
+
+        AssertSaved(run, 504, output);
+        Assert.Contains("gesture -> points at EducationNode/battleTabBtn", output);
+        Assert.Contains("gesture -> points at EducationNode/groundNode/battePrepareGroundNode/teamNode", output);
+        Assert.Contains("gesture -> points at BattlePrepareEquipWindow/BattlePrepareEquipNode/closeButton", output);
+        Assert.Contains("dialogText \"This is the bar", output);
+        Assert.Contains("[page=manto]", output);
+        AssertSaved(run, 500, output);
+    }
+
+    [Fact]
+    public void PropsGuideOnTheBattleTabFromItsStage()
+    {
+        var tables = Tables(1, 4, "pveBattle");
+        tables["speedUpProps"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 2 } };
+        using var run = new GameRun(Settings, Seed(new[] { 507 }, tables));
+
+        var output = Play(run, Do("tap battleTabBtn", "wait 2", "print"), Taps);
+
+        Assert.Contains("dialogText \"Speed-up props", output);
+        AssertSaved(run, 507, output);
+    }
+
+    [Fact]
+    public void GuidesWaitForTheirConditions()
+    {
+        var tables = Tables(1, 3, "pveBattle", "league");
+        tables["speedUpProps"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 2 } };
+        using var run = new GameRun(Settings, Seed(new[] { 3, 16, 503, 506, 507 }, tables, 4));
+
+        var output = Play(run, Do("tap mantoTabBtn", "wait 1", "tap battleTabBtn", "wait 2", "print"));
+
+        Assert.DoesNotContain("gesture ->", output.Substring(output.IndexOf("[page=battle]")));
+        Assert.DoesNotContain("StopGuideData", output);
+    }
+
+    [Fact]
+    public void TrialGuideStartsTheFirstTrial()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 40 }, Tables(1, 1, "caveOfTrials")));
+
+        var output = Play(run, Do("print", "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 3", "print"), Taps,
+            Do("print", "tap list/caveOfTrials/bg", "wait 2", "print", "tap trial1/bg", "wait 2", "print"));
+
+        Assert.Contains("gesture -> points at EducationNode/battleTabBtn", output);
+        Assert.Contains("dialogText \"The cave of trials is open!", output);
+        Assert.Contains("gesture -> points at EducationNode/battlePrepareNode/list/caveOfTrials/bg", output);
+        Assert.Contains("gesture -> points at TrialWindow/TrialNode/trialList/trial1/bg", output);
+        Assert.Contains("BattleWindow BattleWindow", output);
+        AssertSaved(run, 40, output);
     }
 }

@@ -58,7 +58,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}}", 8);
 
         var output = Play(run, "print", "tap controlBtn", "tap cowboy", "wait 1", "print", "tap closeButton", "tap package1", "wait 1",
-            "print", "tap OpenPackageWindow/closeButton", "wait 1", "print", "tap CowboyWindow/closeButton", "wait 1");
+            "print", "tap OpenPackageWindow/closeButton", "wait 1", "print", "tap CowboyWindow/closeButton", "wait 3");
 
         Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/cowboy", output);
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/cowboyPackageList/package1", output);
@@ -77,7 +77,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}, \"resource\": {\"main\": {\"1\": 600}}}", 601);
 
         var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "tap package1", "wait 1", "print", "tap OpenPackageWindow/closeButton",
-            "wait 1", "print", "tap piece1", "wait 1", "print", "tap hireBtn", "wait 1", "tap CowboyWindow/closeButton", "wait 1");
+            "wait 1", "print", "tap piece1", "wait 1", "print", "tap hireBtn", "wait 1", "tap CowboyWindow/closeButton", "wait 3");
 
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/pieceList/piece1", output);
         Assert.Contains("gesture -> points at CowboyPieceWindow/CowboyPieceWindowNode/mainNode/hireBtn", output);
@@ -106,7 +106,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"westShop\": true, \"weaponTab\": true}", "{}", 602);
 
         var output = Play(run, "print", "tap mantoTabBtn", "wait 1", "print", "tap weaponTabBtn", "wait 2", "print",
-            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 2");
+            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 3");
 
         Assert.Contains("gesture -> points at EducationNode/weaponTabBtn", output);
         Assert.Contains("dialogText \"These goods can be bought here.", output);
@@ -131,6 +131,64 @@ public class CowboyShopGuideTests
         AssertSaved(run, 20);
         Assert.Equal(50, (int)Tables(run)["object"]["main"]["diamond"]);
         Assert.Equal(1, (int)Tables(run)["object"]["main"]["decoration1"]);
+    }
+
+    [Fact]
+    public void EatCowboyGuideStartsAtTheStageAndEatsAnIdleCowboy()
+    {
+        const string tables = "{\"pve\": {\"stageId\": 2}, \"manto\": {\"main\": {\"1\": {\"id\": 1, \"status\": 2}}}, " +
+            "\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1}, \"2\": {\"id\": 2, \"mantoId\": 0}}}}";
+        using var run = Run("{\"cowboy\": true, \"bag\": true, \"battleTab\": true, \"pveBattle\": true}", tables, 105);
+        // The adventure's entry was shown opening on an earlier start.
+        File.WriteAllText(Path.Combine(run.DataFolder, "prefs.json"), "{\"battleUnlockAni_pveBattle\": 1}");
+
+        var output = Play(run, "tap battleTabBtn", "wait 1", "tap barBuildingBtn", "wait 1", "tap pveBattle/bg", "wait 1", "tap stage2/bg", "wait 2",
+            "print", "tap PVEAdventureWindow/closeButton", "wait 2", "tap cowboy", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn",
+            "wait 1", "tap cowboyTab", "wait 1", "tap CowboyPromoteWindow/hiredList/cowboy2", "wait 1", "tap npcDialogBoxNode", "wait 2",
+            "print", "tap promoteBtn", "wait 3");
+
+        Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
+        Assert.Contains("GGraph skillsMask", output);
+        Assert.Contains("StopGuideData 105", output);
+        AssertSaved(run, 105);
+        var foremans = Tables(run)["foreman"]["main"].AsObject();
+        Assert.Single(foremans);
+        Assert.Equal(2, (int)foremans["1"]["grade"]);
+    }
+
+    [Fact]
+    public void UpgradeGuideFeedsAForemanInAMine()
+    {
+        const string tables = "{\"food\": {\"main\": {\"1\": 5}}, \"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1}}}}";
+        using var run = Run("{\"cowboy\": true, \"shortcutUpgradeCowboy\": true, \"tradeTab\": true}", tables, 15);
+
+        var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap mantoTabBtn", "wait 2", "tap cowboy", "wait 1",
+            "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 1", "tap CowboyPromoteWindow/foodList/food1", "wait 1",
+            "tap npcDialogBoxNode", "wait 2", "print", "tap promoteBtn", "wait 3");
+
+        Assert.Contains("gesture -> points at EducationNode/mantoTabBtn", output);
+        Assert.Contains("countLabel \"x2\"", output);
+        Assert.Contains("gesture -> points at CowboyPromoteWindow/CowboyPromoteNode/promoteBtn", output);
+        Assert.Contains("StopGuideData 15", output);
+        AssertSaved(run, 15);
+        var tables2 = Tables(run);
+        Assert.Equal(2, (int)tables2["foreman"]["main"]["1"]["level"]);
+        Assert.Equal(3, (int)tables2["food"]["main"]["1"]);
+    }
+
+    [Fact]
+    public void StarGuideShowsAtTheMaxLevel()
+    {
+        const string tables = "{\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1, \"level\": 5}}}}";
+        using var run = Run("{\"cowboy\": true}", tables, 37);
+
+        var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 2",
+            "print", "tap npcDialogBoxNode", "wait 2", "print", "tap npcDialogBoxNode", "wait 3");
+
+        Assert.Contains("[status=promote] [guideStatus=none] [upgradeStarGuide=star]", output);
+        Assert.Contains("dialogText \"Now feed it other cowboys to earn stars!", output);
+        Assert.Contains("StopGuideData 37", output);
+        AssertSaved(run, 37);
     }
 
     [Fact]

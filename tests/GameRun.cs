@@ -114,8 +114,43 @@ public sealed class GameRun : IDisposable
         return JsonNode.Parse(text)["data"].AsObject();
     }
 
+    /// <summary>
+    /// The game's own login in this process (configs, WebSocket, the player's tables), without the
+    /// screens, for the data handlers' jobs.
+    /// </summary>
+    public void LoginHere(long userId)
+    {
+        if (GlobalController.Instance == null)
+        {
+            // The start component without its start: its loading screen is not wanted here.
+            new UnityEngine.GameObject("GlobalController").AddComponent<GlobalController>();
+            UnityEngine.Player.Reset();
+        }
+        var modules = ConfigHandler<ModuleManager>.Instance;
+        modules.LoadConfig();
+        foreach (var handler in modules.configHandlers.Values)
+        {
+            handler.LoadConfig();
+        }
+        CommonConfig.WebSocketUrl = "ws://127.0.0.1:" + Port + "/ws";
+        bool opened = false, loggedIn = false;
+        GameLib.NotificationCenter.NotificationCenter.Default.Register("Opened", this, msg => opened = true);
+        GameLib.NotificationCenter.NotificationCenter.Default.Register("UserLoginEnd", this, msg => loggedIn = true);
+        GameHTTP.WebSocketManager.Instance.Open();
+        UnityEngine.Player.RunUntil(() => opened);
+        DataHandler<UserDataHandler>.Instance.Login(userId);
+        UnityEngine.Player.RunUntil(() => loggedIn);
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(this);
+    }
+
+    public static JsonObject Seed(JsonObject tables, int userLevel = 1)
+    {
+        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = userLevel }, ["tables"] = tables } } };
+    }
+
     public void Dispose()
     {
+        GameHTTP.WebSocketManager.Instance.Close();
         _server.StopAsync().Wait();
     }
 }

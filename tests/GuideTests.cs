@@ -54,4 +54,17 @@ public class GuideTests
         Assert.Contains("[page=manto]", output);
         Assert.DoesNotContain("GuideNodeLayer", output);
     }
+
+    [Fact]
+    public void GestureStepWaitsForItsTarget()
+    {
+        using var run = new GameRun(Settings, Seed(new JsonObject()));
+
+        var output = run.Play(Login.Concat(new[] { "tap allianceBtn", "wait 3", "tap background", "wait 2", "print", "tap createButton", "print", "tap closeButton", "wait 8", "print" }).ToArray());
+
+        Assert.Contains("gesture -> points at AllianceCreateWindow/AllianceCreateNode/closeButton", output);
+        Assert.Contains("tapped GuideNodeLayer/background\n", output.Replace("\r", "").Substring(output.IndexOf("points at AllianceCreateWindow")));
+        Assert.Contains("StopGuideData 203", output);
+        Assert.True((bool)run.Login(10001)["tables"]["guide"]["203"]["complete"]);
+    }
 }

@@ -209,4 +209,36 @@ public class OrderTradeGuideTests
         AssertSaved(run, 405);
         AssertSaved(run, 406);
     }
+
+    [Fact]
+    public void DailyQuestsGuideOpensTheQuestsFromTheEntryBox()
+    {
+        var quests = new JsonObject { ["1"] = new JsonObject { ["id"] = 1, ["key"] = "completeOrder", ["count"] = 5, ["progress"] = 2 } };
+        using var run = new GameRun(Settings, Seed(407, new JsonObject { ["unlockSystem"] = Unlocked("dailyQuestsEntry"), ["dailyQuests"] = new JsonObject { ["main"] = quests } }));
+
+        var output = Play(run, "print", "tap dailyQuestsEntry", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "print", "tap closeButton", "wait 4");
+
+        Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/dailyQuestsEntry", output);
+        Assert.Contains("questsLabel \"Deliver orders: 2/5", output);
+        Assert.Contains("gesture -> points at DailyQuestsWindow/DailyQuestsNode/closeButton", output);
+        Assert.Contains("StopGuideData 407", output);
+        AssertSaved(run, 407);
+    }
+
+    [Fact]
+    public void ChestGuideOpensTheFullOrderChest()
+    {
+        var tables = new JsonObject { ["unlockSystem"] = Unlocked("tradeTab"), ["order"] = new JsonObject { ["rewardBox"] = new JsonObject { ["point"] = 30, ["costPoints"] = 30, ["rewardId"] = 201 } } };
+        using var run = new GameRun(Settings, Seed(408, tables));
+
+        var output = Play(run, "tap tradeTabBtn", "wait 1", "tap orderChestBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "print",
+            "tap openPackageBtn", "wait 2", "print", "tap closeButton", "wait 4");
+
+        Assert.Contains("dialogText \"Your orders filled the chest", output);
+        Assert.Contains("gesture -> points at OrderChestWindow/OpenPackageNode/openPackageBtn", output);
+        Assert.Contains("rewardLabel \"Gold x1000", output);
+        Assert.Contains("gesture -> points at OrdersChestRewardWindow/OrdersChestRewardNode/contentNode/closeButton", output);
+        Assert.Contains("StopGuideData 408", output);
+        AssertSaved(run, 408);
+    }
 }

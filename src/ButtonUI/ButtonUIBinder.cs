@@ -7,6 +7,7 @@ namespace ButtonUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(OrangeButton14.URL, typeof(OrangeButton14));
+			UIObjectFactory.SetPackageItemExtension(SmallUpgradeButton.URL, typeof(SmallUpgradeButton));
 		}
 	}
 }

@@ -16,6 +16,8 @@ public class SettingManager : SingletonData<SettingManager>
 	public void AddCommonPackage()
 	{
 		UIPackage.AddPackage("UI/CommonUI");
+		UIPackage.AddPackage("UI/ButtonUI");
+		ButtonUI.ButtonUIBinder.BindAll();
 		UIPackage.AddPackage("UI/EducationUI");
 		EducationUIBinder.BindAll();
 		UIPackage.AddPackage("UI/MantoRewardUI");

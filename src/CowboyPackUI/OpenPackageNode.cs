@@ -6,6 +6,7 @@ namespace CowboyPackUI
 	{
 		public GTextField contentLabel;
 		public GButton closeButton;
+		public GButton openPackageBtn;
 		public const string URL = "ui://cwbp4k2uc3";
 
 		public static OpenPackageNode CreateInstance()
@@ -19,6 +20,7 @@ namespace CowboyPackUI
 
 			contentLabel = (GTextField)GetChildAt(0);
 			closeButton = (GButton)GetChildAt(1);
+			openPackageBtn = (GButton)GetChildAt(2);
 		}
 	}
 }

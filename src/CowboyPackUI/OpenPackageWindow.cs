@@ -19,6 +19,18 @@ public class OpenPackageWindow : Window, IPopupWindow
 		get { return mainNode; }
 	}
 
+	/// <summary>
+	/// The window alone, for a package that is opened in it (openPackageBtn).
+	/// </summary>
+	protected OpenPackageWindow()
+	{
+		UIPackage.AddPackage("UI/CowboyPackUI");
+		CowboyPackUI.CowboyPackUIBinder.BindAll();
+		modal = true;
+		mainNode = CowboyPackUI.OpenPackageNode.CreateInstance();
+		contentPane = mainNode;
+	}
+
 	public OpenPackageWindow(CowboyPackageData package)
 	{
 		UIPackage.AddPackage("UI/CowboyPackUI");

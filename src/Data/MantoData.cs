@@ -6,6 +6,8 @@ public class MantoData
 	public MantoStatus Status;
 	public int unlockCostId;
 	public int unlockLevel;
+	public string oreKey;
+	public List<ProductLineData> displayProductLineDatas = new List<ProductLineData>();
 
 	/// <summary>
 	/// The player's level has reached the mine's unlock level.
@@ -21,5 +23,11 @@ public class MantoData
 		Status = (MantoStatus)data.intValue("status", (int)Status);
 		unlockCostId = data.intValue("unlockCostId", unlockCostId);
 		unlockLevel = data.intValue("unlockLevel", unlockLevel);
+		if (data.ContainsKey("oreKey"))
+		{
+			oreKey = data.stringValue("oreKey", oreKey);
+			displayProductLineDatas.Clear();
+			displayProductLineDatas.Add(new ProductLineData { ConfigId = id, Key = oreKey });
+		}
 	}
 }

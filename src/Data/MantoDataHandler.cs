@@ -147,6 +147,51 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 		}
 	}
 
+	/// <summary>
+	/// A working mine digs one ore more.
+	/// </summary>
+	public void ProduceOre(int mantoId)
+	{
+		var data = GetCacheData(mantoId);
+		if (data != null && data.Status == MantoStatus.Activate)
+		{
+			foreach (var line in data.displayProductLineDatas)
+			{
+				line.ProductCount++;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Moves the dug ore of the mine into the player's objects; posts MantoCollectResult with the
+	/// mine's id when there was some.
+	/// </summary>
+	public long CollectOre(int mantoId)
+	{
+		var data = GetCacheData(mantoId);
+		long total = 0;
+		if (data == null)
+		{
+			return total;
+		}
+		var main = new Dictionary<string, object>();
+		foreach (var line in data.displayProductLineDatas)
+		{
+			if (line.ProductCount > 0)
+			{
+				main[line.Key] = ConfigHandler<ObjectDataHandler>.Instance.GetCount(line.Key) + line.ProductCount;
+				total += line.ProductCount;
+				line.ProductCount = 0;
+			}
+		}
+		if (total > 0)
+		{
+			DataHandler<ObjectDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", main } });
+			GameLib.NotificationCenter.NotificationCenter.Default.Post("MantoCollectResult", this, mantoId);
+		}
+		return total;
+	}
+
 	void SaveStatus(MantoData data, MantoStatus status)
 	{
 		data.Status = status;

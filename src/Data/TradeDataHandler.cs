@@ -84,6 +84,7 @@ public class TradeDataHandler : DataHandler<TradeDataHandler>
 			return errorCode;
 		}
 		var request = WebSocketRequest.CreateRequest("Trade", "complete", WebCompleteTradeHandler);
+		request.userData = _tradeDatas[tradeId].IsSuperTrade;
 		request.SetParams("tradeId", tradeId);
 		request.RequestStart();
 		return ServerErrorCode.NO_ERROR;

@@ -45,7 +45,7 @@ namespace EducationUI
 				case BattleModeType.CupRank:
 					return "cupRank";
 				default:
-					return "trial";
+					return "caveOfTrials";
 			}
 		}
 
@@ -62,6 +62,7 @@ namespace EducationUI
 		public void SetMode(BattleModeType battleMode)
 		{
 			mode = battleMode;
+			name = SystemName(mode);
 			title.text = SystemName(mode);
 			lockStatus.selectedPage = IsUnlocked && Common.BoolFromUserDefaults(UnlockAniKey) ? "unlocked" : "locked";
 		}

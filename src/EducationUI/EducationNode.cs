@@ -18,6 +18,11 @@ namespace EducationUI
 
 		public static EducationNode educationNode;
 
+		/// <summary>
+		/// The working mines dig while this is set.
+		/// </summary>
+		public bool canProduct = true;
+
 		public Controller page;
 		public GroundNode groundNode;
 		public MantoNode mantoNode;

@@ -32,7 +32,11 @@ namespace EducationUI
 			guideTouchUnlockNode = (GGraph)GetChildAt(5);
 
 			unlockedNode.onClick.Add(TouchUnlocked);
-			activateNode.foremanAddButton.onClick.Add(TouchForeman);
+			activateNode.foremanAddButton.onClick.Add(context =>
+			{
+				context.StopPropagation();
+				TouchForeman();
+			});
 		}
 
 		public MantoData MantoData

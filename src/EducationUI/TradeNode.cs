@@ -10,6 +10,7 @@ namespace EducationUI
 	public class TradeNode : GComponent
 	{
 		public GList list;
+		public OrderChestBtn orderChestBtn;
 		public string tradeType = "trade";
 		public string type = "order";
 		public const string URL = "ui://i5c3g3lslp6u3j";
@@ -19,6 +20,7 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			list = (GList)GetChildAt(0);
+			orderChestBtn = (OrderChestBtn)GetChildAt(1);
 
 			ReloadList();
 			NotificationCenter.Default.Register(OrderNotification.DataReload, this, msg => ReloadList());
@@ -34,6 +36,8 @@ namespace EducationUI
 		public void ReloadList()
 		{
 			list.RemoveChildrenToPool();
+			orderChestBtn.visible = tradeType == "trade";
+			orderChestBtn.Reload();
 			if (tradeType == "exchange")
 			{
 				foreach (var tradeData in DataHandler<TradeDataHandler>.Instance.GetTradeDatas())

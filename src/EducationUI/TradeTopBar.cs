@@ -50,7 +50,7 @@ namespace EducationUI
 
 		void TabChangeEvent(NotificationMessage msg)
 		{
-			visible = (string)msg.UserInfo == EducationNode.PAGE_TRADE;
+			visible = msg.UserInfo as string == EducationNode.PAGE_TRADE;
 			if (!visible || exchangeTab.visible || !DataHandler<TradeDataHandler>.Instance.isExchangeUnlocked())
 			{
 				return;

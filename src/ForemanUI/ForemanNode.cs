@@ -103,8 +103,7 @@ namespace ForemanUI
 			var current = DataHandler<ForemanDataHandler>.Instance.GetForemanByMantoId(mantoId);
 			if (current != null)
 			{
-				DataHandler<ForemanDataHandler>.Instance.ImproveForeman(current.Id);
-				Reload();
+				PopupManager.Instance.ShowWindow(new CowboyPromoteWindow(current));
 			}
 		}
 

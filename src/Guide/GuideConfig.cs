@@ -128,7 +128,11 @@ public partial class GuideConfig
 			GuideCurrentStep.Stop();
 		}
 		DataHandler<GuideDataHandler>.Instance.EndGuideData();
-		Init();
+		foreach (var step in _steps)
+		{
+			step.Stop();
+		}
+		_stepIndex = -1;
 	}
 
 	/// <summary>

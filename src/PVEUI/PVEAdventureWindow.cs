@@ -59,6 +59,7 @@ public class PVEAdventureWindow : Window, IPopupWindow
 		{
 			var cell = (PVEStageCellNode)list.AddItemFromPool();
 			cell.stageId = stageId;
+			cell.name = "stage" + stageId;
 			cell.bg.title = stageId.ToString();
 			cell.bg.grayed = stageId > pveData.PveUserData.StageId;
 			int id = stageId;

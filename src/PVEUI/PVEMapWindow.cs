@@ -37,6 +37,7 @@ public class PVEMapWindow : Window, IPopupWindow
 		{
 			var cell = (PVEMapCellNode)mainNode.list.AddItemFromPool();
 			cell.chapterId = chapterId;
+			cell.name = "chapter" + chapterId;
 			cell.bg.title = chapterId.ToString();
 			cell.bg.grayed = chapterId > pveData.PveUserData.ChapterId;
 			int id = chapterId;

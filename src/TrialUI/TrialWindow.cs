@@ -34,6 +34,7 @@ public class TrialWindow : Window, IPopupWindow
 		{
 			var cell = (TrialCellNode)mainNode.trialList.AddItemFromPool();
 			cell.trialLevel = level;
+			cell.name = "trial" + level;
 			cell.bg.title = level.ToString();
 			int trialLevel = level;
 			cell.bg.onClick.Add(() => PopupManager.Instance.ShowWindow(new BattleWindow(BattleModeType.Trial, trialLevel)));

@@ -204,6 +204,15 @@ namespace FairyGUI
             onScrollEnd.Call();
         }
 
+        /// <summary>Ends a finger's drag; commands never drag, so there is none to end.</summary>
+        public void CancelDragging()
+        {
+            if (draggingPane == this)
+            {
+                draggingPane = null;
+            }
+        }
+
         public void ScrollTop(bool ani = false)
         {
             SetPosY(0, ani);

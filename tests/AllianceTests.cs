@@ -1,0 +1,23 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+public class AllianceTests
+{
+    [Fact]
+    public void NameIsCheckedThenTheAllianceIsCreated()
+    {
+        var guideDone = new JsonObject { ["203"] = new JsonObject { ["id"] = 203, ["complete"] = true, ["completeCount"] = 1, ["isUpload"] = true } };
+        using var run = new GameRun(new JsonObject { ["testInputUserId"] = true }, GameRun.Seed(new JsonObject { ["guide"] = guideDone }));
+
+        var output = run.Play("wait 6", "type userIdInput 10001", "tap okBtn", "wait 8", "tap allianceBtn", "wait 1",
+            "type nameInputLabel Gold", "tap createButton", "print",
+            "type nameInputLabel Dick Digs", "tap createButton", "print", "tap sureBtn",
+            "type nameInputLabel Goldrush Gang", "type desInputLabel We dig all day", "tap createButton", "wait 4", "print");
+
+        Assert.Contains("namePromptLabel \"The name must be 6 to 13 letters long.\"", output);
+        Assert.Contains("AlertSurePopupWindow", output);
+        var alliance = run.Login(10001)["tables"]["allianceUser"];
+        Assert.True((long)alliance["allianceId"] > 0);
+        Assert.Equal("Goldrush Gang", (string)alliance["alliance"]["name"]);
+    }
+}
