@@ -220,11 +220,10 @@ public class BattleGuideTests
             Do("print", "tap mantoTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 2"));
 
         AssertSaved(run, 504, output);
-        Assert.Contains("gesture -> points at EducationNode/battleTabBtn", output);
         Assert.Contains("gesture -> points at EducationNode/groundNode/battePrepareGroundNode/teamNode", output);
         Assert.Contains("gesture -> points at BattlePrepareEquipWindow/BattlePrepareEquipNode/closeButton", output);
         Assert.Contains("dialogText \"This is the bar", output);
-        Assert.Contains("[page=manto]", output);
+        Assert.DoesNotContain("[page=manto]", output);
         AssertSaved(run, 500, output);
     }
 

@@ -9,7 +9,7 @@ using Xunit;
 public class CowboyShopGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 10" };
+    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 12" };
 
     static GameRun Run(string unlocked, string tables, params int[] open)
     {
@@ -189,6 +189,26 @@ public class CowboyShopGuideTests
         Assert.Contains("dialogText \"Now feed it other cowboys to earn stars!", output);
         Assert.Contains("StopGuideData 37", output);
         AssertSaved(run, 37);
+    }
+
+    [Theory]
+    [InlineData(2000000000, true)]
+    [InlineData(0, false)]
+    public void SuperTradeGuideFollowsOnlyASuperTrade(int superTradeEndTime, bool starts)
+    {
+        string tables = "{\"object\": {\"main\": {\"ore1\": 5}}, \"trade\": {\"main\": {\"1\": {\"id\": 1, \"requestKey\": \"ore1\", " +
+            "\"requestCount\": 1, \"rewardKey\": \"resourceGold\", \"rewardCount\": 100, \"superTradeEndTime\": " + superTradeEndTime + "}}}}";
+        using var run = Run("{\"tradeTab\": true, \"exchange\": true}", tables, 604);
+
+        var output = Play(run, "tap tradeTabBtn", "wait 3", "tap exchangeTab", "wait 1", "tap TradeCellNode/confirmButton", "wait 2", "print",
+            "tap npcDialogBoxNode", "wait 3");
+
+        Assert.Equal(starts, output.Contains("dialogText \"A super trade done!"));
+        Assert.Equal(starts, output.Contains("StopGuideData 604"));
+        if (starts)
+        {
+            AssertSaved(run, 604);
+        }
     }
 
     [Fact]

@@ -126,6 +126,7 @@ public sealed class GameRun : IDisposable
             new UnityEngine.GameObject("GlobalController").AddComponent<GlobalController>();
             UnityEngine.Player.Reset();
         }
+        UnityEngine.Application.persistentDataPath = DataFolder;
         var modules = ConfigHandler<ModuleManager>.Instance;
         modules.LoadConfig();
         foreach (var handler in modules.configHandlers.Values)

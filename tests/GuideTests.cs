@@ -1,4 +1,6 @@
 using System.Text.Json.Nodes;
+using GameHTTP;
+using UnityEngine;
 using Xunit;
 
 public class GuideTests
@@ -66,5 +68,28 @@ public class GuideTests
         Assert.Contains("tapped GuideNodeLayer/background\n", output.Replace("\r", "").Substring(output.IndexOf("points at AllianceCreateWindow")));
         Assert.Contains("StopGuideData 203", output);
         Assert.True((bool)run.Login(10001)["tables"]["guide"]["203"]["complete"]);
+    }
+
+    [Fact]
+    public void FailedUploadIsSentAtTheNextCheck()
+    {
+        using var run = new GameRun(null, GameRun.Seed(new JsonObject()));
+        run.LoginHere(10001);
+        var guides = DataHandler<GuideDataHandler>.Instance;
+        WebSocketManager.Instance.Close();
+
+        guides.ConstraintSaveGuideData(30, 1);
+
+        Assert.True(guides.GetGuideData(30).boolValue("complete"));
+        Assert.False(guides.GetGuideData(30).boolValue("isUpload"));
+        Assert.Null(run.Login(10001)["tables"]["guide"]);
+        bool opened = false;
+        GameLib.NotificationCenter.NotificationCenter.Default.Register("Opened", "test", msg => opened = true);
+        WebSocketManager.Instance.Open();
+        Player.RunUntil(() => opened);
+        guides.CheckUploadGuideData();
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("test");
+        Assert.True(Player.RunUntil(() => (bool?)run.Login(10001)["tables"]["guide"]?["30"]?["isUpload"] == true, 5));
+        Assert.True(guides.GetGuideData(30).boolValue("isUpload"));
     }
 }

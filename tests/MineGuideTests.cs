@@ -101,10 +101,13 @@ public class MineGuideTests
         using var run = new GameRun(Settings, Seed(1, tables));
 
         var output = Play(run, "tap background", "wait 2", "tap manto1/foremanAddButton", "wait 1", "tap foreman1/assignButton", "print",
-            "tap foreman2/assignButton", "wait 1", "print", "tap closeButton", "wait 2");
+            "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 1", "tap background", "wait 1", "tap background", "wait 2",
+            "print", "tap closeButton", "wait 1", "print", "tap closeButton", "wait 2");
 
         Assert.Contains("触发引导id 7", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman2/foremanButtons/assignButton", output);
+        Assert.Contains("points at ForemanWindow/ForemanNode/currentNode/currentButtons/improveBtn", output);
+        Assert.Contains("[guideStatus=maskSkills]", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/closeButton", output);
         AssertSavedEnd(run, 7, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
@@ -146,6 +149,40 @@ public class MineGuideTests
         Assert.Contains("points at EducationNode/mantoNode/list/manto3/unlockedNode", output);
         Assert.Contains("manto3 [status=unlocked]", output);
         AssertSavedEnd(run, 302, output);
+    }
+
+    [Fact]
+    public void OreGuideCollectsByTapThenByTheForeman()
+    {
+        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["foreman"] = Foremen(1) }));
+
+        var output = Play(run, "tap mantoTabBtn", "wait 1", "print", "tap manto1", "wait 1", "tap background", "wait 12");
+
+        Assert.Contains("触发引导id 50", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode", output);
+        AssertSavedEnd(run, 50, output);
+        Assert.True((int)run.Login(10001)["tables"]["object"]["main"]["ore1"] > 0);
+
+        var unlocked = new JsonObject { ["foreman"] = Foremen(1), ["manto"] = Active(2, 3), ["guide"] = Done(300, 301) };
+        using var later = new GameRun(Settings, Seed(1, unlocked));
+        Assert.DoesNotContain("触发引导", Play(later, "wait 3", "tap mantoTabBtn", "wait 1"));
+    }
+
+    [Fact]
+    public void UpgradeForemanGuideFeedsTheForemanUntilNoFoodIsLeft()
+    {
+        var tables = new JsonObject { ["guide"] = Done(300, 50), ["unlockSystem"] = new JsonObject { ["shortcutUpgradeCowboy"] = true },
+            ["food"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 10 } }, ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
+        using var run = new GameRun(Settings, Seed(1, tables));
+
+        var output = Play(run, "tap mantoTabBtn", "wait 2", "tap background", "wait 2", "print", "tap upgradeBtn", "wait 1", "print",
+            "tap upgradeBtn", "wait 1", "tap background", "wait 2");
+
+        Assert.Contains("触发引导id 47", output);
+        Assert.Contains("/eduUpNode/upgradeBtn", output);
+        AssertSavedEnd(run, 47, output);
+        var foreman = run.Login(10001)["tables"]["foreman"]["main"];
+        Assert.Equal(3, (int)foreman["1"]["level"] + (int)foreman["2"]["level"] - 1);
     }
 
     [Fact]

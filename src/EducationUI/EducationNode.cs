@@ -38,6 +38,7 @@ namespace EducationUI
 		public EduTabButton matesTabBtn;
 		public EmailButton emailButton;
 		public AllianceBtn allianceBtn;
+		public FbShareRewardBtn fbShareRewardBtn;
 		public GGraph guideMask;
 		public GGraph newbieGuideMask;
 		public DailyRewardBtn dailyRewardBtn;
@@ -83,6 +84,7 @@ namespace EducationUI
 			allianceBtn = (AllianceBtn)GetChildAt(16);
 			newbieGuideMask = (GGraph)GetChildAt(17);
 			subTopBar = (SubTopBar)GetChildAt(18);
+			fbShareRewardBtn = (FbShareRewardBtn)GetChildAt(19);
 			allianceBtn.onClick.Add(() => PopupManager.Instance.ShowWindow(new AllianceUI.AllianceCreateWindow()));
 
 			educationNode = this;
