@@ -3,13 +3,14 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// The card pack, cowboy piece, western shop and decoration guides, each tried as a player from its
-/// trigger to its saved end; every other guide is seeded complete so that only the one tried runs.
+/// The cowboy guides (card pack, pieces, eating, level, star), the western shop, decoration and super
+/// trade guides, each tried as a player from its trigger to its saved end; every other guide is
+/// seeded complete so that only the one tried runs.
 /// </summary>
 public class CowboyShopGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 12" };
+    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 15" };
 
     static GameRun Run(string unlocked, string tables, params int[] open)
     {
@@ -58,7 +59,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}}", 8);
 
         var output = Play(run, "print", "tap controlBtn", "tap cowboy", "wait 1", "print", "tap closeButton", "tap package1", "wait 1",
-            "print", "tap OpenPackageWindow/closeButton", "wait 1", "print", "tap CowboyWindow/closeButton", "wait 3");
+            "print", "tap OpenPackageWindow/closeButton", "wait 1", "print", "tap CowboyWindow/closeButton", "wait 6");
 
         Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/cowboy", output);
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/cowboyPackageList/package1", output);
@@ -77,7 +78,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"cowboy\": true}", "{\"cowboyPackage\": {\"main\": {\"1\": 1}}, \"resource\": {\"main\": {\"1\": 600}}}", 601);
 
         var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "tap package1", "wait 1", "print", "tap OpenPackageWindow/closeButton",
-            "wait 1", "print", "tap piece1", "wait 1", "print", "tap hireBtn", "wait 1", "tap CowboyWindow/closeButton", "wait 3");
+            "wait 1", "print", "tap piece1", "wait 1", "print", "tap hireBtn", "wait 1", "tap CowboyWindow/closeButton", "wait 6");
 
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/pieceList/piece1", output);
         Assert.Contains("gesture -> points at CowboyPieceWindow/CowboyPieceWindowNode/mainNode/hireBtn", output);
@@ -87,6 +88,23 @@ public class CowboyShopGuideTests
         Assert.Equal(0, (int)tables["cowboyPiece"]["main"]["1"]);
         Assert.Equal(100, (int)tables["resource"]["main"]["1"]);
         Assert.NotNull(tables["foreman"]["main"]["1"]);
+    }
+
+    [Fact]
+    public void OrderChestPieceGuideHiresACowboy()
+    {
+        const string tables = "{\"cowboyPiece\": {\"main\": {\"1\": 10}}, \"resource\": {\"main\": {\"1\": 600}}, " +
+            "\"order\": {\"rewardBox\": {\"point\": 30, \"costPoints\": 30, \"rewardId\": 201}}}";
+        using var run = Run("{\"cowboy\": true, \"tradeTab\": true}", tables, 603);
+
+        var output = Play(run, "tap tradeTabBtn", "wait 1", "tap orderChestBtn", "wait 2", "tap openPackageBtn", "wait 2", "print",
+            "tap OrdersChestRewardWindow/closeButton", "wait 2", "tap cowboy", "wait 1", "tap piece1", "wait 1", "tap hireBtn", "wait 1",
+            "tap CowboyWindow/closeButton", "wait 6");
+
+        Assert.Contains("gesture -> points at OrdersChestRewardWindow/OrdersChestRewardNode/contentNode/closeButton", output);
+        Assert.Contains("StopGuideData 603", output);
+        AssertSaved(run, 603);
+        Assert.Equal(0, (int)Tables(run)["cowboyPiece"]["main"]["1"]);
     }
 
     [Fact]
@@ -106,7 +124,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"westShop\": true, \"weaponTab\": true}", "{}", 602);
 
         var output = Play(run, "print", "tap mantoTabBtn", "wait 1", "print", "tap weaponTabBtn", "wait 2", "print",
-            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 3");
+            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 6");
 
         Assert.Contains("gesture -> points at EducationNode/weaponTabBtn", output);
         Assert.Contains("dialogText \"These goods can be bought here.", output);
@@ -123,7 +141,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"decoration\": true, \"weaponTab\": true}", "{\"object\": {\"main\": {\"diamond\": 150}}}", 20);
 
         var output = Play(run, "print", "tap weaponTabBtn", "wait 2", "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode",
-            "wait 2", "print", "tap decorationList/DecorationShopCellNode/buyButton", "wait 3");
+            "wait 2", "print", "tap decorationList/DecorationShopCellNode/buyButton", "wait 6");
 
         Assert.DoesNotContain("GuideNodeLayer", output.Substring(0, output.IndexOf("tapped EducationNode/weaponTabBtn")));
         Assert.Contains("dialogText \"Buy your first decoration here!", output);
@@ -145,7 +163,7 @@ public class CowboyShopGuideTests
         var output = Play(run, "tap battleTabBtn", "wait 1", "tap barBuildingBtn", "wait 1", "tap pveBattle/bg", "wait 1", "tap stage2/bg", "wait 2",
             "print", "tap PVEAdventureWindow/closeButton", "wait 2", "tap cowboy", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn",
             "wait 1", "tap cowboyTab", "wait 1", "tap CowboyPromoteWindow/hiredList/cowboy2", "wait 1", "tap npcDialogBoxNode", "wait 2",
-            "print", "tap promoteBtn", "wait 3");
+            "print", "tap promoteBtn", "wait 6");
 
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
         Assert.Contains("GGraph skillsMask", output);
@@ -164,7 +182,7 @@ public class CowboyShopGuideTests
 
         var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap mantoTabBtn", "wait 2", "tap cowboy", "wait 1",
             "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 1", "tap CowboyPromoteWindow/foodList/food1", "wait 1",
-            "tap npcDialogBoxNode", "wait 2", "print", "tap promoteBtn", "wait 3");
+            "tap npcDialogBoxNode", "wait 2", "print", "tap promoteBtn", "wait 6");
 
         Assert.Contains("gesture -> points at EducationNode/mantoTabBtn", output);
         Assert.Contains("countLabel \"x2\"", output);
@@ -183,7 +201,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"cowboy\": true}", tables, 37);
 
         var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 2",
-            "print", "tap npcDialogBoxNode", "wait 2", "print", "tap npcDialogBoxNode", "wait 3");
+            "print", "tap npcDialogBoxNode", "wait 2", "print", "tap npcDialogBoxNode", "wait 6");
 
         Assert.Contains("[status=promote] [guideStatus=none] [upgradeStarGuide=star]", output);
         Assert.Contains("dialogText \"Now feed it other cowboys to earn stars!", output);
@@ -201,7 +219,7 @@ public class CowboyShopGuideTests
         using var run = Run("{\"tradeTab\": true, \"exchange\": true}", tables, 604);
 
         var output = Play(run, "tap tradeTabBtn", "wait 3", "tap exchangeTab", "wait 1", "tap TradeCellNode/confirmButton", "wait 2", "print",
-            "tap npcDialogBoxNode", "wait 3");
+            "tap npcDialogBoxNode", "wait 6");
 
         Assert.Equal(starts, output.Contains("dialogText \"A super trade done!"));
         Assert.Equal(starts, output.Contains("StopGuideData 604"));

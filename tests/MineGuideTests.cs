@@ -49,7 +49,7 @@ public class MineGuideTests
 
     static string Play(GameRun run, params string[] commands)
     {
-        return run.Play(Login.Concat(commands).ToArray());
+        return run.Play(Login.Concat(commands).Concat(new[] { "wait 3" }).ToArray());
     }
 
     static void AssertSavedEnd(GameRun run, int guideId, string output)
@@ -101,8 +101,8 @@ public class MineGuideTests
         using var run = new GameRun(Settings, Seed(1, tables));
 
         var output = Play(run, "tap background", "wait 2", "tap manto1/foremanAddButton", "wait 1", "tap foreman1/assignButton", "print",
-            "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 1", "tap background", "wait 1", "tap background", "wait 2",
-            "print", "tap closeButton", "wait 1", "print", "tap closeButton", "wait 2");
+            "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 2", "tap background", "wait 2", "print",
+            "tap background", "wait 1", "tap closeButton", "wait 1", "print", "tap closeButton", "wait 2");
 
         Assert.Contains("触发引导id 7", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman2/foremanButtons/assignButton", output);
@@ -171,18 +171,20 @@ public class MineGuideTests
     [Fact]
     public void UpgradeForemanGuideFeedsTheForemanUntilNoFoodIsLeft()
     {
-        var tables = new JsonObject { ["guide"] = Done(300, 50), ["unlockSystem"] = new JsonObject { ["shortcutUpgradeCowboy"] = true },
+        var tables = new JsonObject { ["guide"] = Done(300, 50, 15), ["unlockSystem"] = new JsonObject { ["shortcutUpgradeCowboy"] = true },
             ["food"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 10 } }, ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
         using var run = new GameRun(Settings, Seed(1, tables));
 
-        var output = Play(run, "tap mantoTabBtn", "wait 2", "tap background", "wait 2", "print", "tap upgradeBtn", "wait 1", "print",
-            "tap upgradeBtn", "wait 1", "tap background", "wait 2");
+        var output = Play(run, "tap mantoTabBtn", "wait 2", "tap background", "wait 2", "print", "tap manto2/upgradeBtn", "wait 1", "print",
+            "tap manto1/upgradeBtn", "wait 1", "tap manto1/upgradeBtn", "wait 2", "tap background", "wait 2");
 
         Assert.Contains("触发引导id 47", output);
-        Assert.Contains("/eduUpNode/upgradeBtn", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanNode/eduUpNode/upgradeBtn", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode/foremanNode/eduUpNode/upgradeBtn", output);
         AssertSavedEnd(run, 47, output);
         var foreman = run.Login(10001)["tables"]["foreman"]["main"];
-        Assert.Equal(3, (int)foreman["1"]["level"] + (int)foreman["2"]["level"] - 1);
+        Assert.Equal(3, (int)foreman["1"]["level"]);
+        Assert.Equal(2, (int)foreman["2"]["level"]);
     }
 
     [Fact]

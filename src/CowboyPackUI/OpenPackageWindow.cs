@@ -31,13 +31,8 @@ public class OpenPackageWindow : Window, IPopupWindow
 		contentPane = mainNode;
 	}
 
-	public OpenPackageWindow(CowboyPackageData package)
+	public OpenPackageWindow(CowboyPackageData package) : this()
 	{
-		UIPackage.AddPackage("UI/CowboyPackUI");
-		CowboyPackUI.CowboyPackUIBinder.BindAll();
-		modal = true;
-		mainNode = CowboyPackUI.OpenPackageNode.CreateInstance();
-		contentPane = mainNode;
 		string content = string.Empty;
 		foreach (var pair in package.Pieces)
 		{

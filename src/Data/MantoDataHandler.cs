@@ -119,17 +119,7 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 		}
 		if (cost != null && cost.Count > 0)
 		{
-			var resource = DataHandler<ResourceDataHandler>.Instance.GetCacheDataByKey(cost.Key);
-			if (resource != null)
-			{
-				var main = new Dictionary<string, object> { { resource.Id.ToString(), resource.Count - cost.Count } };
-				DataHandler<ResourceDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", main } });
-			}
-			else
-			{
-				var main = new Dictionary<string, object> { { cost.Key, ConfigHandler<ObjectDataHandler>.Instance.GetCount(cost.Key) - cost.Count } };
-				DataHandler<ObjectDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", main } });
-			}
+			DataHandler<ObjectDataHandler>.Instance.AddCount(cost.Key, -cost.Count);
 		}
 		SaveStatus(data, MantoStatus.Unlocked);
 		return ServerErrorCode.NO_ERROR;

@@ -3,5 +3,6 @@
 /// </summary>
 public static class ResourceType
 {
+	public const int RICH = 1;
 	public const int EXP = 3;
 }

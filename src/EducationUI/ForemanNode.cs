@@ -65,7 +65,7 @@ namespace EducationUI
 				DataHandler<FoodDataHandler>.Instance.ConsumeFood(ObjectConvert.toInt(food.Key), food.Value);
 			}
 			handler.ImproveForeman(foreman.Id);
-			Reload(_mantoId);
+			EducationNode.educationNode.mantoNode.ReloadTestUI();
 			NotificationCenter.Default.Post(GuideNotification.GuideTouchMantoUpgradeBtnNotification, this, foreman.Id);
 		}
 	}

@@ -1,11 +1,7 @@
 using FairyGUI;
-using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
-	/// <summary>
-	/// The order board: it opens the orders of the trade page.
-	/// </summary>
 	public class OrderBtn : GButton
 	{
 		public GGraph guideTouch;
@@ -16,11 +12,6 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			guideTouch = (GGraph)GetChildAt(0);
-			onClick.Add(() =>
-			{
-				TradeGroundNode.ShowTradePage("trade");
-				NotificationCenter.Default.Post(GuideNotification.GuideStepInTouchOrderBoardButtonNotification, this, null);
-			});
 		}
 	}
 }

@@ -1,7 +1,11 @@
 using FairyGUI;
+using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
+	/// <summary>
+	/// The furnace of the trading post: its button opens the fuse mode of the trade page.
+	/// </summary>
 	public class TradeFuseNode : GComponent
 	{
 		public FuseBtn fuseButton;
@@ -12,6 +16,11 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			fuseButton = (FuseBtn)GetChildAt(0);
+			fuseButton.onClick.Add(() =>
+			{
+				TradeGroundNode.ShowTradePage("fuse");
+				NotificationCenter.Default.Post(GuideNotification.GuideStepInTouchFuseButtonNotification, this, null);
+			});
 		}
 	}
 }

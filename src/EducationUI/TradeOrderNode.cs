@@ -1,7 +1,11 @@
 using FairyGUI;
+using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
+	/// <summary>
+	/// The order board of the trading post: it opens the orders of the trade page.
+	/// </summary>
 	public class TradeOrderNode : GComponent
 	{
 		public OrderBtn order;
@@ -12,6 +16,11 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			order = (OrderBtn)GetChildAt(0);
+			order.onClick.Add(() =>
+			{
+				TradeGroundNode.ShowTradePage("trade");
+				NotificationCenter.Default.Post(GuideNotification.GuideStepInTouchOrderBoardButtonNotification, this, null);
+			});
 		}
 	}
 }

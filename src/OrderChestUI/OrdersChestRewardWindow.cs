@@ -32,4 +32,9 @@ public class OrdersChestRewardWindow : Window, IPopupWindow
 		mainNode.contentNode.rewardLabel.text = text;
 		mainNode.contentNode.closeButton.onClick.Add(() => PopupManager.Instance.HideWindow(this));
 	}
+
+	protected override void OnShown()
+	{
+		GameLib.NotificationCenter.NotificationCenter.Default.Post(GuideNotification.GuideStepPieceRewardShowNotification, this, null);
+	}
 }
