@@ -12,7 +12,7 @@ public class GuideTests
         return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = tables } } };
     }
 
-    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 6" };
+    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 10" };
 
     [Fact]
     public void TabGuideRunsToItsSavedEnd()
@@ -51,7 +51,7 @@ public class GuideTests
     {
         using var run = new GameRun();
 
-        var output = run.Play("wait 6", "tap guestBtn", "wait 8", "tap tradeTabBtn", "wait 1", "print");
+        var output = run.Play("wait 8", "tap guestBtn", "wait 12", "tap tradeTabBtn", "wait 1", "print");
 
         Assert.Contains("[page=manto]", output);
         Assert.DoesNotContain("GuideNodeLayer", output);

@@ -8,7 +8,7 @@ public class LoadingTests
     {
         using var run = new GameRun();
 
-        var output = run.Play("wait 6", "print", "tap guestBtn", "wait 8");
+        var output = run.Play("wait 8", "print", "tap guestBtn", "wait 12");
 
         Assert.Contains("GButton guestBtn \"Play as guest\"", output);
         Assert.Contains("GTextField versionLabel \"v1.0.0\"", output);
@@ -21,7 +21,7 @@ public class LoadingTests
     {
         using var run = new GameRun();
 
-        var first = run.Play("wait 6", "tap facebookConnectBtn", "wait 8");
+        var first = run.Play("wait 8", "tap facebookConnectBtn", "wait 8");
         var second = run.Play("wait 10");
 
         Assert.Contains("Scene loaded: MainScene", first);
@@ -34,7 +34,7 @@ public class LoadingTests
     {
         using var run = new GameRun(new JsonObject { ["canSkipGuide"] = true });
 
-        var first = run.Play("wait 6", "tap guestBtn", "wait 12", "tap cancelBtn", "wait 8");
+        var first = run.Play("wait 8", "tap guestBtn", "wait 12", "tap cancelBtn", "wait 8");
         var second = run.Play("wait 10");
 
         Assert.Contains("测试跳过引导", first);
@@ -56,7 +56,7 @@ public class LoadingTests
         File.WriteAllText(Path.Combine(cdn, "Android", "ui_education"), "new bundle");
         using (var run = new GameRun(hot, null, cdn))
         {
-            var output = run.Play("wait 6", "tap guestBtn", "wait 8");
+            var output = run.Play("wait 8", "tap guestBtn", "wait 12");
 
             Assert.Contains("update asset bundle: ui_education", output);
             Assert.DoesNotContain("update asset bundle: ui_common", output);

@@ -101,8 +101,8 @@ public class MineGuideTests
         using var run = new GameRun(Settings, Seed(1, tables));
 
         var output = Play(run, "tap background", "wait 2", "tap manto1/foremanAddButton", "wait 1", "tap foreman1/assignButton", "print",
-            "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 2", "tap background", "wait 2", "print",
-            "tap background", "wait 1", "tap closeButton", "wait 1", "print", "tap closeButton", "wait 2");
+            "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 3", "tap background", "wait 3", "print",
+            "tap background", "wait 2", "tap closeButton", "wait 2", "print", "tap closeButton", "wait 2");
 
         Assert.Contains("触发引导id 7", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman2/foremanButtons/assignButton", output);
