@@ -7,7 +7,6 @@
 using EducationAnimation;
 using EducationUI;
 using GameLib.NotificationCenter;
-using UnityEngine.Events;
 
 public class SpeedUpPropsUnlockTrigger : GuideTrigger
 {

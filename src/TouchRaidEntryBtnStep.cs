@@ -1,9 +1,7 @@
 using Google.Protobuf.Collections;
 using DG.Tweening;
-using GameLib.Notification;
 using GameLib.NotificationCenter;
 using FairyGUI;
-using Stage;
 using PVEUI;
 using BackpackUI;
 using EducationUI;

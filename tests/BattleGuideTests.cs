@@ -268,4 +268,39 @@ public class BattleGuideTests
         Assert.Contains("BattleWindow BattleWindow", output);
         AssertSaved(run, 40, output);
     }
+
+    [Fact]
+    public void RaidGuideOpensTheFirstChapter()
+    {
+        using var run = new GameRun(Settings, Seed(new[] { 510 }, Tables(1, 1, "raidEntry")));
+
+        var output = Play(run, Do("wait 1", "print"), Taps, Do("print", "tap raidEntry/title", "wait 2", "print", "tap chapter1/bg", "wait 2", "print"));
+
+        Assert.Contains("dialogText \"Raids are open!", output);
+        Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/raidEntry/title", output);
+        Assert.Contains("gesture -> points at RaidWindow/RaidNode/chapterList/chapter1/bg", output);
+        Assert.Contains("BattleWindow BattleWindow", output);
+        AssertSaved(run, 510, output);
+    }
+
+    [Fact]
+    public void DecorationPlacingGuidePutsTheDecorationOnAMine()
+    {
+        var tables = Tables(1, 1, "decoration", "weaponTab", "bag");
+        tables["object"] = JsonNode.Parse("{\"main\": {\"decoration1\": 1}}");
+        tables["manto"] = JsonNode.Parse("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}}}");
+        using var run = new GameRun(Settings, Seed(new[] { 511 }, tables));
+
+        var output = Play(run, Do("tap weaponTabBtn", "wait 2", "print"), Taps, Do("print", "tap bag/title", "wait 2", "print",
+            "tap loadButton", "wait 2", "print", "tap mantoList/SetDecorationMantoCellNode/bg", "wait 2", "print", "tap sureButton", "wait 2", "print"));
+
+        Assert.Contains("dialogText \"Place your decoration", output);
+        Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/bag/title", output);
+        Assert.Contains("gesture -> points at SetDecorationWindow/SetDecorationNode/mantoList/SetDecorationMantoCellNode/bg", output);
+        Assert.Contains("gesture -> points at AlertConfirmWindow/AlertConfirmNode/sureButton", output);
+        AssertSaved(run, 511, output);
+        var objects = run.Login(10001)["tables"]["object"]["main"];
+        Assert.Equal(0, (int)objects["decoration1"]);
+        Assert.Equal(1, (int)objects["mantoDecoration1"]);
+    }
 }

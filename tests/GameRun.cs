@@ -94,6 +94,8 @@ public sealed class GameRun : IDisposable
         {
             process.StandardInput.WriteLine(command);
         }
+        // Time for what the last action sent to reach the server before the game ends.
+        process.StandardInput.WriteLine("wait 4");
         process.StandardInput.WriteLine("quit");
         process.StandardInput.Close();
         if (!process.WaitForExit(120000))

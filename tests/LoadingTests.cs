@@ -22,7 +22,7 @@ public class LoadingTests
         using var run = new GameRun();
 
         var first = run.Play("wait 8", "tap facebookConnectBtn", "wait 8");
-        var second = run.Play("wait 10");
+        var second = run.Play("wait 10", "print");
 
         Assert.Contains("Scene loaded: MainScene", first);
         Assert.Contains("Scene loaded: MainScene", second);
@@ -34,8 +34,8 @@ public class LoadingTests
     {
         using var run = new GameRun(new JsonObject { ["canSkipGuide"] = true });
 
-        var first = run.Play("wait 8", "tap guestBtn", "wait 12", "tap cancelBtn", "wait 8");
-        var second = run.Play("wait 10");
+        var first = run.Play("wait 8", "tap guestBtn", "wait 12", "print", "tap cancelBtn", "wait 8");
+        var second = run.Play("wait 10", "print");
 
         Assert.Contains("测试跳过引导", first);
         Assert.Contains("Scene loaded: MainScene", first);

@@ -202,4 +202,36 @@ public class MineGuideTests
         Assert.Contains("manto3 [status=activate]", output);
         AssertSavedEnd(run, 55, output);
     }
+
+    [Fact]
+    public void SpeedUpPropsGuideUsesTheProp()
+    {
+        var tables = new JsonObject { ["guide"] = Done(30, 201, 203, 300), ["unlockSystem"] = new JsonObject { ["tradeTab"] = true, ["speedUpProps"] = true },
+            ["speedUpProps"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 2 } }, ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
+        using var run = new GameRun(Settings, Seed(3, tables));
+
+        var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap props1", "wait 2", "tap background", "wait 2");
+
+        Assert.Contains("触发引导id 303", output);
+        Assert.Contains("points at EducationNode/tradeNode/progressNode/propsNode/propsList/props1", output);
+        AssertSavedEnd(run, 303, output);
+        Assert.Equal(1, (int)run.Login(10001)["tables"]["speedUpProps"]["main"]["1"]);
+    }
+
+    [Fact]
+    public void ForemanWindowHireGuideHiresThenAssignsTheBest()
+    {
+        var tables = new JsonObject { ["guide"] = Done(300, 7, 301, 302), ["manto"] = Active(2), ["foreman"] = Foremen(1, 0) };
+        using var run = new GameRun(Settings, Seed(1, tables));
+
+        var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 2", "print", "tap manto2/foremanAddButton", "wait 1", "print",
+            "tap hireButton", "wait 1", "tap okBtn", "wait 1", "print", "tap foreman2/foremanButtons/assignButton", "wait 1", "print", "tap closeButton", "wait 2");
+        System.IO.File.WriteAllText("/tmp/mg52.txt", output);
+
+        Assert.Contains("触发引导id 52", output);
+        Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanAddButton", output);
+        Assert.Contains("points at ForemanWindow/ForemanNode/hireButton", output);
+        AssertSavedEnd(run, 52, output);
+        Assert.Equal(2, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
+    }
 }

@@ -6,5 +6,6 @@ public enum BattleModeType
 	PVE,
 	League,
 	CupRank,
-	Trial
+	Trial,
+	Raid
 }

@@ -11,6 +11,7 @@ namespace EducationUI
 	{
 		public GList list;
 		public OrderChestBtn orderChestBtn;
+		public ChestProgressNode progressNode;
 		public string tradeType = "trade";
 		public string type = "order";
 		public const string URL = "ui://i5c3g3lslp6u3j";
@@ -21,6 +22,7 @@ namespace EducationUI
 
 			list = (GList)GetChildAt(0);
 			orderChestBtn = (OrderChestBtn)GetChildAt(1);
+			progressNode = (ChestProgressNode)GetChildAt(2);
 
 			ReloadList();
 			NotificationCenter.Default.Register(OrderNotification.DataReload, this, msg => ReloadList());
@@ -65,6 +67,19 @@ namespace EducationUI
 		public TradeCellNode GetTradeCellNode()
 		{
 			return list.numChildren > 0 ? list.GetChildAt(0) as TradeCellNode : null;
+		}
+
+		public ChestProgressNode GetProgressNode()
+		{
+			return progressNode;
+		}
+
+		/// <summary>
+		/// The button of the speed-up prop, or null when the player holds none of it.
+		/// </summary>
+		public FastSpeedUpPropsBtn GetFastSpeedUpPropsBtn(int propsId)
+		{
+			return progressNode.propsNode.propsList.GetChild("props" + propsId) as FastSpeedUpPropsBtn;
 		}
 
 		/// <summary>

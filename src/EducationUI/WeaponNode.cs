@@ -17,6 +17,14 @@ namespace EducationUI
 		public GList decorationList;
 		public const string URL = "ui://i5c3g3lsvr9u5k";
 
+		/// <summary>
+		/// The list the page shows.
+		/// </summary>
+		public GList list
+		{
+			get { return type.selectedPage == "westShop" ? westShopList : decorationList; }
+		}
+
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
 		{
 			base.ConstructFromXML(xml);
@@ -29,6 +37,15 @@ namespace EducationUI
 			decorationList = (GList)GetChildAt(4);
 
 			FillList(westShopList, "westShop", (cell, id, config) => ((WesternShopCellNode)cell).Reload(config));
+			ReloadList();
+		}
+
+		/// <summary>
+		/// Refills the decoration shop (the counts owned change as decorations are bought or placed).
+		/// </summary>
+		public void ReloadList()
+		{
+			decorationList.RemoveChildrenToPool();
 			FillList(decorationList, "decoration", (cell, id, config) => ((DecorationShopCellNode)cell).Reload(id, config));
 		}
 
