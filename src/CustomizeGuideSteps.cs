@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using DG.Tweening;
 using EducationUI;
 using ButtonUI;
-using GamePlus;
-using CustomData;
-using Multiple3Rewards;
-using Dxx.Net;
-using ActivityWindowHub;
-using PlayerData;
-using ProtoMsg;
 /// <summary>
 /// Points at the hire button of the lowest-grade foreman who already sits in a mine, and keeps the
 /// mine list from taking touches while the guide runs.

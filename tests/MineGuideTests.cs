@@ -226,7 +226,6 @@ public class MineGuideTests
 
         var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 2", "print", "tap manto2/foremanAddButton", "wait 1", "print",
             "tap hireButton", "wait 1", "tap okBtn", "wait 1", "print", "tap foreman2/foremanButtons/assignButton", "wait 1", "print", "tap closeButton", "wait 2");
-        System.IO.File.WriteAllText("/tmp/mg52.txt", output);
 
         Assert.Contains("触发引导id 52", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanAddButton", output);
