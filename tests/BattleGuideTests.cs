@@ -15,23 +15,8 @@ public class BattleGuideTests
 
     static JsonObject Seed(int[] openGuides, JsonObject tables, int userLevel = 1)
     {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")))
-        {
-            dir = dir.Parent;
-        }
-        var guides = new JsonObject();
-        foreach (Match m in Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")), @"key: (\d+)"))
-        {
-            int id = int.Parse(m.Groups[1].Value);
-            if (!openGuides.Contains(id))
-            {
-                guides[id.ToString()] = new JsonObject { ["id"] = id, ["complete"] = true, ["completeCount"] = 1, ["isUpload"] = true };
-            }
-        }
-        tables["guide"] = guides;
-        var user = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = userLevel };
-        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = user, ["tables"] = tables } } };
+        tables["guide"] = GameRun.GuidesComplete(openGuides);
+        return GameRun.Seed(tables, userLevel);
     }
 
     static JsonObject Tables(int chapterId, int stageId, params string[] systems)
@@ -62,9 +47,7 @@ public class BattleGuideTests
     static void AssertSaved(GameRun run, int guideId, string output)
     {
         Assert.Contains("StopGuideData " + guideId, output);
-        var guide = run.Login(10001)["tables"]["guide"][guideId.ToString()];
-        Assert.True((bool)guide["complete"]);
-        Assert.True((bool)guide["isUpload"]);
+        run.AssertGuideSaved(guideId);
     }
 
     [Fact]

@@ -14,22 +14,8 @@ public class CowboyShopGuideTests
 
     static GameRun Run(string unlocked, string tables, params int[] open)
     {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")))
-        {
-            dir = dir.Parent;
-        }
-        var guides = new JsonObject();
-        foreach (Match m in Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")), @"key: (\d+)"))
-        {
-            if (!open.Contains(int.Parse(m.Groups[1].Value)))
-            {
-                guides[m.Groups[1].Value] = JsonNode.Parse("{\"complete\": true, \"completeCount\": 1, \"isUpload\": true}");
-                guides[m.Groups[1].Value]["id"] = int.Parse(m.Groups[1].Value);
-            }
-        }
         var seed = JsonNode.Parse(tables).AsObject();
-        seed["guide"] = guides;
+        seed["guide"] = GameRun.GuidesComplete(open);
         seed["unlockSystem"] = JsonNode.Parse(unlocked);
         seed["manto"] ??= JsonNode.Parse("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}, \"2\": {\"id\": 2, \"status\": 2}}}");
         var player = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = seed };
@@ -48,9 +34,7 @@ public class CowboyShopGuideTests
 
     static void AssertSaved(GameRun run, int guideId)
     {
-        var guide = Tables(run)["guide"][guideId.ToString()];
-        Assert.True((bool)guide["complete"]);
-        Assert.True((bool)guide["isUpload"]);
+        run.AssertGuideSaved(guideId);
     }
 
     [Fact]

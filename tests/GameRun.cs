@@ -2,6 +2,8 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Xunit;
 
 /// <summary>
 /// One run of the game as a player would have it: the server stand-in in this process, the game in
@@ -149,6 +151,39 @@ public sealed class GameRun : IDisposable
     public static JsonObject Seed(JsonObject tables, int userLevel = 1)
     {
         return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = userLevel }, ["tables"] = tables } } };
+    }
+
+    /// <summary>
+    /// A guide table with every guide of src/Resources/guide.txt complete but those left open, so
+    /// that only the guide tried can run.
+    /// </summary>
+    public static JsonObject GuidesComplete(params int[] open)
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")))
+        {
+            dir = dir.Parent;
+        }
+        var guides = new JsonObject();
+        foreach (Match m in Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")), @"key: (\d+)"))
+        {
+            int id = int.Parse(m.Groups[1].Value);
+            if (!open.Contains(id))
+            {
+                guides[id.ToString()] = new JsonObject { ["id"] = id, ["complete"] = true, ["completeCount"] = 1, ["isUpload"] = true };
+            }
+        }
+        return guides;
+    }
+
+    /// <summary>
+    /// The server holds the guide complete and uploaded.
+    /// </summary>
+    public void AssertGuideSaved(int guideId)
+    {
+        var guide = Login(10001)["tables"]["guide"][guideId.ToString()];
+        Assert.True((bool)guide["complete"]);
+        Assert.True((bool)guide["isUpload"]);
     }
 
     public void Dispose()

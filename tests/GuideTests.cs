@@ -7,17 +7,12 @@ public class GuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
 
-    static JsonObject Seed(JsonObject tables)
-    {
-        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = tables } } };
-    }
-
     static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 10" };
 
     [Fact]
     public void TabGuideRunsToItsSavedEnd()
     {
-        using var run = new GameRun(Settings, Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true } }));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true } }));
 
         var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 0.2", "print", "tap mantoTabBtn", "print", "wait 2", "tap background", "wait 2", "tap background", "wait 8", "print" }).ToArray());
 
@@ -38,7 +33,7 @@ public class GuideTests
     public void ServerCompletionOverridesTheLocalStore()
     {
         var done = new JsonObject { ["id"] = 30, ["complete"] = true, ["completeCount"] = 1, ["triggerCount"] = 1, ["isUpload"] = true };
-        using var run = new GameRun(Settings, Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true }, ["guide"] = new JsonObject { ["30"] = done } }));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true }, ["guide"] = new JsonObject { ["30"] = done } }));
 
         var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 1", "print" }).ToArray());
 
@@ -60,7 +55,7 @@ public class GuideTests
     [Fact]
     public void GestureStepWaitsForItsTarget()
     {
-        using var run = new GameRun(Settings, Seed(new JsonObject()));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject()));
 
         var output = run.Play(Login.Concat(new[] { "tap allianceBtn", "wait 3", "tap background", "wait 2", "print", "tap createButton", "print", "tap closeButton", "wait 8", "print" }).ToArray());
 

@@ -18,8 +18,7 @@ public class MineGuideTests
 
     static JsonObject Seed(int level, JsonObject tables)
     {
-        var user = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = level };
-        return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = user, ["tables"] = tables } } };
+        return GameRun.Seed(tables, level);
     }
 
     static JsonObject Foremen(params int[] mantoIds)
@@ -55,9 +54,7 @@ public class MineGuideTests
     static void AssertSavedEnd(GameRun run, int guideId, string output)
     {
         Assert.Contains("StopGuideData " + guideId, output);
-        var guide = run.Login(10001)["tables"]["guide"][guideId.ToString()];
-        Assert.True((bool)guide["complete"]);
-        Assert.True((bool)guide["isUpload"]);
+        run.AssertGuideSaved(guideId);
     }
 
     [Fact]

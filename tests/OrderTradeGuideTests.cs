@@ -1,5 +1,4 @@
 using System.Text.Json.Nodes;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -13,21 +12,7 @@ public class OrderTradeGuideTests
 
     static JsonObject Seed(int guideId, JsonObject tables, params int[] alsoOpen)
     {
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")))
-        {
-            dir = dir.Parent;
-        }
-        var guides = new JsonObject();
-        foreach (Match m in Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "src", "Resources", "guide.txt")), @"key: (\d+)"))
-        {
-            int id = int.Parse(m.Groups[1].Value);
-            if (id != guideId && !alsoOpen.Contains(id))
-            {
-                guides[id.ToString()] = new JsonObject { ["id"] = id, ["complete"] = true, ["completeCount"] = 1, ["isUpload"] = true };
-            }
-        }
-        tables["guide"] = guides;
+        tables["guide"] = GameRun.GuidesComplete(alsoOpen.Append(guideId).ToArray());
         return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = tables } } };
     }
 
@@ -48,9 +33,7 @@ public class OrderTradeGuideTests
 
     static void AssertSaved(GameRun run, int guideId)
     {
-        var guide = run.Login(10001)["tables"]["guide"][guideId.ToString()];
-        Assert.True((bool)guide["complete"]);
-        Assert.True((bool)guide["isUpload"]);
+        run.AssertGuideSaved(guideId);
     }
 
     [Fact]
