@@ -9,7 +9,7 @@ using Xunit;
 public class BattleGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 6", "type userIdInput 10001", "tap okBtn", "wait 8" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
     static readonly string[] OpenAdventure = { "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/pveBattle/bg", "wait 2" };
     static readonly string[] Taps = { "tap GuideNodeLayer/background", "wait 1", "tap GuideNodeLayer/background", "wait 1" };
 

@@ -10,7 +10,7 @@ using Xunit;
 public class CowboyShopGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 10", "type userIdInput 10001", "tap okBtn", "wait 15" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 15" };
 
     static GameRun Run(string unlocked, string tables, params int[] open)
     {

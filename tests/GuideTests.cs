@@ -7,14 +7,14 @@ public class GuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
 
-    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 10" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10" };
 
     [Fact]
     public void TabGuideRunsToItsSavedEnd()
     {
         using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["unlockSystem"] = new JsonObject { ["tradeTab"] = true } }));
 
-        var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 0.2", "print", "tap mantoTabBtn", "print", "wait 2", "tap background", "wait 2", "tap background", "wait 8", "print" }).ToArray());
+        var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 0.2", "print", "tap GuideNodeLayer/background", "print", "tap mantoTabBtn", "wait 2", "tap background", "wait 8", "print" }).ToArray());
 
         Assert.Contains("[page=trade]", output);
         Assert.Contains("dialogText \"This is the trading\"", output);
@@ -46,7 +46,7 @@ public class GuideTests
     {
         using var run = new GameRun();
 
-        var output = run.Play("wait 8", "tap guestBtn", "wait 12", "tap tradeTabBtn", "wait 1", "print");
+        var output = run.Play("waitfor guestBtn", "tap guestBtn", "wait 12", "tap tradeTabBtn", "wait 1", "print");
 
         Assert.Contains("[page=manto]", output);
         Assert.DoesNotContain("GuideNodeLayer", output);

@@ -31,7 +31,7 @@ public class HelperTests
     {
         using var run = new GameRun(new JsonObject { ["canSkipGuide"] = true });
 
-        run.Play("wait 8", "tap guestBtn", "wait 12", "tap okBtn", "wait 8", "tap fbShareRewardBtn");
+        run.Play("waitfor guestBtn", "tap guestBtn", "wait 12", "tap okBtn", "wait 8", "tap fbShareRewardBtn");
 
         var shared = File.ReadAllText(Path.Combine(run.DataFolder, "shared", "shared.txt"));
         Assert.Contains("http://127.0.0.1:" + run.Port + "/download", shared);

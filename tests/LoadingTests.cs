@@ -8,7 +8,7 @@ public class LoadingTests
     {
         using var run = new GameRun();
 
-        var output = run.Play("wait 8", "print", "tap guestBtn", "wait 12");
+        var output = run.Play("waitfor guestBtn", "print", "tap guestBtn", "wait 12");
 
         Assert.Contains("GButton guestBtn \"Play as guest\"", output);
         Assert.Contains("GTextField versionLabel \"v1.0.0\"", output);
@@ -21,8 +21,8 @@ public class LoadingTests
     {
         using var run = new GameRun();
 
-        var first = run.Play("wait 8", "tap facebookConnectBtn", "wait 8");
-        var second = run.Play("wait 10", "print");
+        var first = run.Play("waitfor facebookConnectBtn", "tap facebookConnectBtn", "wait 8");
+        var second = run.Play("waitfor EducationNode", "wait 2", "print");
 
         Assert.Contains("Scene loaded: MainScene", first);
         Assert.Contains("Scene loaded: MainScene", second);
@@ -34,8 +34,8 @@ public class LoadingTests
     {
         using var run = new GameRun(new JsonObject { ["canSkipGuide"] = true });
 
-        var first = run.Play("wait 8", "tap guestBtn", "wait 12", "print", "tap cancelBtn", "wait 8");
-        var second = run.Play("wait 10", "print");
+        var first = run.Play("waitfor guestBtn", "tap guestBtn", "wait 12", "print", "tap cancelBtn", "wait 8");
+        var second = run.Play("waitfor EducationNode", "wait 2", "print");
 
         Assert.Contains("测试跳过引导", first);
         Assert.Contains("Scene loaded: MainScene", first);
@@ -49,14 +49,14 @@ public class LoadingTests
         var hot = new JsonObject { ["supportHotUpdater"] = true };
         using (var run = new GameRun(hot, null, cdn))
         {
-            Assert.Contains("Could not get the asset list", run.Play("wait 6", "tap okBtn", "wait 3", "print"));
+            Assert.Contains("Could not get the asset list", run.Play("waitfor okBtn", "tap okBtn", "wait 3", "print"));
         }
         Directory.CreateDirectory(Path.Combine(cdn, "Android"));
         File.WriteAllText(Path.Combine(cdn, "Android", "Android"), "ui_common 3f1a9c\nui_education 99aa00\n");
         File.WriteAllText(Path.Combine(cdn, "Android", "ui_education"), "new bundle");
         using (var run = new GameRun(hot, null, cdn))
         {
-            var output = run.Play("wait 8", "tap guestBtn", "wait 12");
+            var output = run.Play("waitfor guestBtn", "tap guestBtn", "wait 12");
 
             Assert.Contains("update asset bundle: ui_education", output);
             Assert.DoesNotContain("update asset bundle: ui_common", output);

@@ -4,7 +4,7 @@ using Xunit;
 public class MineGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 8" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
 
     static JsonObject Done(params int[] ids)
     {

@@ -8,7 +8,7 @@ using Xunit;
 public class OrderTradeGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 10" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10" };
 
     static JsonObject Seed(int guideId, JsonObject tables, params int[] alsoOpen)
     {

@@ -56,7 +56,7 @@ namespace Battle
 				{
 					DataHandler<PveDataHandler>.Instance.PassStage(_stageId);
 				}
-				PopupManager.Instance.ShowWindow(new BattlePVEResultWindow(result));
+				PopupManager.Instance.ShowWindow(new BattlePVEResultWindow(result, _stageId));
 				return;
 			}
 			if (_mode == BattleModeType.League)

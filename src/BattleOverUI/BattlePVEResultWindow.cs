@@ -12,6 +12,7 @@ namespace BattleOverUI
 	public class BattlePVEResultWindow : Window, IPopupWindow
 	{
 		public BattlePVEResultNode mainNode;
+		readonly int _stageId;
 
 		public string ResourceName
 		{
@@ -23,8 +24,9 @@ namespace BattleOverUI
 			get { return contentPane; }
 		}
 
-		public BattlePVEResultWindow(BattleResultStatus result)
+		public BattlePVEResultWindow(BattleResultStatus result, int stageId)
 		{
+			_stageId = stageId;
 			UIPackage.AddPackage("UI/BattleUI");
 			UIObjectFactory.SetPackageItemExtension(BattlePVEResultNode.URL, typeof(BattlePVEResultNode));
 			modal = true;
@@ -44,7 +46,7 @@ namespace BattleOverUI
 				PopupManager.Instance.HideWindow(battleWindow);
 			}
 			PopupManager.Instance.ShowWindow(new BattleUpgradeWindow());
-			NotificationCenter.Default.Post(GuideNotification.GuideBattleEndDevelopCowboyNotification, this, null);
+			NotificationCenter.Default.Post(GuideNotification.GuideBattleEndDevelopCowboyNotification, this, _stageId);
 		}
 	}
 }

@@ -174,6 +174,20 @@ namespace FairyGUI
             return string.Join("/", parts);
         }
 
+        /// <summary>Whether a tap at the middle of the object at the path reaches it (nothing on top).</summary>
+        public bool CanTap(string path)
+        {
+            var target = Find(path);
+            for (var hit = target == null ? null : HitTest(target.GlobalRect.center); hit != null; hit = hit.parent)
+            {
+                if (hit == target)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary>A finger's tap at the middle of the object: what is on top there gets the touch and the click, which bubble up.</summary>
         public string Tap(string path)
         {
