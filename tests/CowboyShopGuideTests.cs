@@ -107,9 +107,10 @@ public class CowboyShopGuideTests
     {
         using var run = Run("{\"westShop\": true, \"weaponTab\": true}", "{}", 602);
 
-        var output = Play(run, "print", "tap mantoTabBtn", "wait 1", "print", "tap weaponTabBtn", "wait 2", "print",
-            "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 6");
+        var output = Play(run, "print", "tap npcDialogBoxNode", "wait 2", "print", "tap mantoTabBtn", "wait 1", "print", "tap weaponTabBtn", "wait 2",
+            "print", "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode", "wait 6");
 
+        Assert.Contains("dialogText \"The western shop is open! Let's go to the shop tab.\"", output);
         Assert.Contains("gesture -> points at EducationNode/weaponTabBtn", output);
         Assert.Contains("dialogText \"These goods can be bought here.", output);
         Assert.Contains("WeaponNode weaponNode [type=westShop]", output);
@@ -125,10 +126,11 @@ public class CowboyShopGuideTests
         using var run = Run("{\"decoration\": true, \"weaponTab\": true}", "{\"object\": {\"main\": {\"diamond\": 150}}}", 20);
 
         var output = Play(run, "print", "tap weaponTabBtn", "wait 2", "tap npcDialogBoxNode", "wait 2", "tap npcDialogBoxNode",
-            "wait 2", "print", "tap decorationList/DecorationShopCellNode/buyButton", "wait 6");
+            "wait 2", "print", "tap decorationList/DecorationShopCellNode/buyButton", "wait 2", "print", "tap npcDialogBoxNode", "wait 6");
 
         Assert.DoesNotContain("GuideNodeLayer", output.Substring(0, output.IndexOf("tapped EducationNode/weaponTabBtn")));
-        Assert.Contains("dialogText \"Buy your first decoration here!", output);
+        Assert.Contains("gesture -> points at EducationNode/weaponNode/decorationList/DecorationShopCellNode/buyButton", output);
+        Assert.Contains("dialogText \"Well bought!", output);
         Assert.Contains("StopGuideData 20", output);
         AssertSaved(run, 20);
         Assert.Equal(50, (int)Tables(run)["object"]["main"]["diamond"]);
@@ -223,5 +225,17 @@ public class CowboyShopGuideTests
 
         Assert.Contains("[page=weapon]", output);
         Assert.DoesNotContain("GuideNodeLayer", output);
+    }
+
+    [Fact]
+    public void TierGuideExplainsTheUpgradeWindowOnce()
+    {
+        using var run = Run("{\"cowboy\": true}", "{\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1}}}}", 630);
+
+        var output = Play(run, "tap controlBtn", "wait 1", "tap cowboy", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 2", "print", "tap npcDialogBoxNode", "wait 2",
+            "tap CowboyPromoteWindow/closeButton", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 2", "print");
+
+        Assert.Single(Regex.Matches(output, "dialogText \"Feed your cowboy food"));
+        AssertSaved(run, 630);
     }
 }

@@ -6,10 +6,13 @@ public class MineGuideTests
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
     static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
 
+    // The later mine guides stay out of the way of the older ones tried here.
+    static readonly int[] Later = { 304, 305, 306, 307, 308, 309, 620 };
+
     static JsonObject Done(params int[] ids)
     {
         var guides = new JsonObject();
-        foreach (var id in ids)
+        foreach (var id in ids.Concat(Later))
         {
             guides[id.ToString()] = new JsonObject { ["id"] = id, ["complete"] = true, ["completeCount"] = 1, ["triggerCount"] = 1, ["isUpload"] = true };
         }
@@ -229,5 +232,107 @@ public class MineGuideTests
         Assert.Contains("points at ForemanWindow/ForemanNode/hireButton", output);
         AssertSavedEnd(run, 52, output);
         Assert.Equal(2, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
+    }
+
+    static GameRun OnlyOpen(int guideId, int level, string tables)
+    {
+        var seed = JsonNode.Parse(tables).AsObject();
+        seed["guide"] = GameRun.GuidesComplete(guideId);
+        return new GameRun(Settings, Seed(level, seed));
+    }
+
+    const string TwoMines = "\"manto\": {\"main\": {\"2\": {\"id\": 2, \"status\": 2}}}, \"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1, \"grade\": 1}, \"2\": {\"id\": 2, \"mantoId\": 2, \"grade\": 2}}}";
+
+    [Fact]
+    public void SecondMantoGuideUnlocksLightsAndPointsAtTheForemanSlot()
+    {
+        using var run = OnlyOpen(304, 3, "{\"object\": {\"main\": {\"diamond\": 300}}, " + TwoMines + "}");
+
+        var output = Play(run, "wait 2", "tap background", "wait 1", "tap manto3/lockNode/costNode", "wait 3", "tap manto3/unlockedNode", "wait 2", "print",
+            "tap manto3/foremanAddButton", "wait 2");
+
+        Assert.Contains("points at EducationNode/mantoNode/list/manto3/activateNode/foremanAddButton", output);
+        AssertSavedEnd(run, 304, output);
+        Assert.Equal(2, (int)run.Login(10001)["tables"]["manto"]["main"]["3"]["status"]);
+    }
+
+    [Fact]
+    public void OreGuideCollectsUsesTheSkillAndCollectsForATrade()
+    {
+        using var run = OnlyOpen(305, 1, "{\"trade\": {\"main\": {\"1\": {\"id\": 1, \"requestKey\": \"ore2\", \"requestCount\": 100}}}, " + TwoMines + "}");
+
+        var output = Play(run, "tap mantoTabBtn", "wait 2", "tap manto2/activateNode", "wait 2", "tap manto2/activateNode", "wait 2",
+            "tap manto2/activateNode/foremanNode/skillButton", "wait 2", "print", "tap manto2/activateNode/collectBtn", "wait 2", "tap manto1/foremanAddButton", "wait 2");
+
+        Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/collectBtn", output);
+        AssertSavedEnd(run, 305, output);
+        var tables = run.Login(10001)["tables"];
+        Assert.True((int)tables["foreman"]["main"]["2"]["skillTime"] > 0);
+        Assert.True((int)tables["object"]["main"]["ore2"] >= 10);
+    }
+
+    [Fact]
+    public void SkillSpeedupGuideEndsTheRestForDiamonds()
+    {
+        using var run = OnlyOpen(620, 1, "{\"unlockSystem\": {\"foremanSkillRefresh\": true}, \"object\": {\"main\": {\"diamond\": 50}}, " + TwoMines + "}");
+
+        var output = Play(run, "tap mantoTabBtn", "wait 2", "tap manto2/activateNode/foremanNode/skillButton", "wait 3", "print",
+            "tap manto2/activateNode/foremanNode/skillButton", "wait 3");
+
+        Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanNode/skillButton", output);
+        AssertSavedEnd(run, 620, output);
+        var tables = run.Login(10001)["tables"];
+        Assert.Equal(40, (int)tables["object"]["main"]["diamond"]);
+        Assert.Equal(0, (int)tables["foreman"]["main"]["2"]["skillTime"]);
+    }
+
+    [Fact]
+    public void PveSpeedUpPropsGuideUsesAPropFromTheTopBar()
+    {
+        using var run = OnlyOpen(306, 1, "{\"unlockSystem\": {\"tradeTab\": true, \"battleTab\": true, \"speedUpProps\": true}, \"pve\": {\"stageId\": 5}, \"speedUpProps\": {\"main\": {\"1\": 2}}}");
+
+        var output = Play(run, "tap battleTabBtn", "wait 3", "tap subTopBar/speedupBtn", "wait 2", "print", "tap propsCell1/useBtn", "wait 2",
+            "tap SpeedUpPropsNode/closeButton", "wait 2", "tap background", "wait 2");
+
+        Assert.Contains("points at SpeedUpPropsWindow/SpeedUpPropsNode/list/propsCell1/useBtn", output);
+        AssertSavedEnd(run, 306, output);
+        Assert.Equal(1, (int)run.Login(10001)["tables"]["speedUpProps"]["main"]["1"]);
+    }
+
+    [Fact]
+    public void TradeSpeedUpPropsGuideUsesTheChosenPropInTheWindowThenOnThePage()
+    {
+        using var run = OnlyOpen(307, 1, "{\"unlockSystem\": {\"tradeTab\": true, \"speedUpProps\": true}, \"speedUpProps\": {\"main\": {\"1\": 1, \"2\": 2}}}");
+
+        var output = Play(run, "tap tradeTabBtn", "wait 3", "tap subTopBar/speedupBtn", "wait 2", "tap propsCell2/useBtn", "wait 2",
+            "tap SpeedUpPropsNode/closeButton", "wait 2", "print", "tap props2", "wait 2");
+
+        Assert.Contains("points at EducationNode/tradeNode/progressNode/propsNode/propsList/props2", output);
+        AssertSavedEnd(run, 307, output);
+        var props = run.Login(10001)["tables"]["speedUpProps"]["main"];
+        Assert.Equal(0, (int)props["2"]);
+        Assert.Equal(1, (int)props["1"]);
+    }
+
+    [Fact]
+    public void FedForemanGuidePointsAtHim()
+    {
+        using var run = OnlyOpen(308, 3, "{\"unlockSystem\": {\"shortcutUpgradeCowboy\": true}, \"food\": {\"main\": {\"1\": 10}}, " + TwoMines + "}");
+
+        var output = Play(run, "tap mantoTabBtn", "wait 3", "tap background", "wait 2", "print", "tap manto1/foremanAddButton", "wait 2");
+
+        Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode/foremanAddButton", output);
+        AssertSavedEnd(run, 308, output);
+    }
+
+    [Fact]
+    public void DailyRewardLastLinesCloseTheDailyGuides()
+    {
+        using var run = OnlyOpen(309, 1, "{\"unlockSystem\": {\"dailyReward\": true}}");
+
+        var output = Play(run, "tap mantoTabBtn", "wait 3", "tap background", "wait 2", "print", "tap background", "wait 2");
+
+        Assert.Contains("dialogText \"The more days in a row", output);
+        AssertSavedEnd(run, 309, output);
     }
 }

@@ -18,6 +18,7 @@ public static class CommonConfig
 	public static bool supportHotUpdater;
 	public static bool testInputUserId;
 	public static bool propertyTestLog;
+	public static bool supportAutoLine;
 
 	static CommonConfig()
 	{
@@ -29,5 +30,6 @@ public static class CommonConfig
 		supportHotUpdater = settings.boolValue("supportHotUpdater", false);
 		testInputUserId = settings.boolValue("testInputUserId", false);
 		propertyTestLog = settings.boolValue("propertyTestLog", false);
+		supportAutoLine = settings.boolValue("supportAutoLine", false);
 	}
 }

@@ -52,6 +52,11 @@ public class CowboyPromoteWindow : Window, IPopupWindow
 		Reload();
 	}
 
+	protected override void OnShown()
+	{
+		NotificationCenter.Default.Post(GuideNotification.GuideCowboyUpgradeTierWindowNotification, this, null);
+	}
+
 	string Info()
 	{
 		var foreman = mainNode.foremanData;

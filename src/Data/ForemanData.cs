@@ -6,6 +6,10 @@ public class ForemanData
 	public int mantoId;
 	public int grade;
 	public int level;
+	/// <summary>
+	/// When the foreman last used his skill (server seconds), 0 when ready.
+	/// </summary>
+	public int skillTime;
 
 	public int Id
 	{
@@ -38,10 +42,11 @@ public class ForemanData
 		mantoId = data.intValue("mantoId", 0);
 		grade = data.intValue("grade", 1);
 		level = data.intValue("level", 1);
+		skillTime = data.intValue("skillTime", 0);
 	}
 
 	public Dictionary<string, object> ToDictionary()
 	{
-		return new Dictionary<string, object> { { "id", id }, { "mantoId", mantoId }, { "grade", grade }, { "level", level } };
+		return new Dictionary<string, object> { { "id", id }, { "mantoId", mantoId }, { "grade", grade }, { "level", level }, { "skillTime", skillTime } };
 	}
 }

@@ -6,6 +6,13 @@ using System.Linq;
 /// </summary>
 public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 {
+	/// <summary>
+	/// Seconds the skill rests after use; the ore a use digs; the diamonds that end the rest at once.
+	/// </summary>
+	public const int SkillCooldownTime = 60;
+	public const int SkillOreCount = 10;
+	public const int SkillRefreshCost = 10;
+
 	readonly List<ForemanData> _foremans = new List<ForemanData>();
 
 	protected override void OnInit()
@@ -141,6 +148,65 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 		}
 		foreman.grade++;
 		SaveForemans();
+	}
+
+	/// <summary>
+	/// The seconds left before the foreman's skill can be used again, 0 when it can.
+	/// </summary>
+	public int GetSkillCooldown(ForemanData foreman)
+	{
+		int left = foreman.skillTime + SkillCooldownTime - NTPManger.Instance.time;
+		return foreman.skillTime == 0 || left < 0 ? 0 : left;
+	}
+
+	/// <summary>
+	/// The first foreman working in a mine whose skill is resting, or null.
+	/// </summary>
+	public ForemanData GetCooldownForemanInManto()
+	{
+		return getInMantoForemansSort().Find(f => GetSkillCooldown(f) > 0);
+	}
+
+	/// <summary>
+	/// The foreman's skill: his mine digs SkillOreCount ore at once, then the skill rests. False
+	/// while it rests.
+	/// </summary>
+	public bool UseSkill(int foremanId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman == null || foreman.mantoId == 0 || GetSkillCooldown(foreman) > 0)
+		{
+			return false;
+		}
+		for (int i = 0; i < SkillOreCount; i++)
+		{
+			DataHandler<MantoDataHandler>.Instance.ProduceOre(foreman.mantoId);
+		}
+		foreman.skillTime = NTPManger.Instance.time;
+		SaveForemans();
+		return true;
+	}
+
+	/// <summary>
+	/// Ends the rest of the foreman's skill for SkillRefreshCost diamonds.
+	/// </summary>
+	public ServerErrorCode RefreshSkill(int foremanId)
+	{
+		var foreman = _foremans.Find(f => f.id == foremanId);
+		if (foreman == null || GetSkillCooldown(foreman) == 0)
+		{
+			return ServerErrorCode.OBJECT_NOT_ENOUGH;
+		}
+		var cost = new ObjectKeyCount("diamond", SkillRefreshCost);
+		var code = DataHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
+		if (code != ServerErrorCode.NO_ERROR)
+		{
+			return code;
+		}
+		DataHandler<ObjectDataHandler>.Instance.AddCount(cost.Key, -cost.Count);
+		foreman.skillTime = 0;
+		SaveForemans();
+		return ServerErrorCode.NO_ERROR;
 	}
 
 	void SaveForemans()

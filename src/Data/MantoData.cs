@@ -7,6 +7,10 @@ public class MantoData
 	public int unlockCostId;
 	public int unlockLevel;
 	public string oreKey;
+	/// <summary>
+	/// The product line (its ConfigId) that digs the mine's ore.
+	/// </summary>
+	public int oreLine;
 	public List<ProductLineData> displayProductLineDatas = new List<ProductLineData>();
 
 	/// <summary>
@@ -15,6 +19,14 @@ public class MantoData
 	public bool canUnlockByUserLevel
 	{
 		get { return DataHandler<UserDataHandler>.Instance.GameUserData.userLevel >= unlockLevel; }
+	}
+
+	/// <summary>
+	/// The ore the mine digs, or null when it digs none.
+	/// </summary>
+	public OreData productOreData
+	{
+		get { return string.IsNullOrEmpty(oreKey) ? null : new OreData(oreKey); }
 	}
 
 	public void ReloadData(Dictionary<string, object> data)
@@ -27,7 +39,8 @@ public class MantoData
 		{
 			oreKey = data.stringValue("oreKey", oreKey);
 			displayProductLineDatas.Clear();
-			displayProductLineDatas.Add(new ProductLineData { ConfigId = id, Key = oreKey });
+			oreLine = id;
+			displayProductLineDatas.Add(new ProductLineData { ConfigId = oreLine, Key = oreKey });
 		}
 	}
 }

@@ -149,6 +149,7 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 			{
 				line.ProductCount++;
 			}
+			GameLib.NotificationCenter.NotificationCenter.Default.Post(GuideNotification.GuideStepInMantoProduceOreNotification, this, mantoId);
 		}
 	}
 

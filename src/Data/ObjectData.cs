@@ -11,4 +11,12 @@ public class ObjectData
 		this.key = key;
 		this.count = count;
 	}
+
+	/// <summary>
+	/// How many are missing to have needCount, 0 when there are enough.
+	/// </summary>
+	public long GetLackCount(long needCount)
+	{
+		return needCount > count ? needCount - count : 0;
+	}
 }

@@ -80,6 +80,11 @@ public class ObjectDataHandler : DataHandler<ObjectDataHandler>
 		return data;
 	}
 
+	public ObjectConfig GetObjectConfig(string key)
+	{
+		return new ObjectConfig(key);
+	}
+
 	public void CleanDataByKey(string key)
 	{
 		_objectDatas.Remove(key);

@@ -23,6 +23,19 @@ public class TradeData
 		get { return new ObjectKeyCount(Data.stringValue("rewardKey", null), Data.intValue("rewardCount", 0)); }
 	}
 
+	public List<ObjectKeyCount> RequestList
+	{
+		get { return new List<ObjectKeyCount> { Request }; }
+	}
+
+	/// <summary>
+	/// Whether the server still takes the trade (its "canComplete", yes when absent).
+	/// </summary>
+	public Bool CanCompelte
+	{
+		get { return (Bool)Data.intValue("canComplete", (int)Bool.TRUE); }
+	}
+
 	public bool IsSuperTrade
 	{
 		get { return Data.intValue("superTradeEndTime", 0) > NTPManger.Instance.time; }

@@ -74,6 +74,16 @@ public class TradeDataHandler : DataHandler<TradeDataHandler>
 	}
 
 	/// <summary>
+	/// The trades of the exchange that match (all when match is null), in the order of
+	/// GetTradeDatas when sort is set.
+	/// </summary>
+	public List<TradeData> GetReadyTradeDatas(System.Predicate<TradeData> match, bool sort)
+	{
+		var list = sort ? GetTradeDatas() : new List<TradeData>(_tradeDatas.Values);
+		return match == null ? list : list.FindAll(match);
+	}
+
+	/// <summary>
 	/// Sends the trade when the player has what it asks for; else returns why not.
 	/// </summary>
 	public ServerErrorCode WebCompleteTrade(int tradeId)

@@ -1,4 +1,5 @@
 using FairyGUI;
+using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
@@ -25,6 +26,17 @@ namespace EducationUI
 			mainNode = (BattlePrepareEquipNode)UIPackage.CreateObject("EducationUI", "BattlePrepareEquipNode");
 			contentPane = mainNode;
 			mainNode.closeButton.onClick.Add(() => PopupManager.Instance.HideWindow(this));
+		}
+
+		protected override void OnShown()
+		{
+			// A forge closing over this window shows the new levels.
+			NotificationCenter.Default.Register("PopupWindowOnHideNotification", this, msg => mainNode.Reload());
+		}
+
+		protected override void OnHide()
+		{
+			NotificationCenter.Default.RemoveRegister(this);
 		}
 	}
 }

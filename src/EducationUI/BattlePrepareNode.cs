@@ -1,5 +1,6 @@
 using DG.Tweening;
 using FairyGUI;
+using GameLib.NotificationCenter;
 
 namespace EducationUI
 {
@@ -10,6 +11,7 @@ namespace EducationUI
 	{
 		public Controller tab;
 		public GList list;
+		public GList heroList;
 		public const string URL = "ui://i5c3g3lse7qs6e";
 
 		const float ScrollTime = 0.3f;
@@ -20,9 +22,45 @@ namespace EducationUI
 
 			tab = GetControllerAt(0);
 			list = (GList)GetChildAt(0);
+			heroList = (GList)GetChildAt(2);
 
 			list.itemRenderer = (index, item) => ((BattleRankCellNode)item).SetMode((BattleModeType)index);
 			list.numItems = System.Enum.GetValues(typeof(BattleModeType)).Length;
+			BattlePrepareHeroCellNode.ReloadList(heroList);
+			NotificationCenter.Default.Register(GuideNotification.EducationTabChangeNotification, this, msg =>
+			{
+				if ((string)msg.UserInfo == EducationNode.PAGE_BATTLE)
+				{
+					BattlePrepareHeroCellNode.ReloadList(heroList);
+				}
+			});
+		}
+
+		public override void Dispose()
+		{
+			NotificationCenter.Default.RemoveRegister(this);
+			base.Dispose();
+		}
+
+		/// <summary>
+		/// The first cowboy's cell of the team, or null when the player has none.
+		/// </summary>
+		public BattlePrepareHeroCellNode getHeroCellNode()
+		{
+			return heroList.numChildren > 0 ? (BattlePrepareHeroCellNode)heroList.GetChildAt(0) : null;
+		}
+
+		/// <summary>
+		/// Scrolls the cowboy's cell into view; the callback runs when it is there (never for no cell).
+		/// </summary>
+		public void ScrollToHeroCellNode(BattlePrepareHeroCellNode cell, TweenCallback callback)
+		{
+			if (cell == null)
+			{
+				return;
+			}
+			heroList.scrollPane.ScrollToView(cell, true);
+			Timers.inst.Add(ScrollTime, 1, param => callback());
 		}
 
 		public BattlePrepareNodeTab Tab

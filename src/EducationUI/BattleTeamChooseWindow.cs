@@ -30,6 +30,7 @@ namespace EducationUI
 			contentPane = mainNode;
 			mainNode.closeButton.onClick.Add(() => PopupManager.Instance.HideWindow(this));
 			mainNode.duleBtn.onClick.Add(OnClickDule);
+			mainNode.upgradeBtn.onClick.Add(() => PopupManager.Instance.ShowWindow(new BattleUpgradeWindow()));
 		}
 
 		void OnClickDule()

@@ -26,5 +26,14 @@ namespace EducationUI
 			contentPane = mainNode;
 			mainNode.closeButton.onClick.Add(() => PopupManager.Instance.HideWindow(this));
 		}
+
+		/// <summary>
+		/// The first cowboy's cell, or null when the player has none.
+		/// </summary>
+		public BattlePrepareHeroCellNode getHeroCellNode()
+		{
+			var list = mainNode.heroList;
+			return list.numChildren > 0 ? (BattlePrepareHeroCellNode)list.GetChildAt(0) : null;
+		}
 	}
 }

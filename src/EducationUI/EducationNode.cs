@@ -248,6 +248,14 @@ namespace EducationUI
 		}
 
 		/// <summary>
+		/// Opens the trade page on its orders.
+		/// </summary>
+		public void GotoTradeOrderEvent()
+		{
+			TradeGroundNode.ShowTradePage("trade");
+		}
+
+		/// <summary>
 		/// Shows the western shop on the weapons page.
 		/// </summary>
 		public void WestShopSelectedEvent()

@@ -44,6 +44,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsc3lw26", typeof(ForemanNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsc3lw29", typeof(MantoUnlockedNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsc3tsadien", typeof(ForemanHireButton));
+			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsfskact", typeof(ForemanActivateButton));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsc4e6adimx", typeof(InviteBtn));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lscryjadijs", typeof(GoldBoostBtn));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lscryjadijv", typeof(FriendshipPointCellNode));
@@ -91,6 +92,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lshmks6n", typeof(BattlePrepareEquipNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lshmks6p", typeof(BattlePrepareEquipHeroNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lshmks6q", typeof(BattlePrepareEquipmentCellNode));
+			UIObjectFactory.SetPackageItemExtension(BattlePrepareEquipTabNode.URL, typeof(BattlePrepareEquipTabNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lshyyhtadiof", typeof(BattleTeamNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lshyyhtadion", typeof(BattleTeamCellNode));
 			UIObjectFactory.SetPackageItemExtension("ui://i5c3g3lsi0ob8s", typeof(PropSelectButton));

@@ -12,6 +12,10 @@ namespace EducationUI
 		public ForemanHireButton foremanAddButton;
 		public GGraph minerNode;
 		public ForemanNode foremanNode;
+		/// <summary>
+		/// Its tap goes on to the node, which collects the ore.
+		/// </summary>
+		public GButton collectBtn;
 		public const string URL = "ui://i5c3g3lsc3lw1w";
 
 		const float AppearTime = 1f;
@@ -26,6 +30,7 @@ namespace EducationUI
 			foremanAddButton = (ForemanHireButton)GetChildAt(0);
 			minerNode = (GGraph)GetChildAt(1);
 			foremanNode = (ForemanNode)GetChildAt(2);
+			collectBtn = (GButton)GetChildAt(3);
 
 			onClick.Add(TouchOre);
 		}

@@ -32,6 +32,7 @@ namespace EducationUI
 			guideTouchUnlockNode = (GGraph)GetChildAt(5);
 
 			unlockedNode.onClick.Add(TouchUnlocked);
+			lockNode.onClick.Add(TouchUnlocked);
 			activateNode.foremanAddButton.onClick.Add(context =>
 			{
 				context.StopPropagation();

@@ -9,6 +9,10 @@ namespace EducationUI
 	public class MantoNode : GComponent
 	{
 		public GList list;
+		/// <summary>
+		/// The mine a foreman's speed-up guide opened, 0 when none.
+		/// </summary>
+		public int guideMantoId;
 		public const string URL = "ui://i5c3g3lsgwnt6";
 
 		const float ScrollTime = 0.3f;
@@ -80,6 +84,23 @@ namespace EducationUI
 				Timers.inst.Add(ScrollTime, 1, param => callback());
 			}
 			return posY;
+		}
+
+		/// <summary>
+		/// Scrolls the list so that the mine's cell is at its bottom; the callback runs when the
+		/// scroll has ended.
+		/// </summary>
+		public void ScrollToBottom(int mantoId, TweenCallback callback)
+		{
+			var cell = GetMantoCellNode(mantoId);
+			if (cell != null)
+			{
+				list.scrollPane.SetPosY(cell.y + cell.height - list.scrollPane.viewHeight, true);
+			}
+			if (callback != null)
+			{
+				Timers.inst.Add(ScrollTime, 1, param => callback());
+			}
 		}
 
 		/// <summary>

@@ -8,6 +8,7 @@ namespace EducationUI
 	public class SubTopBar : GComponent
 	{
 		public TradeTopBar tradeBar;
+		public SpeedUpPropsBtn speedupBtn;
 		public const string URL = "ui://i5c3g3lsng5n59";
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
@@ -15,6 +16,7 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			tradeBar = (TradeTopBar)GetChildAt(0);
+			speedupBtn = (SpeedUpPropsBtn)GetChildAt(1);
 		}
 	}
 }

@@ -1,4 +1,6 @@
 using FairyGUI;
+using GameLib.NotificationCenter;
+using UnityEngine;
 
 namespace EducationUI
 {
@@ -9,7 +11,10 @@ namespace EducationUI
 	{
 		public TradeOrderNode tradeOrderNode;
 		public TradeFuseNode fuseNode;
+		public GTextField tradeFuseLockNode;
 		public const string URL = "ui://i5c3g3lslp6u3p";
+
+		const string FuseShownKey = "FuseUnlockShown";
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
 		{
@@ -17,6 +22,34 @@ namespace EducationUI
 
 			tradeOrderNode = (TradeOrderNode)GetChildAt(0);
 			fuseNode = (TradeFuseNode)GetChildAt(1);
+			tradeFuseLockNode = (GTextField)GetChildAt(2);
+			tradeFuseLockNode.visible = !DataHandler<FuseDataHandler>.Instance.isFuseUnlocked() || PlayerPrefs.GetInt(FuseShownKey) != 1;
+			NotificationCenter.Default.Register(GuideNotification.EducationTabChangeNotification, this, TabChangeEvent);
+		}
+
+		public override void Dispose()
+		{
+			NotificationCenter.Default.RemoveRegister(this);
+			base.Dispose();
+		}
+
+		/// <summary>
+		/// The first visit of the trade page once the furnace is open plays its unlock, which ends
+		/// with GuideStepInFuseUnlockAniEndNotification.
+		/// </summary>
+		void TabChangeEvent(NotificationMessage msg)
+		{
+			if (msg.UserInfo as string != EducationNode.PAGE_TRADE || PlayerPrefs.GetInt(FuseShownKey) == 1 || !DataHandler<FuseDataHandler>.Instance.isFuseUnlocked())
+			{
+				return;
+			}
+			PlayerPrefs.SetInt(FuseShownKey, 1);
+			PlayerPrefs.Save();
+			Timers.inst.Add(1f, 1, param =>
+			{
+				tradeFuseLockNode.visible = false;
+				NotificationCenter.Default.Post(GuideNotification.GuideStepInFuseUnlockAniEndNotification, this, null);
+			});
 		}
 
 		/// <summary>

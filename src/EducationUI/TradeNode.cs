@@ -48,6 +48,17 @@ namespace EducationUI
 				}
 				return;
 			}
+			if (tradeType == "fuse")
+			{
+				if (DataHandler<FuseDataHandler>.Instance.isFuseUnlocked())
+				{
+					foreach (var config in DataHandler<FuseDataHandler>.Instance.GetComplexConfigs())
+					{
+						((FuseCellNode)list.AddItemFromPool(FuseCellNode.URL)).SetData(config);
+					}
+				}
+				return;
+			}
 			if (tradeType != "trade")
 			{
 				return;
@@ -67,6 +78,22 @@ namespace EducationUI
 		public TradeCellNode GetTradeCellNode()
 		{
 			return list.numChildren > 0 ? list.GetChildAt(0) as TradeCellNode : null;
+		}
+
+		/// <summary>
+		/// The cell of the complex material in the furnace list, or null.
+		/// </summary>
+		public FuseCellNode GetFuseCellNode(int complexId)
+		{
+			for (int i = 0; i < list.numChildren; i++)
+			{
+				var cell = list.GetChildAt(i) as FuseCellNode;
+				if (cell != null && cell.complexId == complexId)
+				{
+					return cell;
+				}
+			}
+			return null;
 		}
 
 		public ChestProgressNode GetProgressNode()

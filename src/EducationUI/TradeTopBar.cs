@@ -13,6 +13,7 @@ namespace EducationUI
 	{
 		public GButton orderTab;
 		public GButton exchangeTab;
+		public FuseSlotListNode slotListNode;
 		public const string URL = "ui://i5c3g3lsv7mx57";
 
 		const string ExchangeShownKey = "ExchangeTabShown";
@@ -24,6 +25,7 @@ namespace EducationUI
 
 			orderTab = (GButton)GetChildAt(0);
 			exchangeTab = (GButton)GetChildAt(1);
+			slotListNode = (FuseSlotListNode)GetChildAt(2);
 			orderTab.onClick.Add(() => ChangeTradeType("trade"));
 			exchangeTab.onClick.Add(() =>
 			{

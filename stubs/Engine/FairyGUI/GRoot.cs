@@ -174,10 +174,14 @@ namespace FairyGUI
             return string.Join("/", parts);
         }
 
-        /// <summary>Whether a tap at the middle of the object at the path reaches it (nothing on top).</summary>
+        /// <summary>Whether a tap at the middle of the object at the path reaches it (nothing on top), or it is shown but takes no touch.</summary>
         public bool CanTap(string path)
         {
             var target = Find(path);
+            if (target != null && !target.touchable)
+            {
+                return true;
+            }
             for (var hit = target == null ? null : HitTest(target.GlobalRect.center); hit != null; hit = hit.parent)
             {
                 if (hit == target)

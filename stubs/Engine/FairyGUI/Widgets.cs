@@ -56,6 +56,12 @@ namespace FairyGUI
             set { _selected = value; }
         }
 
+        /// <summary>Clicks the button from code, as a tap on it would; the down effect is not drawn.</summary>
+        public void FireClick(bool downEffect)
+        {
+            onClick.Call();
+        }
+
         void OnClickSelf()
         {
             if (changeStateOnClick && mode == ButtonMode.Check)
