@@ -7,7 +7,7 @@ using Xunit;
 public class FuseGuideTests
 {
     static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "wait 8", "type userIdInput 10001", "tap okBtn", "wait 10", "tap tradeTabBtn", "wait 3" };
+    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10", "tap tradeTabBtn", "wait 3" };
 
     static GameRun Run(int guideId, JsonObject fuse = null)
     {
