@@ -7,12 +7,12 @@ public class AllianceTests
     public void NameIsCheckedThenTheAllianceIsCreated()
     {
         var guideDone = new JsonObject { ["203"] = new JsonObject { ["id"] = 203, ["complete"] = true, ["completeCount"] = 1, ["isUpload"] = true } };
-        using var run = new GameRun(new JsonObject { ["testInputUserId"] = true }, GameRun.Seed(new JsonObject { ["guide"] = guideDone }));
+        using var run = new GameRun(GameRun.SeededPlayerSettings, GameRun.Seed(new JsonObject { ["guide"] = guideDone }));
 
-        var output = run.Play("waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10", "tap allianceBtn", "wait 1",
+        var output = run.Play(GameRun.LoginCommands(10).Concat(new[] { "tap allianceBtn", "wait 1",
             "type nameInputLabel Gold", "tap createButton", "print",
             "type nameInputLabel Dick Digs", "tap createButton", "print", "tap sureBtn",
-            "type nameInputLabel Goldrush Gang", "type desInputLabel We dig all day", "tap createButton", "wait 4", "print");
+            "type nameInputLabel Goldrush Gang", "type desInputLabel We dig all day", "tap createButton", "wait 4", "print" }).ToArray());
 
         Assert.Contains("namePromptLabel \"The name must be 6 to 13 letters long.\"", output);
         Assert.Contains("AlertSurePopupWindow", output);

@@ -8,8 +8,8 @@ using Xunit;
 /// </summary>
 public class BattleGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(8);
     static readonly string[] OpenAdventure = { "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/pveBattle/bg", "wait 2" };
     static readonly string[] Taps = { "tap GuideNodeLayer/background", "wait 1", "tap GuideNodeLayer/background", "wait 1" };
 

@@ -9,8 +9,8 @@ using Xunit;
 /// </summary>
 public class CowboyShopGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 15" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(15);
 
     static GameRun Run(string unlocked, string tables, params int[] open)
     {
@@ -32,11 +32,6 @@ public class CowboyShopGuideTests
         return run.Login(10001)["tables"];
     }
 
-    static void AssertSaved(GameRun run, int guideId)
-    {
-        run.AssertGuideSaved(guideId);
-    }
-
     [Fact]
     public void CardPackGuideOpensAPack()
     {
@@ -50,7 +45,7 @@ public class CowboyShopGuideTests
         Assert.Contains("gesture -> points at OpenPackageWindow/OpenPackageNode/closeButton", output);
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/closeButton", output);
         Assert.Contains("StopGuideData 8", output);
-        AssertSaved(run, 8);
+        run.AssertGuideSaved(8);
         Assert.Equal(10, (int)Tables(run)["cowboyPiece"]["main"]["1"]);
 
         Assert.DoesNotContain("GuideNodeLayer", Play(run, "wait 2", "print"));
@@ -67,7 +62,7 @@ public class CowboyShopGuideTests
         Assert.Contains("gesture -> points at CowboyWindow/CowboyNode/pieceList/piece1", output);
         Assert.Contains("gesture -> points at CowboyPieceWindow/CowboyPieceWindowNode/mainNode/hireBtn", output);
         Assert.Contains("StopGuideData 601", output);
-        AssertSaved(run, 601);
+        run.AssertGuideSaved(601);
         var tables = Tables(run);
         Assert.Equal(0, (int)tables["cowboyPiece"]["main"]["1"]);
         Assert.Equal(100, (int)tables["resource"]["main"]["1"]);
@@ -87,7 +82,7 @@ public class CowboyShopGuideTests
 
         Assert.Contains("gesture -> points at OrdersChestRewardWindow/OrdersChestRewardNode/contentNode/closeButton", output);
         Assert.Contains("StopGuideData 603", output);
-        AssertSaved(run, 603);
+        run.AssertGuideSaved(603);
         Assert.Equal(0, (int)Tables(run)["cowboyPiece"]["main"]["1"]);
     }
 
@@ -115,7 +110,7 @@ public class CowboyShopGuideTests
         Assert.Contains("dialogText \"These goods can be bought here.", output);
         Assert.Contains("WeaponNode weaponNode [type=westShop]", output);
         Assert.Contains("StopGuideData 602", output);
-        AssertSaved(run, 602);
+        run.AssertGuideSaved(602);
         // The tap on the mines tab while the gesture waits changed nothing.
         Assert.Equal(2, Regex.Matches(output, "points at EducationNode/weaponTabBtn").Count);
     }
@@ -132,7 +127,7 @@ public class CowboyShopGuideTests
         Assert.Contains("gesture -> points at EducationNode/weaponNode/decorationList/DecorationShopCellNode/buyButton", output);
         Assert.Contains("dialogText \"Well bought!", output);
         Assert.Contains("StopGuideData 20", output);
-        AssertSaved(run, 20);
+        run.AssertGuideSaved(20);
         Assert.Equal(50, (int)Tables(run)["object"]["main"]["diamond"]);
         Assert.Equal(1, (int)Tables(run)["object"]["main"]["decoration1"]);
     }
@@ -154,7 +149,7 @@ public class CowboyShopGuideTests
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
         Assert.Contains("GGraph skillsMask", output);
         Assert.Contains("StopGuideData 105", output);
-        AssertSaved(run, 105);
+        run.AssertGuideSaved(105);
         var foremans = Tables(run)["foreman"]["main"].AsObject();
         Assert.Single(foremans);
         Assert.Equal(2, (int)foremans["1"]["grade"]);
@@ -174,7 +169,7 @@ public class CowboyShopGuideTests
         Assert.Contains("countLabel \"x2\"", output);
         Assert.Contains("gesture -> points at CowboyPromoteWindow/CowboyPromoteNode/promoteBtn", output);
         Assert.Contains("StopGuideData 15", output);
-        AssertSaved(run, 15);
+        run.AssertGuideSaved(15);
         var tables2 = Tables(run);
         Assert.Equal(2, (int)tables2["foreman"]["main"]["1"]["level"]);
         Assert.Equal(3, (int)tables2["food"]["main"]["1"]);
@@ -192,7 +187,7 @@ public class CowboyShopGuideTests
         Assert.Contains("[status=promote] [guideStatus=none] [upgradeStarGuide=star]", output);
         Assert.Contains("dialogText \"Now feed it other cowboys to earn stars!", output);
         Assert.Contains("StopGuideData 37", output);
-        AssertSaved(run, 37);
+        run.AssertGuideSaved(37);
     }
 
     [Theory]
@@ -211,7 +206,7 @@ public class CowboyShopGuideTests
         Assert.Equal(starts, output.Contains("StopGuideData 604"));
         if (starts)
         {
-            AssertSaved(run, 604);
+            run.AssertGuideSaved(604);
         }
     }
 
@@ -236,6 +231,6 @@ public class CowboyShopGuideTests
             "tap CowboyPromoteWindow/closeButton", "wait 1", "tap cowboyListNode/hiredList/cowboy1/promoteBtn", "wait 2", "print");
 
         Assert.Single(Regex.Matches(output, "dialogText \"Feed your cowboy food"));
-        AssertSaved(run, 630);
+        run.AssertGuideSaved(630);
     }
 }

@@ -7,8 +7,8 @@ using Xunit;
 /// </summary>
 public class ForgeGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(8);
     static readonly string[] OpenStage = { "tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/pveBattle/bg", "wait 2",
         "tap PVEAdventureNode/guideTouchNode", "wait 2" };
     static readonly string[] Forge = { "print", "tap equipment1/forgeButton", "wait 2", "print", "tap upgradeList/equipment2", "wait 1", "print",

@@ -6,8 +6,8 @@ using Xunit;
 /// </summary>
 public class FuseGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10", "tap tradeTabBtn", "wait 3" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(10).Concat(new[] { "tap tradeTabBtn", "wait 3" }).ToArray();
 
     static GameRun Run(int guideId, JsonObject fuse = null)
     {

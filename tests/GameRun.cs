@@ -148,6 +148,22 @@ public sealed class GameRun : IDisposable
         GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(this);
     }
 
+    /// <summary>
+    /// Settings that ask for the user id at login, so that the seeded player is played.
+    /// </summary>
+    public static JsonObject SeededPlayerSettings
+    {
+        get { return new JsonObject { ["testInputUserId"] = true }; }
+    }
+
+    /// <summary>
+    /// Logs the seeded player in, then lets the main screen settle for the given seconds.
+    /// </summary>
+    public static string[] LoginCommands(int settleSeconds)
+    {
+        return new[] { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait " + settleSeconds };
+    }
+
     public static JsonObject Seed(JsonObject tables, int userLevel = 1)
     {
         return new JsonObject { ["players"] = new JsonObject { ["10001"] = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001", ["userLevel"] = userLevel }, ["tables"] = tables } } };

@@ -5,9 +5,9 @@ using Xunit;
 
 public class GuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
 
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10" };
+    static readonly string[] Login = GameRun.LoginCommands(10);
 
     [Fact]
     public void TabGuideRunsToItsSavedEnd()

@@ -3,8 +3,8 @@ using Xunit;
 
 public class MineGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 8" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(8);
 
     // The later mine guides stay out of the way of the older ones tried here.
     static readonly int[] Later = { 304, 305, 306, 307, 308, 309, 620 };

@@ -7,8 +7,8 @@ using Xunit;
 /// </summary>
 public class OrderTradeGuideTests
 {
-    static readonly JsonObject Settings = new JsonObject { ["testInputUserId"] = true };
-    static readonly string[] Login = { "waitfor userIdInput", "type userIdInput 10001", "tap okBtn", "waitfor EducationNode", "wait 10" };
+    static readonly JsonObject Settings = GameRun.SeededPlayerSettings;
+    static readonly string[] Login = GameRun.LoginCommands(10);
 
     static JsonObject Seed(int guideId, JsonObject tables, params int[] alsoOpen)
     {
@@ -31,11 +31,6 @@ public class OrderTradeGuideTests
         return run.Play(Login.Concat(commands).ToArray());
     }
 
-    static void AssertSaved(GameRun run, int guideId)
-    {
-        run.AssertGuideSaved(guideId);
-    }
-
     [Fact]
     public void DailyRewardGuideThenDailyBonusOnTheNextStart()
     {
@@ -47,13 +42,13 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at EducationNode/dailyRewardBtn", output);
         Assert.DoesNotContain("[page=trade]", output);
         Assert.Contains("StopGuideData 28", output);
-        AssertSaved(run, 28);
+        run.AssertGuideSaved(28);
 
         var again = Play(run, "print", "tap dailyRewardBtn", "wait 4");
         Assert.DoesNotContain("Your daily bonus is ready!", again);
         Assert.Contains("dialogText \"A new daily bonus is waiting", again);
         Assert.Contains("StopGuideData 401", again);
-        AssertSaved(run, 401);
+        run.AssertGuideSaved(401);
     }
 
     [Fact]
@@ -78,7 +73,7 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at EducationNode/matesTabBtn", output);
         Assert.Contains("dialogText \"Alliances are open now!", output);
         Assert.Contains("StopGuideData 403", output);
-        AssertSaved(run, 403);
+        run.AssertGuideSaved(403);
     }
 
     [Fact]
@@ -108,7 +103,7 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at EducationNode/tradeNode/list/OrderCellNode/confirmButton", output);
         Assert.Contains("gesture -> points at EducationNode/groundNode/tradeGroundNode/fuseNode/fuseButton", output);
         Assert.Contains("StopGuideData 400", output);
-        AssertSaved(run, 400);
+        run.AssertGuideSaved(400);
 
         var again = Play(run, "wait 2", "print");
         Assert.DoesNotContain("GuideNodeLayer", again);
@@ -145,7 +140,7 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at EducationNode/tradeNode/list/OrderCellNode/selectedNode/btn3", output);
         Assert.Contains("requestLabel \"Copper ore x100\"", output);
         Assert.Contains("StopGuideData 104", output);
-        AssertSaved(run, 104);
+        run.AssertGuideSaved(104);
     }
 
     [Fact]
@@ -164,7 +159,7 @@ public class OrderTradeGuideTests
         Assert.Contains("contributionsLabel \"Ann: 120", output);
         Assert.Contains("gesture -> points at ContributionsWindow/ContributionsNode/closeButton", output);
         Assert.Contains("StopGuideData 404", output);
-        AssertSaved(run, 404);
+        run.AssertGuideSaved(404);
     }
 
     [Fact]
@@ -189,8 +184,8 @@ public class OrderTradeGuideTests
         Assert.Contains("dialogText \"A super trade has appeared!", output);
         Assert.Contains("StopGuideData 405", output);
         Assert.Contains("StopGuideData 406", output);
-        AssertSaved(run, 405);
-        AssertSaved(run, 406);
+        run.AssertGuideSaved(405);
+        run.AssertGuideSaved(406);
     }
 
     [Fact]
@@ -205,7 +200,7 @@ public class OrderTradeGuideTests
         Assert.Contains("questsLabel \"Deliver orders: 2/5", output);
         Assert.Contains("gesture -> points at DailyQuestsWindow/DailyQuestsNode/closeButton", output);
         Assert.Contains("StopGuideData 407", output);
-        AssertSaved(run, 407);
+        run.AssertGuideSaved(407);
     }
 
     [Fact]
@@ -222,6 +217,6 @@ public class OrderTradeGuideTests
         Assert.Contains("rewardLabel \"Gold x1000", output);
         Assert.Contains("gesture -> points at OrdersChestRewardWindow/OrdersChestRewardNode/contentNode/closeButton", output);
         Assert.Contains("StopGuideData 408", output);
-        AssertSaved(run, 408);
+        run.AssertGuideSaved(408);
     }
 }
