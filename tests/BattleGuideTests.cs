@@ -96,7 +96,7 @@ public class BattleGuideTests
         using var run = new GameRun(Settings, Seed(new[] { 3, 502 }, tables, 5));
 
         var output = Play(run, Do("tap battleTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 3", "print"), Taps,
-            Do("print", "tap list/league/bg", "wait 2", "print", "tap battleButton", "wait 25", "print"), Taps,
+            Do("print", "tap list/league/bg", "waitfor LeagueEnemyCellNode/battleButton", "wait 2", "print", "tap battleButton", "wait 25", "print"), Taps,
             Do("print", "tap LeagueMainNode/closeButton", "wait 2"));
 
         Assert.Contains("gesture -> points at EducationNode/groundNode/battePrepareGroundNode/barBuildingBtn", output);
@@ -118,7 +118,8 @@ public class BattleGuideTests
         using var run = new GameRun(Settings, Seed(new[] { 16 }, tables));
 
         var output = Play(run, Do("tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 3", "print"), Taps,
-            Do("print", "tap list/cupRank/bg", "wait 2", "print", "tap ChampionMainNode/battleBtn", "wait 2", "print", "tap fightingBtn", "wait 2", "print"), Taps,
+            Do("print", "tap list/cupRank/bg", "waitfor ChampionMainWindow", "wait 2", "print",
+                "tap ChampionMainNode/battleBtn", "waitfor ChampionRivalCellNode/fightingBtn", "wait 2", "print", "tap fightingBtn", "wait 2", "print"), Taps,
             Do("print", "tap ChampionMainNode/closeButton", "wait 2"));
 
         Assert.Contains("dialogText \"The cup rank is open!", output);

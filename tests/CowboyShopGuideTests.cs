@@ -76,7 +76,7 @@ public class CowboyShopGuideTests
             "\"order\": {\"rewardBox\": {\"point\": 30, \"costPoints\": 30, \"rewardId\": 201}}}";
         using var run = Run("{\"cowboy\": true, \"tradeTab\": true}", tables, 603);
 
-        var output = Play(run, "tap tradeTabBtn", "wait 1", "tap orderChestBtn", "wait 2", "tap openPackageBtn", "wait 2", "print",
+        var output = Play(run, "tap tradeTabBtn", "wait 1", "tap orderChestBtn", "wait 2", "tap openPackageBtn", "waitfor OrdersChestRewardWindow", "wait 2", "print",
             "tap OrdersChestRewardWindow/closeButton", "wait 2", "tap cowboy", "wait 1", "tap piece1", "wait 1", "tap hireBtn", "wait 1",
             "tap CowboyWindow/closeButton", "wait 6");
 
@@ -199,8 +199,8 @@ public class CowboyShopGuideTests
             "\"requestCount\": 1, \"rewardKey\": \"resourceGold\", \"rewardCount\": 100, \"superTradeEndTime\": " + superTradeEndTime + "}}}}";
         using var run = Run("{\"tradeTab\": true, \"exchange\": true}", tables, 604);
 
-        var output = Play(run, "tap tradeTabBtn", "wait 3", "tap exchangeTab", "wait 1", "tap TradeCellNode/confirmButton", "wait 2", "print",
-            "tap npcDialogBoxNode", "wait 6");
+        var output = Play(run, "tap tradeTabBtn", "wait 3", "tap exchangeTab", "wait 1", "tap TradeCellNode/confirmButton", "waitfor npcDialogBoxNode 8",
+            "wait 2", "print", "tap npcDialogBoxNode", "wait 6");
 
         Assert.Equal(starts, output.Contains("dialogText \"A super trade done!"));
         Assert.Equal(starts, output.Contains("StopGuideData 604"));

@@ -94,8 +94,8 @@ public class OrderTradeGuideTests
         using var run = new GameRun(Settings, Seed(400, tables));
 
         var output = Play(run, "print", "wait 2", "tap tradeTabBtn", "wait 2", "print", "tap order", "wait 2", "tap GuideNodeLayer/background",
-            "tap confirmButton", "wait 2", "print", "tap confirmButton", "wait 2", "tap confirmButton", "wait 2", "tap GuideNodeLayer/background", "wait 2",
-            "print", "tap fuseButton", "wait 2");
+            "tap confirmButton", "wait 2", "print", "tap confirmButton", "wait 2", "tap confirmButton", "waitfor npcDialogBoxNode", "wait 2", "tap GuideNodeLayer/background",
+            "wait 2", "print", "tap fuseButton", "wait 2");
 
         Assert.Contains("gesture -> points at EducationNode/tradeTabBtn", output);
         Assert.Contains("dialogText \"You have dug plenty of ore.", output);
@@ -175,7 +175,7 @@ public class OrderTradeGuideTests
 
         var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2",
             "print", "tap exchangeTab", "wait 2", "tap GuideNodeLayer/background", "print", "tap confirmButton", "wait 2",
-            "tap confirmButton", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap confirmButton", "wait 4");
+            "tap confirmButton", "waitfor npcDialogBoxNode", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap confirmButton", "wait 4");
 
         Assert.Contains("dialogText \"The exchange is open!", output);
         Assert.Contains("gesture -> points at EducationNode/subTopBar/tradeBar/exchangeTab", output);
@@ -210,7 +210,7 @@ public class OrderTradeGuideTests
         using var run = new GameRun(Settings, Seed(408, tables));
 
         var output = Play(run, "tap tradeTabBtn", "wait 1", "tap orderChestBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "print",
-            "tap openPackageBtn", "wait 2", "print", "tap closeButton", "wait 4");
+            "tap openPackageBtn", "waitfor OrdersChestRewardWindow", "wait 2", "print", "tap closeButton", "wait 4");
 
         Assert.Contains("dialogText \"Your orders filled the chest", output);
         Assert.Contains("gesture -> points at OrderChestWindow/OpenPackageNode/openPackageBtn", output);

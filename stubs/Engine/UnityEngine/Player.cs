@@ -112,13 +112,21 @@ namespace UnityEngine
         {
             int frames = Math.Max(1, (int)Math.Round(seconds / FrameTime));
             var clock = System.Diagnostics.Stopwatch.StartNew();
+            var next = TimeSpan.Zero;
             for (int i = 0; i < frames; i++)
             {
                 Frame(FrameTime, 0);
-                var due = TimeSpan.FromSeconds((i + 1) * FrameTime / Speed) - clock.Elapsed;
+                next += TimeSpan.FromSeconds(FrameTime / Speed);
+                var due = next - clock.Elapsed;
                 if (due > TimeSpan.Zero)
                 {
                     Thread.Sleep(due);
+                }
+                else
+                {
+                    // After a stall the frames go on at their pace rather than racing to catch up,
+                    // which would leave the server no time to answer.
+                    next = clock.Elapsed;
                 }
             }
         }
