@@ -198,12 +198,11 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 			return ServerErrorCode.OBJECT_NOT_ENOUGH;
 		}
 		var cost = new ObjectKeyCount("diamond", SkillRefreshCost);
-		var code = DataHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
+		var code = DataHandler<ObjectDataHandler>.Instance.Spend(new[] { cost });
 		if (code != ServerErrorCode.NO_ERROR)
 		{
 			return code;
 		}
-		DataHandler<ObjectDataHandler>.Instance.AddCount(cost.Key, -cost.Count);
 		foreman.skillTime = 0;
 		SaveForemans();
 		return ServerErrorCode.NO_ERROR;

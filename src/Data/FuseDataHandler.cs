@@ -68,15 +68,10 @@ public class FuseDataHandler : DataHandler<FuseDataHandler>
 	/// </summary>
 	public ServerErrorCode Fuse(int complexId)
 	{
-		var needs = GetNeeds(complexId);
-		ServerErrorCode errorCode = DataHandler<ObjectDataHandler>.Instance.CheckEnough(needs);
+		ServerErrorCode errorCode = DataHandler<ObjectDataHandler>.Instance.Spend(GetNeeds(complexId));
 		if (errorCode != ServerErrorCode.NO_ERROR)
 		{
 			return errorCode;
-		}
-		foreach (var need in needs)
-		{
-			DataHandler<ObjectDataHandler>.Instance.AddCount(need.Key, -need.Count);
 		}
 		SaveSlot(GetEmptySlot().Index, complexId, NTPManger.Instance.time + GetComplexConfig(complexId).intValue("time", 0));
 		return ServerErrorCode.NO_ERROR;
@@ -106,12 +101,11 @@ public class FuseDataHandler : DataHandler<FuseDataHandler>
 	/// </summary>
 	public ServerErrorCode Speedup(FuseSlotData slot, ObjectKeyCount cost)
 	{
-		ServerErrorCode errorCode = DataHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
+		ServerErrorCode errorCode = DataHandler<ObjectDataHandler>.Instance.Spend(new[] { cost });
 		if (errorCode != ServerErrorCode.NO_ERROR)
 		{
 			return errorCode;
 		}
-		DataHandler<ObjectDataHandler>.Instance.AddCount(cost.Key, -cost.Count);
 		SaveSlot(slot.Index, slot.ComplexId, NTPManger.Instance.time);
 		NotificationCenter.Default.Post(GuideNotification.GuideStepInTouchSpeedupButtonNotification, this, null);
 		return ServerErrorCode.NO_ERROR;

@@ -112,14 +112,10 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 			return ServerErrorCode.OBJECT_NOT_ENOUGH;
 		}
 		var cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(data.unlockCostId);
-		var code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
+		var code = DataHandler<ObjectDataHandler>.Instance.Spend(new[] { cost });
 		if (code != ServerErrorCode.NO_ERROR)
 		{
 			return code;
-		}
-		if (cost != null && cost.Count > 0)
-		{
-			DataHandler<ObjectDataHandler>.Instance.AddCount(cost.Key, -cost.Count);
 		}
 		SaveStatus(data, MantoStatus.Unlocked);
 		return ServerErrorCode.NO_ERROR;

@@ -140,4 +140,25 @@ public class ObjectDataHandler : DataHandler<ObjectDataHandler>
 		}
 		return ServerErrorCode.NO_ERROR;
 	}
+
+	/// <summary>
+	/// Takes every count when all are covered; else takes nothing and returns the code of the first
+	/// that is not.
+	/// </summary>
+	public ServerErrorCode Spend(IEnumerable<ObjectKeyCount> objectKeyCounts)
+	{
+		ServerErrorCode errorCode = CheckEnough(objectKeyCounts);
+		if (errorCode != ServerErrorCode.NO_ERROR)
+		{
+			return errorCode;
+		}
+		foreach (var objectKeyCount in objectKeyCounts)
+		{
+			if (objectKeyCount != null && objectKeyCount.Count > 0)
+			{
+				AddCount(objectKeyCount.Key, -objectKeyCount.Count);
+			}
+		}
+		return ServerErrorCode.NO_ERROR;
+	}
 }

@@ -59,15 +59,11 @@ namespace EducationUI
 			{
 				return;
 			}
-			ServerErrorCode code = objectHandler.CheckEnough(_cost);
+			ServerErrorCode code = objectHandler.Spend(new[] { _cost });
 			if (code != ServerErrorCode.NO_ERROR)
 			{
 				PopupManager.ProcessErrorCodeForLackCount(code, _cost.Count, null);
 				return;
-			}
-			if (_cost != null)
-			{
-				objectHandler.AddCount(_cost.Key, -_cost.Count);
 			}
 			objectHandler.AddCount(ObjectKey, 1);
 			ReloadLimit();

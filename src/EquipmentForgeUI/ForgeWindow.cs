@@ -42,7 +42,7 @@ public class ForgeWindow : Window, IPopupWindow
 	void Reload()
 	{
 		_consumes.Clear();
-		mainNode.titleLabel.text = Common.LocalizedStringForKey("equipment_" + _equipment.type.ToString().ToLower()) + " " + _equipment.id + "  Lv " + _equipment.level;
+		mainNode.titleLabel.text = Describe(_equipment);
 		var list = mainNode.tipsNode.upgradeNode.upgradeList;
 		list.RemoveChildrenToPool();
 		foreach (var data in DataHandler<EquipmentDataHandler>.Instance.GetConsumeEquipments(_equipment))
@@ -51,8 +51,13 @@ public class ForgeWindow : Window, IPopupWindow
 			cell.name = "equipment" + data.id;
 			cell.data = data;
 			cell.selected = false;
-			cell.title = Common.LocalizedStringForKey("equipment_" + data.type.ToString().ToLower()) + " " + data.id + "  Lv " + data.level;
+			cell.title = Describe(data);
 		}
+	}
+
+	static string Describe(EquipmentData data)
+	{
+		return Common.LocalizedStringForKey("equipment_" + data.type.ToString().ToLower()) + " " + data.id + "  Lv " + data.level;
 	}
 
 	/// <summary>
