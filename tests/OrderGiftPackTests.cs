@@ -35,6 +35,12 @@ public class OrderGiftPackTests
         Assert.Equal(ServerErrorCode.OBJECT_NOT_ENOUGH, orders.WebCompleteTrade(2));
         var answer = WaitFor(OrderNotification.CompleteTradeResult, () => orders.WebCompleteTrade(1));
         Assert.Equal(ServerErrorCode.NO_ERROR, answer.ErrorCode);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal(20, (int)stored["object"]["main"]["ore1"]);
+        Assert.Equal(10, (int)stored["resource"]["main"]["1"]);
+        Assert.Equal(2, (int)stored["resource"]["main"]["3"]);
+        Assert.Equal(1, (int)stored["order"]["rewardBox"]["point"]);
+        Assert.Equal(1, orders.PointsCount);
     }
 
     [Fact]
@@ -55,5 +61,10 @@ public class OrderGiftPackTests
         Assert.Equal(3, packs.GetPackByType("gold").Count);
         var answer = WaitFor("BuyPackResult", () => packs.WebBuyPack(1001));
         Assert.Equal(ServerErrorCode.NO_ERROR, answer.ErrorCode);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal(400, (int)stored["object"]["main"]["diamond"]);
+        Assert.Equal(1000, (int)stored["resource"]["main"]["1"]);
+        Assert.Equal(1, (int)stored["giftPack"]["main"]["1001"]["buyCount"]);
+        Assert.Equal(1, packs.GetCacheData(1001).BuyCount);
     }
 }

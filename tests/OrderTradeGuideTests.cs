@@ -104,6 +104,9 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at EducationNode/groundNode/tradeGroundNode/fuseNode/fuseButton", output);
         Assert.Contains("StopGuideData 400", output);
         run.AssertGuideSaved(400);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal(70, (int)stored["object"]["main"]["ore1"]);
+        Assert.Equal(30, (int)stored["resource"]["main"]["1"]);
 
         var again = Play(run, "wait 2", "print");
         Assert.DoesNotContain("GuideNodeLayer", again);
@@ -162,8 +165,12 @@ public class OrderTradeGuideTests
         run.AssertGuideSaved(404);
     }
 
+    /// <summary>
+    /// The guide's trade and the next are the super trade, which stays as it was: no super trade appears, so guide
+    /// 406 waits.
+    /// </summary>
     [Fact]
-    public void ExchangeGuideThenSuperTradeGuide()
+    public void ExchangeGuideMakesATradeAndNoSuperTradeAppears()
     {
         var trades = new JsonObject
         {
@@ -174,18 +181,18 @@ public class OrderTradeGuideTests
         using var run = new GameRun(Settings, Seed(405, tables, 406));
 
         var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2",
-            "print", "tap exchangeTab", "wait 2", "tap GuideNodeLayer/background", "print", "tap confirmButton", "wait 2",
-            "tap confirmButton", "waitfor npcDialogBoxNode", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap confirmButton", "wait 4");
+            "print", "tap exchangeTab", "wait 2", "tap GuideNodeLayer/background", "print", "tap confirmButton", "wait 2", "tap confirmButton", "wait 4", "print");
 
         Assert.Contains("dialogText \"The exchange is open!", output);
         Assert.Contains("gesture -> points at EducationNode/subTopBar/tradeBar/exchangeTab", output);
         Assert.Contains("titleLabel \"SUPER Copper ore x20 > Gold x500\"", output);
         Assert.Contains("gesture -> points at EducationNode/tradeNode/list/TradeCellNode/confirmButton", output);
-        Assert.Contains("dialogText \"A super trade has appeared!", output);
         Assert.Contains("StopGuideData 405", output);
-        Assert.Contains("StopGuideData 406", output);
+        Assert.DoesNotContain("A super trade has appeared!", output);
         run.AssertGuideSaved(405);
-        run.AssertGuideSaved(406);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal(60, (int)stored["object"]["main"]["ore1"]);
+        Assert.Equal(1000, (int)stored["resource"]["main"]["1"]);
     }
 
     [Fact]
@@ -218,5 +225,8 @@ public class OrderTradeGuideTests
         Assert.Contains("gesture -> points at OrdersChestRewardWindow/OrdersChestRewardNode/contentNode/closeButton", output);
         Assert.Contains("StopGuideData 408", output);
         run.AssertGuideSaved(408);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal(1000, (int)stored["resource"]["main"]["1"]);
+        Assert.Equal(0, (int)stored["order"]["rewardBox"]["point"]);
     }
 }

@@ -269,12 +269,14 @@ namespace GameServer
                         player.Tables[Str(p["table"])] = p["data"]?.DeepClone();
                         return Result(0, "", null);
                     case "Order/complete":
-                        return TableAnswer(player, "order");
+                        return Act(player, () => Actions.CompleteOrder(player, p));
+                    case "Order/openRewardBox":
+                        return Act(player, () => Actions.OpenRewardBox(player));
                     case "Trade/complete":
-                        return TableAnswer(player, "trade");
+                        return Act(player, () => Actions.CompleteTrade(player, p));
                     case "GiftPack/canBuy":
                     case "GiftPack/buy":
-                        return TableAnswer(player, "giftPack");
+                        return Act(player, () => Actions.BuyPack(player, p, action == "buy"));
                     case "Alliance/create":
                     case "Alliance/modify":
                         return SaveAlliance(player, p, action == "create");
@@ -288,26 +290,25 @@ namespace GameServer
             }
         }
 
-        /// <summary>An action that changes nothing here answers the player's stored table as its changeObject.</summary>
-        private static JsonObject TableAnswer(Player player, string table)
+        private static JsonObject Act(Player player, Func<JsonObject> action)
         {
-            if (player == null)
-            {
-                return Result(1001, "user not found", null);
-            }
-            var changeObject = new JsonObject { [table] = player.Tables[table]?.DeepClone() ?? new JsonObject() };
-            return Result(0, "", new JsonObject { ["changeObject"] = changeObject });
+            return player == null ? Result(1001, "user not found", null) : action();
         }
 
         /// <summary>
-        /// Keeps the alliance that the player creates (with a new id) or edits in its "allianceUser" table as
-        /// {"allianceId", "alliance": {the given fields}}, and answers the alliance and the table.
+        /// Keeps the alliance that the player creates (with a new id, for its cost) or edits in its "allianceUser"
+        /// table as {"allianceId", "alliance": {the given fields}}, and answers the alliance and the changed tables.
         /// </summary>
         private JsonObject SaveAlliance(Player player, JsonObject p, bool create)
         {
             if (player == null)
             {
                 return Result(1001, "user not found", null);
+            }
+            var changes = new JsonObject();
+            if (create && !Actions.SpendAllianceCost(player, changes))
+            {
+                return Result(1101, "OBJECT_NOT_ENOUGH", null);
             }
             var table = player.Tables["allianceUser"]?.DeepClone() as JsonObject ?? new JsonObject();
             var alliance = table["alliance"]?.DeepClone() as JsonObject ?? new JsonObject();
@@ -326,10 +327,8 @@ namespace GameServer
             }
             table["alliance"] = alliance;
             player.Tables["allianceUser"] = table;
-            return Result(0, "", new JsonObject
-            {
-                ["alliance"] = alliance.DeepClone(), ["changeObject"] = new JsonObject { ["allianceUser"] = table.DeepClone() }
-            });
+            changes["allianceUser"] = table.DeepClone();
+            return Result(0, "", new JsonObject { ["alliance"] = alliance.DeepClone(), ["changeObject"] = changes });
         }
 
         private static JsonObject LoginData(Player p)
@@ -353,12 +352,12 @@ namespace GameServer
             return hash;
         }
 
-        private static string Str(JsonNode node)
+        internal static string Str(JsonNode node)
         {
             return node is JsonValue v && v.TryGetValue(out string s) ? s : null;
         }
 
-        private static long ReadId(JsonNode node)
+        internal static long ReadId(JsonNode node)
         {
             if (node is not JsonValue v)
             {
