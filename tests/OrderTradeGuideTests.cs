@@ -166,33 +166,44 @@ public class OrderTradeGuideTests
     }
 
     /// <summary>
-    /// The guide's trade and the next are the super trade, which stays as it was: no super trade appears, so guide
-    /// 406 waits.
+    /// The guide's trade, then one more: guide 406 starts only when that trade's place goes to a new super trade, not
+    /// for the ended one.
     /// </summary>
-    [Fact]
-    public void ExchangeGuideMakesATradeAndNoSuperTradeAppears()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void ExchangeGuideThenSuperTradeGuideOnlyForANewSuperTrade(bool appears)
     {
         var trades = new JsonObject
         {
             ["1"] = new JsonObject { ["id"] = 1, ["requestKey"] = "ore1", ["requestCount"] = 10, ["rewardKey"] = "resourceGold", ["rewardCount"] = 100 },
-            ["2"] = new JsonObject { ["id"] = 2, ["requestKey"] = "ore1", ["requestCount"] = 20, ["rewardKey"] = "resourceGold", ["rewardCount"] = 500, ["superTradeEndTime"] = 2000000000 },
+            ["2"] = new JsonObject { ["id"] = 2, ["requestKey"] = "ore1", ["requestCount"] = 20, ["rewardKey"] = "resourceGold", ["rewardCount"] = 500, ["superTradeEndTime"] = 1 },
         };
         var tables = new JsonObject { ["unlockSystem"] = Unlocked("tradeTab", "exchange"), ["object"] = new JsonObject { ["main"] = new JsonObject { ["ore1"] = 100 } }, ["trade"] = new JsonObject { ["main"] = trades } };
-        using var run = new GameRun(Settings, Seed(405, tables, 406));
+        var seed = Seed(405, tables, 406);
+        seed["players"]["10001"]["nextTrades"] = appears ? new JsonArray(
+            new JsonObject { ["requestKey"] = "ore1", ["requestCount"] = 15, ["rewardKey"] = "resourceGold", ["rewardCount"] = 250 },
+            new JsonObject { ["requestKey"] = "ore1", ["requestCount"] = 30, ["rewardKey"] = "resourceGold", ["rewardCount"] = 900, ["superTradeEndTime"] = 2000000000 }) : new JsonArray();
+        using var run = new GameRun(Settings, seed);
 
         var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2",
-            "print", "tap exchangeTab", "wait 2", "tap GuideNodeLayer/background", "print", "tap confirmButton", "wait 2", "tap confirmButton", "wait 4", "print");
+            "print", "tap exchangeTab", "wait 2", "tap GuideNodeLayer/background", "print", "tap confirmButton", "wait 2",
+            "tap confirmButton", "waitfor npcDialogBoxNode 8", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap confirmButton", "wait 4");
 
         Assert.Contains("dialogText \"The exchange is open!", output);
         Assert.Contains("gesture -> points at EducationNode/subTopBar/tradeBar/exchangeTab", output);
-        Assert.Contains("titleLabel \"SUPER Copper ore x20 > Gold x500\"", output);
         Assert.Contains("gesture -> points at EducationNode/tradeNode/list/TradeCellNode/confirmButton", output);
         Assert.Contains("StopGuideData 405", output);
-        Assert.DoesNotContain("A super trade has appeared!", output);
         run.AssertGuideSaved(405);
+        Assert.Equal(appears, output.Contains("dialogText \"A super trade has appeared!"));
+        Assert.Equal(appears, output.Contains("StopGuideData 406"));
+        if (appears)
+        {
+            run.AssertGuideSaved(406);
+        }
         var stored = run.Login(10001)["tables"];
-        Assert.Equal(60, (int)stored["object"]["main"]["ore1"]);
-        Assert.Equal(1000, (int)stored["resource"]["main"]["1"]);
+        Assert.Equal(appears ? 45 : 70, (int)stored["object"]["main"]["ore1"]);
+        Assert.Equal(appears ? 1250 : 300, (int)stored["resource"]["main"]["1"]);
     }
 
     [Fact]

@@ -159,11 +159,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Trade/complete: takes what the player's trade asks and gives what it gives; the trade itself stays.
+        /// Trade/complete: takes what the player's trade asks and gives what it gives; the player's next trade (from the
+        /// seed's "nextTrades"), if any, takes the done trade's place.
         /// </summary>
         public static JsonObject CompleteTrade(Player player, JsonObject p)
         {
-            var trade = player.Tables["trade"]?["main"]?[Store.ReadId(p["tradeId"]).ToString()] as JsonObject;
+            string id = Store.ReadId(p["tradeId"]).ToString();
+            var trade = player.Tables["trade"]?["main"]?[id] as JsonObject;
             if (trade == null || trade["canComplete"] != null && Store.ReadId(trade["canComplete"]) == 0)
             {
                 return Answer(ServerErrorCode.ILLEGAL_TRADE_ID, null);
@@ -175,6 +177,14 @@ namespace GameServer
                 return Answer(ServerErrorCode.OBJECT_NOT_ENOUGH, null);
             }
             Add(player, changes, Store.Str(trade["rewardKey"]), Store.ReadId(trade["rewardCount"]));
+            if (player.NextTrades.Count > 0)
+            {
+                var next = player.NextTrades[0].AsObject();
+                player.NextTrades.RemoveAt(0);
+                next["id"] = long.Parse(id);
+                Main(player.Tables, "trade")[id] = next;
+                Main(changes, "trade")[id] = next.DeepClone();
+            }
             return Answer(ServerErrorCode.NO_ERROR, changes);
         }
 

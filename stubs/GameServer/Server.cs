@@ -164,6 +164,7 @@ namespace GameServer
         public long CreateTime;
         public int Level = 1;
         public JsonObject Tables = new JsonObject();
+        public JsonArray NextTrades = new JsonArray();
     }
 
     internal sealed class Store
@@ -198,7 +199,8 @@ namespace GameServer
                     FacebookId = Str(user["facebookId"]),
                     CreateTime = user["createTime"] is JsonValue t ? (long)t.GetValue<double>() : (long)Server.Now(),
                     Level = user["userLevel"] is JsonValue level ? (int)level.GetValue<double>() : 1,
-                    Tables = pair.Value?["tables"]?.DeepClone() as JsonObject ?? new JsonObject()
+                    Tables = pair.Value?["tables"]?.DeepClone() as JsonObject ?? new JsonObject(),
+                    NextTrades = pair.Value?["nextTrades"]?.DeepClone() as JsonArray ?? new JsonArray()
                 };
                 nextId = Math.Max(nextId, id + 1);
             }
