@@ -310,7 +310,7 @@ namespace GameServer
             var changes = new JsonObject();
             if (create && !Actions.SpendAllianceCost(player, changes))
             {
-                return Result(1101, "OBJECT_NOT_ENOUGH", null);
+                return Result((int)ServerErrorCode.OBJECT_NOT_ENOUGH, "OBJECT_NOT_ENOUGH", null);
             }
             var table = player.Tables["allianceUser"]?.DeepClone() as JsonObject ?? new JsonObject();
             var alliance = table["alliance"]?.DeepClone() as JsonObject ?? new JsonObject();
