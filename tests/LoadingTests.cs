@@ -17,6 +17,18 @@ public class LoadingTests
     }
 
     [Fact]
+    public void EachStartShowsTheNextTip()
+    {
+        using var run = new GameRun();
+
+        var first = run.Play("waitfor loadingLabel", "print");
+        var second = run.Play("waitfor loadingLabel", "print");
+
+        Assert.Contains("loadingLabel \"Tip: upgrade your mines", first);
+        Assert.Contains("loadingLabel \"Tip: foremen keep a mine", second);
+    }
+
+    [Fact]
     public void SignedInPlayerComesBackOnTheNextStart()
     {
         using var run = new GameRun();

@@ -163,6 +163,20 @@ public class OrderTradeGuideTests
     }
 
     [Fact]
+    public void TrainOrdersClockCountsDownWhileOpen()
+    {
+        var train = new JsonObject { ["endTime"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3 * 3600, ["main"] = new JsonObject() };
+        var tables = new JsonObject { ["unlockSystem"] = Unlocked("matesTab"), ["trainOrder"] = train, ["guide"] = GameRun.GuidesComplete() };
+        using var run = new GameRun(Settings, GameRun.Seed(tables));
+
+        var output = Play(run, "tap matesTabBtn", "wait 1", "tap trainOrdersBtn", "wait 1", "print", "wait 12", "print");
+
+        var clocks = System.Text.RegularExpressions.Regex.Matches(output, "timeLabel \"(02:\\d\\d:\\d\\d)\"");
+        Assert.Equal(2, clocks.Count);
+        Assert.True(string.CompareOrdinal(clocks[1].Groups[1].Value, clocks[0].Groups[1].Value) < 0);
+    }
+
+    [Fact]
     public void ExchangeGuideThenSuperTradeGuide()
     {
         var trades = new JsonObject

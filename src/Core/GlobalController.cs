@@ -78,6 +78,8 @@ public class GlobalController : MonoBehaviour
 		SceneManager.LoadScene(SceneName.LoadingScene.ToString());
 		UIPackage.AddPackage("UI/LoadingUI");
 		LoadingUIBinder.BindAll();
+		// The loading tip is chosen on creation and reads loadingTipsMaxIndex of common.json.
+		ConfigHandler<CommonDataHandler>.Instance.LoadConfig();
 		_loadingNode = LoadingNode.CreateInstance();
 		GRoot.inst.AddChild(_loadingNode);
 	}

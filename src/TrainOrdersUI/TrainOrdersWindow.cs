@@ -28,8 +28,7 @@ public class TrainOrdersWindow : Window, IPopupWindow
 		contentPane = mainNode;
 		var handler = DataHandler<TrainOrderDataHandler>.Instance;
 		var content = mainNode.contentNode;
-		int leftTime = handler.LeftTime;
-		content.topNode.timeLabel.text = string.Format("{0:00}:{1:00}:{2:00}", leftTime / 3600, leftTime / 60 % 60, leftTime % 60);
+		ShowLeftTime(null);
 		foreach (var order in handler.GetOrders())
 		{
 			var cell = (TrainOrdersUI.TrainOrdersCellNode)content.trainOrderList.AddItemFromPool();
@@ -43,6 +42,18 @@ public class TrainOrdersWindow : Window, IPopupWindow
 
 	protected override void OnShown()
 	{
+		Timers.inst.Add(1f, 0, ShowLeftTime);
 		NotificationCenter.Default.Post(GuideNotification.GuideStepInTrainOrderOpenedNotification, this, null);
+	}
+
+	protected override void OnHide()
+	{
+		Timers.inst.Remove(ShowLeftTime);
+	}
+
+	void ShowLeftTime(object param)
+	{
+		int leftTime = DataHandler<TrainOrderDataHandler>.Instance.LeftTime;
+		mainNode.contentNode.topNode.timeLabel.text = string.Format("{0:00}:{1:00}:{2:00}", leftTime / 3600, leftTime / 60 % 60, leftTime % 60);
 	}
 }

@@ -143,6 +143,28 @@ namespace FairyGUI
         public Color color;
         public bool UBBEnabled;
         public TextFormat textFormat = new TextFormat();
+        bool _autoSizeHeight;
+
+        /// <summary>With auto-size "height" in its layout, the height follows the text: a line of the font size a line.</summary>
+        public override string text
+        {
+            get { return base.text; }
+            set
+            {
+                base.text = value;
+                if (_autoSizeHeight)
+                {
+                    height = text.Split('\n').Length * textFormat.size;
+                }
+            }
+        }
+
+        internal override void Setup(Utils.XML xml)
+        {
+            _autoSizeHeight = xml.GetAttribute("autoSize", null) == "height";
+            textFormat.size = int.Parse(xml.GetAttribute("fontSize", "12"));
+            base.Setup(xml);
+        }
 
         public float textWidth
         {
