@@ -145,7 +145,7 @@ namespace FairyGUI
         public TextFormat textFormat = new TextFormat();
         bool _autoSizeHeight;
 
-        /// <summary>With auto-size "height" in its layout, the height follows the text: a line of the font size a line.</summary>
+        /// <summary>With auto-size "height" in its layout, the height follows the text: the font size for each line.</summary>
         public override string text
         {
             get { return base.text; }
