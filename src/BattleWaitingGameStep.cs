@@ -20,6 +20,24 @@ public class BattleWaitingGameStep : NPCGuideStep
 
     #endregion
 
+    #region Instance Methods
+
+    /// <summary>
+    /// The battle goes on under the guide: the mask opens over it, so the player can fight.
+    /// </summary>
+    public override void StepProcess()
+    {
+        base.StepProcess();
+
+        var topWindow = GetTopWindow() as BattleWindow;
+        if (topWindow != null)
+        {
+            this.SetGestures(topWindow, topWindow);
+        }
+    }
+
+    #endregion
+
     #region Private Methods
 
     private void checkComplete(NotificationMessage msg)

@@ -57,10 +57,11 @@ public class BattleGuideTests
 
         var output = Play(run, OpenAdventure, Do("tap GuideNodeLayer/background", "wait 2"),
             Taps, Do("print", "tap PVEAdventureNode/closeButton", "wait 1", "print", "tap stage1/bg", "wait 2", "tap PVEAdventureNode/guideTouchNode", "wait 2",
-            "tap duleBtn", "wait 2"), Repeat(5, Taps), Do("wait 30", "print", "tap confirmButton", "wait 2", "tap BattleUpgradeNode/closeButton", "wait 2",
+            "tap duleBtn", "wait 2"), Repeat(5, "tap GuideNodeLayer/background", "wait 2"), Do("tap shootButton", "wait 30", "print", "tap confirmButton", "wait 2", "tap BattleUpgradeNode/closeButton", "wait 2",
             "print", "tap PVEAdventureNode/closeButton", "wait 3"));
 
         Assert.Equal(2, Regex.Matches(output, "gesture -> points at PVEAdventureWindow/PVEAdventureNode/checkpointNode/list/stage1/bg").Count);
+        Assert.Contains("tapped BattleWindow/BattleNode/shootAndSkillNode/shootButton", output);
         Assert.Contains("GTextField winLabel \"Victory\"", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
         AssertSaved(run, 23, output);
@@ -73,16 +74,19 @@ public class BattleGuideTests
     [Fact]
     public void NewbieGuideFightsTheFirstBattleFromTheMines()
     {
-        using var run = new GameRun(Settings, Seed(new[] { 23, 501 }, Tables(1, 1, "pveBattle")));
+        var tables = Tables(1, 1, "pveBattle");
+        tables["battle"] = new JsonObject { ["weaponSkill"] = true };
+        using var run = new GameRun(Settings, Seed(new[] { 23, 501 }, tables));
 
         var output = Play(run, Do("tap mantoTabBtn", "wait 2", "print"), Taps, Do("wait 1", "print", "tap PVEAdventureNode/guideTouchNode", "wait 2", "tap duleBtn", "wait 2",
-            "print", "tap shootButton", "wait 4", "print", "tap heroSkillBtn", "wait 30", "print", "tap confirmButton", "wait 2",
+            "print", "tap shootButton", "wait 2", "print", "tap heroSkillBtn", "wait 2", "print", "tap weaponNode", "wait 2", "print", "tap confirmButton", "wait 2",
             "tap BattleUpgradeNode/closeButton", "wait 2", "tap PVEAdventureNode/closeButton", "wait 3"));
 
         Assert.Contains("dialogText \"Outlaws are near the mines!", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/guideTouchNode", output);
         Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/shootButton", output);
         Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/heroSkillNode/heroSkillBtn", output);
+        Assert.Contains("gesture -> points at BattleWindow/BattleNode/equipmentSkillButtonNode/weaponNode", output);
         Assert.Contains("GTextField winLabel \"Victory\"", output);
         AssertSaved(run, 501, output);
         Assert.True((bool)run.Login(10001)["tables"]["guide"]["501"]["complete"]);
@@ -265,6 +269,17 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at RaidWindow/RaidNode/chapterList/chapter1/bg", output);
         Assert.Contains("BattleWindow BattleWindow", output);
         AssertSaved(run, 510, output);
+    }
+
+    [Fact]
+    public void RaidCellOfTheBattleListOpensTheRaids()
+    {
+        using var run = new GameRun(Settings, Seed(new int[0], Tables(1, 1, "raidEntry")));
+
+        var output = Play(run, Do("tap battleTabBtn", "wait 1", "tap barBuildingBtn/icon", "wait 1", "tap list/raidEntry/bg", "wait 1", "print"));
+
+        Assert.Contains("BattleRankCellNode raidEntry", output);
+        Assert.Contains("RaidWindow RaidWindow", output);
     }
 
     [Fact]

@@ -30,6 +30,22 @@ public class GuideTests
     }
 
     [Fact]
+    public void TabUnlockGuideShowsTheBattleTabThenEnds()
+    {
+        var unlocked = new JsonObject { ["tradeTab"] = true, ["battleTab"] = true, ["exchange"] = true };
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["unlockSystem"] = unlocked, ["guide"] = GameRun.GuidesComplete(31) }));
+
+        var output = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 2", "print", "tap battleTabBtn", "wait 2", "print",
+            "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2", "tap mantoTabBtn", "wait 1", "print" }).ToArray());
+
+        Assert.Contains("gesture -> points at EducationNode/battleTabBtn", output);
+        Assert.Contains("dialogText \"The battle tab is open!", output);
+        Assert.Contains("StopGuideData 31", output);
+        Assert.Contains("[page=manto]", output);
+        run.AssertGuideSaved(31);
+    }
+
+    [Fact]
     public void ServerCompletionOverridesTheLocalStore()
     {
         var done = new JsonObject { ["id"] = 30, ["complete"] = true, ["completeCount"] = 1, ["triggerCount"] = 1, ["isUpload"] = true };

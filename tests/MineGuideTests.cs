@@ -335,4 +335,16 @@ public class MineGuideTests
         Assert.Contains("dialogText \"The more days in a row", output);
         AssertSavedEnd(run, 309, output);
     }
+
+    [Fact]
+    public void SecondMineGuideSpeaksOnceTheMineIsUnlocked()
+    {
+        using var run = OnlyOpen(202, 1, "{\"manto\": {\"main\": {\"2\": {\"id\": 2, \"status\": 1}}}}");
+
+        var output = Play(run, "tap mantoTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2");
+
+        Assert.Contains("dialogText \"Your second mine is unlocked.", output);
+        Assert.Contains("StopGuideData 202", output);
+        run.AssertGuideSaved(202);
+    }
 }

@@ -68,11 +68,13 @@ public class OrderTradeGuideTests
     {
         using var run = new GameRun(Settings, Seed(403, new JsonObject { ["unlockSystem"] = Unlocked("matesTab", "alliance") }));
 
-        var output = Play(run, "print", "tap matesTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2");
+        var output = Play(run, "print", "tap matesTabBtn", "wait 2", "print", "tap GuideNodeLayer/background", "wait 2", "tap GuideNodeLayer/background", "wait 2",
+            "tap trainOrdersBtn", "wait 1", "print");
 
         Assert.Contains("gesture -> points at EducationNode/matesTabBtn", output);
         Assert.Contains("dialogText \"Alliances are open now!", output);
         Assert.Contains("StopGuideData 403", output);
+        Assert.Contains("TrainOrdersWindow TrainOrdersWindow", output);
         run.AssertGuideSaved(403);
     }
 

@@ -122,7 +122,6 @@ namespace Battle
 			{
 				return;
 			}
-			_shooting = true;
 			_bullets--;
 			Hit(VolleyDamage);
 			ReloadView();

@@ -44,6 +44,8 @@ namespace EducationUI
 					return "league";
 				case BattleModeType.CupRank:
 					return "cupRank";
+				case BattleModeType.Raid:
+					return "raidEntry";
 				default:
 					return "caveOfTrials";
 			}
@@ -103,6 +105,9 @@ namespace EducationUI
 					break;
 				case BattleModeType.Trial:
 					PopupManager.Instance.ShowWindow(new TrialWindow());
+					break;
+				case BattleModeType.Raid:
+					PopupManager.Instance.ShowWindow(new RaidWindow());
 					break;
 			}
 		}

@@ -155,7 +155,12 @@ namespace FairyGUI
         public bool touchEffect = true;
         public bool bouncebackEffect = true;
         public float posX;
-        public float posY;
+        float _posY;
+        public float posY
+        {
+            get { return _posY; }
+            set { SetPosY(value); }
+        }
         public EventListener onScroll { get; private set; }
         public EventListener onScrollEnd { get; private set; }
 
@@ -199,7 +204,7 @@ namespace FairyGUI
 
         public void SetPosY(float value, bool ani = false)
         {
-            posY = Mathf.Clamp(value, 0, System.Math.Max(0, contentHeight - viewHeight));
+            _posY = Mathf.Clamp(value, 0, System.Math.Max(0, contentHeight - viewHeight));
             onScroll.Call();
             onScrollEnd.Call();
         }
