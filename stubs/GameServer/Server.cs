@@ -41,18 +41,9 @@ namespace GameServer
                 {
                     FileProvider = new PhysicalFileProvider(root), RequestPath = "/cdn", ServeUnknownFileTypes = true
                 });
-                string avatars = Path.Combine(root, "avatar");
-                if (Directory.Exists(avatars))
-                {
-                    app.UseStaticFiles(new StaticFileOptions
-                    {
-                        FileProvider = new PhysicalFileProvider(avatars), RequestPath = "/avatar", ServeUnknownFileTypes = true
-                    });
-                }
             }
             app.UseRouting();
             app.MapGet("/cdn/{**path}", () => Results.NotFound());
-            app.MapGet("/avatar/{**path}", () => Results.NotFound());
 
             string[] getPost = { "GET", "POST" };
             app.MapMethods("/System/getAccessUrl", getPost, () =>

@@ -17,28 +17,9 @@ namespace DG.Tweening
 
     public abstract class Tween
     {
-        internal object target;
         internal TweenCallback onComplete;
         internal float elapsed;
         internal bool killed;
-
-        public bool IsActive()
-        {
-            return !killed;
-        }
-
-        public void Kill(bool complete = false)
-        {
-            if (killed)
-            {
-                return;
-            }
-            killed = true;
-            if (complete && onComplete != null)
-            {
-                onComplete();
-            }
-        }
 
         /// <summary>Moves on by the frame's time; true once finished.</summary>
         internal abstract bool Advance(float delta);
@@ -133,21 +114,6 @@ namespace DG.Tweening
             return Add(new Sequence());
         }
 
-        /// <summary>Kills the tweens of the target; returns how many.</summary>
-        public static int Kill(object target, bool complete = false)
-        {
-            int count = 0;
-            foreach (var tween in _tweens.ToArray())
-            {
-                if (Equals(tween.target, target) && !tween.killed)
-                {
-                    tween.Kill(complete);
-                    count++;
-                }
-            }
-            return count;
-        }
-
         static T Add<T>(T tween) where T : Tween
         {
             _tweens.Add(tween);
@@ -171,7 +137,6 @@ namespace DG.Tweening
     {
         public static T SetTarget<T>(this T tween, object target) where T : Tween
         {
-            tween.target = target;
             return tween;
         }
 

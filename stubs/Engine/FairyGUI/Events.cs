@@ -34,11 +34,6 @@ namespace FairyGUI
             _type = type;
         }
 
-        public bool isEmpty
-        {
-            get { return _callbacks.Count == 0; }
-        }
-
         public void Add(EventCallback0 callback)
         {
             _callbacks.Add(callback);
@@ -57,18 +52,6 @@ namespace FairyGUI
         public void Remove(EventCallback1 callback)
         {
             _callbacks.Remove(callback);
-        }
-
-        public void Set(EventCallback0 callback)
-        {
-            _callbacks.Clear();
-            Add(callback);
-        }
-
-        public void Set(EventCallback1 callback)
-        {
-            _callbacks.Clear();
-            Add(callback);
         }
 
         public void Clear()
@@ -144,19 +127,9 @@ namespace FairyGUI
             Add(0.001f, 1, callback, callbackParam);
         }
 
-        public bool Exists(TimerCallback callback)
-        {
-            return _entries.Exists(e => e.callback.Equals(callback));
-        }
-
         public void Remove(TimerCallback callback)
         {
             _entries.RemoveAll(e => e.callback.Equals(callback));
-        }
-
-        public void Clear()
-        {
-            _entries.Clear();
         }
 
         void Update()

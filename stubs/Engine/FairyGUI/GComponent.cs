@@ -16,11 +16,6 @@ namespace FairyGUI
         public DisplayObject mask;
         public bool reversedMask;
 
-        public List<Controller> Controllers
-        {
-            get { return _controllers; }
-        }
-
         public GObject[] GetChildren()
         {
             return _children.ToArray();
@@ -65,19 +60,6 @@ namespace FairyGUI
             return child;
         }
 
-        public GObject RemoveChildAt(int index, bool dispose = false)
-        {
-            return RemoveChild(_children[index], dispose);
-        }
-
-        public void RemoveChildren()
-        {
-            foreach (var child in _children.ToArray())
-            {
-                RemoveChild(child);
-            }
-        }
-
         public GObject GetChildAt(int index)
         {
             return _children[index];
@@ -91,11 +73,6 @@ namespace FairyGUI
         public int GetChildIndex(GObject child)
         {
             return _children.IndexOf(child);
-        }
-
-        public void SetChildIndex(GObject child, int index)
-        {
-            AddChildAt(child, index);
         }
 
         public Controller GetControllerAt(int index)
@@ -231,12 +208,6 @@ namespace FairyGUI
         public string name;
         public GComponent parent;
         public EventListener onChanged { get; private set; }
-        public int previsousIndex { get; private set; } = -1;
-
-        public int pageCount
-        {
-            get { return _pages.Count; }
-        }
 
         public int selectedIndex
         {
@@ -247,7 +218,6 @@ namespace FairyGUI
                 {
                     return;
                 }
-                previsousIndex = _selectedIndex;
                 _selectedIndex = value;
                 onChanged.Call();
             }
@@ -269,16 +239,6 @@ namespace FairyGUI
         public void SetSelectedPage(string value)
         {
             selectedPage = value;
-        }
-
-        public string previousPage
-        {
-            get { return previsousIndex >= 0 ? _pages[previsousIndex] : null; }
-        }
-
-        public string GetPageName(int index)
-        {
-            return _pages[index];
         }
 
         public bool HasPage(string pageName)

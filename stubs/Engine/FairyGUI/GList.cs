@@ -85,16 +85,6 @@ namespace FairyGUI
             }
         }
 
-        public int ChildIndexToItemIndex(int index)
-        {
-            return index;
-        }
-
-        public int ItemIndexToChildIndex(int index)
-        {
-            return index;
-        }
-
         public void RefreshVirtualList()
         {
             numItems = numChildren;
@@ -211,11 +201,6 @@ namespace FairyGUI
             {
                 draggingPane = null;
             }
-        }
-
-        public void ScrollTop(bool ani = false)
-        {
-            SetPosY(0, ani);
         }
 
         /// <summary>Scrolls so that the object is in view (at the start when setFirst).</summary>

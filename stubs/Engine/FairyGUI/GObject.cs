@@ -24,13 +24,11 @@ namespace FairyGUI
             displayObject = new DisplayObject(this);
         }
 
-        public string id;
         public string name = string.Empty;
         public object data;
         public PackageItem packageItem;
         public float x;
         public float y;
-        public float alpha = 1;
         public float scaleX = 1;
         public float scaleY = 1;
         public float pivotX;
@@ -105,29 +103,6 @@ namespace FairyGUI
             set { _icon = value; }
         }
 
-        public string resourceURL
-        {
-            get { return packageItem == null ? null : "ui://" + packageItem.owner.id + packageItem.id; }
-        }
-
-        public bool onStage
-        {
-            get
-            {
-                GObject obj = this;
-                while (obj.parent != null)
-                {
-                    obj = obj.parent;
-                }
-                return obj == GRoot.inst;
-            }
-        }
-
-        public GComponent asCom
-        {
-            get { return this as GComponent; }
-        }
-
         public GButton asButton
         {
             get { return this as GButton; }
@@ -136,11 +111,6 @@ namespace FairyGUI
         public GList asList
         {
             get { return this as GList; }
-        }
-
-        public GTextField asTextField
-        {
-            get { return this as GTextField; }
         }
 
         public void SetXY(float xv, float yv)

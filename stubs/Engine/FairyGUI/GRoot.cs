@@ -39,11 +39,6 @@ namespace FairyGUI
             AddChild(window);
         }
 
-        public void HideWindow(Window window)
-        {
-            window.Hide();
-        }
-
         public void HideWindowImmediately(Window window)
         {
             if (window.parent == this)
@@ -346,11 +341,6 @@ namespace FairyGUI
                 GRoot.inst.HideWindowImmediately(this);
                 OnHide();
             }
-        }
-
-        public void BringToFront()
-        {
-            GRoot.inst.AddChild(this);
         }
 
         protected virtual void OnInit()

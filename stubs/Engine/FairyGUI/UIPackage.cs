@@ -142,19 +142,6 @@ namespace FairyGUI
             return _packagesByName.TryGetValue(packageName, out package) ? package : null;
         }
 
-        public static void RemoveAllPackages()
-        {
-            _packagesById.Clear();
-            _packagesByName.Clear();
-        }
-
-        public static string GetItemURL(string packageName, string resName)
-        {
-            var package = GetByName(packageName);
-            PackageItem item;
-            return package != null && package._itemsByName.TryGetValue(resName, out item) ? "ui://" + package.id + item.id : null;
-        }
-
         /// <summary>Takes "ui://" with the package id and the item id, or "ui://Package/Item".</summary>
         public static PackageItem GetItemByURL(string url)
         {

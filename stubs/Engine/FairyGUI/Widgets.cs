@@ -125,8 +125,6 @@ namespace FairyGUI
             set { title = value; }
         }
 
-        public Color titleColor;
-
         internal override void Setup(Utils.XML xml)
         {
             base.Setup(xml);
@@ -140,19 +138,7 @@ namespace FairyGUI
 
     public class GTextField : GObject
     {
-        public Color color;
-        public bool UBBEnabled;
         public TextFormat textFormat = new TextFormat();
-
-        public float textWidth
-        {
-            get { return text.Length * 20; }
-        }
-
-        public float textHeight
-        {
-            get { return text.Split('\n').Length * 30; }
-        }
     }
 
     public class GRichTextField : GTextField
@@ -172,7 +158,6 @@ namespace FairyGUI
 
         public string promptText;
         public int maxLength;
-        public bool editable = true;
         public EventListener onChanged { get; private set; }
         public EventListener onFocusOut { get; private set; }
 
@@ -212,21 +197,8 @@ namespace FairyGUI
         }
     }
 
-    public class NTexture
-    {
-        public NTexture(Texture texture)
-        {
-            nativeTexture = texture;
-        }
-
-        public Texture nativeTexture { get; private set; }
-    }
-
     public class GLoader : GObject
     {
-        public NTexture texture;
-        public Color color;
-
         public string url
         {
             get { return icon; }
@@ -235,13 +207,12 @@ namespace FairyGUI
 
         public override string Describe()
         {
-            return base.Describe() + (string.IsNullOrEmpty(url) ? "" : " <" + url + ">") + (texture != null ? " <texture>" : "");
+            return base.Describe() + (string.IsNullOrEmpty(url) ? "" : " <" + url + ">");
         }
     }
 
     public class GProgressBar : GComponent
     {
-        public double min;
         public double max = 100;
         public double value;
 
@@ -257,11 +228,9 @@ namespace FairyGUI
 
     public class GGraph : GObject
     {
-        public Color color;
     }
 
     public class GImage : GObject
     {
-        public Color color;
     }
 }

@@ -102,12 +102,6 @@ namespace AssetBundles
             _loadedAssetBundles.Clear();
         }
 
-        /// <summary>The cached copy of a downloaded bundle, or null.</summary>
-        public static AssetBundle LoadFromCache(string assetBundleName)
-        {
-            return AssetBundle.LoadFromFile(Path.Combine(CacheFolder, assetBundleName));
-        }
-
         static void Update()
         {
             foreach (var pair in new List<KeyValuePair<string, WWW>>(DownloadingWWWs))

@@ -40,30 +40,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Vector3
-    {
-        public float x;
-        public float y;
-        public float z;
-
-        public Vector3(float x, float y, float z = 0)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
-
-        public static implicit operator Vector2(Vector3 v)
-        {
-            return new Vector2(v.x, v.y);
-        }
-
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0);
-        }
-    }
-
     public struct Rect
     {
         public float x;
@@ -102,37 +78,6 @@ namespace UnityEngine
         public bool Contains(Vector2 point)
         {
             return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-        }
-    }
-
-    public struct Color
-    {
-        public float r;
-        public float g;
-        public float b;
-        public float a;
-
-        public Color(float r, float g, float b, float a = 1)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static Color white
-        {
-            get { return new Color(1, 1, 1); }
-        }
-
-        public static Color black
-        {
-            get { return new Color(0, 0, 0); }
-        }
-
-        public static Color clear
-        {
-            get { return new Color(0, 0, 0, 0); }
         }
     }
 

@@ -54,11 +54,6 @@ namespace UnityEngine
             return runner.Handle;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            _coroutines.RemoveAll(c => c.Owner == owner);
-        }
-
         /// <summary>Runs one frame of simulated time; sleeps a little so that network work can arrive.</summary>
         public static void Frame(float deltaTime = FrameTime, int sleepMilliseconds = 1)
         {
@@ -88,7 +83,7 @@ namespace UnityEngine
             }
             foreach (var behaviour in _behaviours.ToArray())
             {
-                if (behaviour.enabled && behaviour.gameObject.activeSelf)
+                if (behaviour.enabled)
                 {
                     behaviour.InvokeMessage("Update");
                 }
@@ -194,8 +189,6 @@ namespace UnityEngine
                         return !coroutine.isDone;
                     case CustomYieldInstruction custom:
                         return custom.keepWaiting;
-                    case WaitForSeconds wait:
-                        return Time.time < wait.EndTime;
                     default:
                         return false;
                 }
@@ -217,10 +210,6 @@ namespace UnityEngine
                     {
                         _stack.Push(nested);
                         continue;
-                    }
-                    if (yielded is WaitForSeconds wait)
-                    {
-                        wait.EndTime = Time.time + wait.Seconds;
                     }
                     _current = yielded;
                     return;

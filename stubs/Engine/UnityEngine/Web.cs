@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            this.url = url;
             Task.Run(async () =>
             {
                 try
@@ -51,7 +50,6 @@ namespace UnityEngine
             });
         }
 
-        public string url { get; private set; }
         public string error { get; private set; }
         public byte[] bytes { get; private set; }
 
@@ -85,13 +83,7 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
-
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
         public Texture2D(int width, int height)
         {
@@ -99,6 +91,8 @@ namespace UnityEngine
             this.height = height;
         }
 
+        public int width { get; private set; }
+        public int height { get; private set; }
         public byte[] data { get; private set; }
 
         /// <summary>Reads the size from a PNG header; other data leaves the texture as it is.</summary>
@@ -199,10 +193,6 @@ namespace UnityEngine
                 return new AssetBundleManifest(Encoding.UTF8.GetString(bytes)) as T;
             }
             return new TextAsset(bytes) { name = name } as T;
-        }
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
         }
     }
 }
