@@ -107,7 +107,7 @@ public static class DictionaryConvert
 
     /// <summary>
     /// The nested dictionary itself (not a copy) when it is a Dictionary&lt;string, object&gt;, so
-    /// writes to it reach the parent. Other dictionaries are converted into a new one.
+    /// writes to it reach the parent.
     /// </summary>
     public static Dictionary<string, object> dictionaryValue<K, V>(this IDictionary<K, V> dict, K key, Dictionary<string, object> defaultValue = null)
     {
@@ -121,7 +121,7 @@ public static class DictionaryConvert
         {
             return same;
         }
-        return ObjectConvert.toDictionary(nested, defaultValue);
+        return defaultValue;
     }
 
     /// <summary>
