@@ -7,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public class FileUtils : SingletonData<FileUtils>
 {
-	public string CloudUrl { get; private set; }
-
 	public static AssetBundleManifest AssetBundleManifestObject
 	{
 		get { return AssetBundleManager.AssetBundleManifestObject; }
@@ -44,6 +42,5 @@ public class FileUtils : SingletonData<FileUtils>
 
 	public void InitCloudUrl()
 	{
-		CloudUrl = CommonConfig.CdnUrl;
 	}
 }

@@ -67,16 +67,7 @@ public class AllianceDataHandler : DataHandler<AllianceDataHandler>
 		{
 			return errorCode;
 		}
-		var request = WebSocketRequest.CreateRequest(WebSocketModuleAlliance, "create", (HTTPRequest request1, HTTPMessage response) =>
-		{
-			AllianceAnswerHandler("AllianceCreateNotification", request1, response);
-		});
-		request.SetParams("name", name);
-		request.SetParams("desc", desc);
-		request.SetParams("symbol", symbol);
-		request.SetParams("joinType", (int)joinType);
-		request.SetParams("minLevel", minLevel);
-		request.RequestStart();
+		SendSettings("create", "AllianceCreateNotification", "name", name, desc, symbol, joinType, minLevel);
 		return ServerErrorCode.NO_ERROR;
 	}
 
@@ -86,17 +77,26 @@ public class AllianceDataHandler : DataHandler<AllianceDataHandler>
 	/// </summary>
 	public ServerErrorCode ModifyAlliance(long allianceId, string desc, int symbol, AllianceJoinType joinType, int minLevel)
 	{
-		var request = WebSocketRequest.CreateRequest(WebSocketModuleAlliance, "modify", (HTTPRequest request1, HTTPMessage response) =>
+		SendSettings("modify", "AllianceModifyNotification", "allianceId", allianceId, desc, symbol, joinType, minLevel);
+		return ServerErrorCode.NO_ERROR;
+	}
+
+	/// <summary>
+	/// Sends the settings with the name (create) or the alliance id (modify); the answer goes to
+	/// AllianceAnswerHandler.
+	/// </summary>
+	void SendSettings(string action, string notification, string key, object value, string desc, int symbol, AllianceJoinType joinType, int minLevel)
+	{
+		var request = WebSocketRequest.CreateRequest(WebSocketModuleAlliance, action, (HTTPRequest request1, HTTPMessage response) =>
 		{
-			AllianceAnswerHandler("AllianceModifyNotification", request1, response);
+			AllianceAnswerHandler(notification, request1, response);
 		});
-		request.SetParams("allianceId", allianceId);
+		request.SetParams(key, value);
 		request.SetParams("desc", desc);
 		request.SetParams("symbol", symbol);
 		request.SetParams("joinType", (int)joinType);
 		request.SetParams("minLevel", minLevel);
 		request.RequestStart();
-		return ServerErrorCode.NO_ERROR;
 	}
 
 	void AllianceAnswerHandler(string notification, HTTPRequest request, HTTPMessage response)

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GameHTTP;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// A config handler that also keeps one table of the player's data (_tableName): filled from the
@@ -37,6 +38,29 @@ public abstract class DataHandler<T> : ConfigHandler<T> where T : class, new()
 	public override void SetCacheData(object userData)
 	{
 		LoadUserData(ObjectConvert.toDictionary(userData));
+	}
+
+	/// <summary>
+	/// Merges the "main" entries of a server answer into the table's "main", hands them to reload,
+	/// saves the table and posts the notification; an answer without entries changes nothing.
+	/// </summary>
+	protected void MergeMain(object userData, System.Action<Dictionary<string, object>> reload, string notification)
+	{
+		var changed = ObjectConvert.toDictionary(userData).dictionaryValue("main", null);
+		if (changed.isEmpty())
+		{
+			return;
+		}
+		var mainData = _userData.dictionaryValue("main", null);
+		if (mainData == null)
+		{
+			mainData = new Dictionary<string, object>();
+			_userData["main"] = mainData;
+		}
+		mainData.addEntriesFromDictionary(changed);
+		reload(changed);
+		SaveUserData();
+		NotificationCenter.Default.Post(notification, this, null);
 	}
 
 	protected void SetUserData(string key, object value, bool save)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameLib.NotificationCenter;
 
 /// <summary>
 /// Counts of the player's objects by key. Resource keys are counted by ResourceDataHandler; every
@@ -22,19 +21,7 @@ public class ObjectDataHandler : DataHandler<ObjectDataHandler>
 
 	protected override void OnLoadUserData()
 	{
-		var mainData = _userData.dictionaryValue("main", null);
-		if (mainData == null)
-		{
-			return;
-		}
-		foreach (var pair in mainData)
-		{
-			long count;
-			if (ObjectConvert.TryGetLong(pair.Value, out count))
-			{
-				GetCacheData(pair.Key).count = count;
-			}
-		}
+		ReloadCounts(_userData.dictionaryValue("main", null));
 	}
 
 	/// <summary>
@@ -42,28 +29,23 @@ public class ObjectDataHandler : DataHandler<ObjectDataHandler>
 	/// </summary>
 	public override void SetCacheData(object userData)
 	{
-		var changed = ObjectConvert.toDictionary(userData).dictionaryValue("main", null);
-		if (changed.isEmpty())
+		MergeMain(userData, ReloadCounts, "ObjectDataReload");
+	}
+
+	void ReloadCounts(Dictionary<string, object> counts)
+	{
+		if (counts == null)
 		{
 			return;
 		}
-		var mainData = _userData.dictionaryValue("main", null);
-		if (mainData == null)
-		{
-			mainData = new Dictionary<string, object>();
-			_userData["main"] = mainData;
-		}
-		foreach (var pair in changed)
+		foreach (var pair in counts)
 		{
 			long count;
 			if (ObjectConvert.TryGetLong(pair.Value, out count))
 			{
 				GetCacheData(pair.Key).count = count;
-				mainData[pair.Key] = count;
 			}
 		}
-		SaveUserData();
-		NotificationCenter.Default.Post("ObjectDataReload", this, null);
 	}
 
 	/// <summary>

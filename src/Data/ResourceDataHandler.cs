@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameLib.NotificationCenter;
 
 /// <summary>
 /// The player's resources: resource.json names each resource id's object key, the table "resource"
@@ -51,21 +50,7 @@ public class ResourceDataHandler : DataHandler<ResourceDataHandler>
 	/// </summary>
 	public override void SetCacheData(object userData)
 	{
-		var changed = ObjectConvert.toDictionary(userData).dictionaryValue("main", null);
-		if (changed.isEmpty())
-		{
-			return;
-		}
-		var mainData = _userData.dictionaryValue("main", null);
-		if (mainData == null)
-		{
-			mainData = new Dictionary<string, object>();
-			_userData["main"] = mainData;
-		}
-		mainData.addEntriesFromDictionary(changed);
-		ReloadCounts(changed);
-		SaveUserData();
-		NotificationCenter.Default.Post("ResourceDataReload", this, null);
+		MergeMain(userData, ReloadCounts, "ResourceDataReload");
 	}
 
 	void ReloadCounts(Dictionary<string, object> counts)

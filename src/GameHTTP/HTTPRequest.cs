@@ -55,16 +55,6 @@ namespace GameHTTP
 			get { return _params; }
 		}
 
-		public HTTPRequestStatus Status
-		{
-			get { return _status; }
-		}
-
-		public ProtocolType Type
-		{
-			get { return _type; }
-		}
-
 		protected virtual void OnInit()
 		{
 			IndicatorDelay = 0.5f;
@@ -75,7 +65,6 @@ namespace GameHTTP
 			TimeOut = 15;
 			UseFloatConfirm = false;
 			SetUserIdAsParam = false;
-			_status = HTTPRequestStatus.None;
 			IndicatorType = ActivityIndicatorType.Always;
 			PopupType = ErrorPopupType.Restart;
 			_type = ProtocolType.HTTP;
@@ -104,7 +93,6 @@ namespace GameHTTP
 			{
 				_params["userId"] = DataHandler<UserDataHandler>.Instance.GameUserData.userId;
 			}
-			_status = HTTPRequestStatus.Requesting;
 			if (IndicatorType != ActivityIndicatorType.None)
 			{
 				GlobalController.Instance.ShowNetworkLoading(this, IndicatorDelay);
@@ -163,7 +151,6 @@ namespace GameHTTP
 
 		public virtual void HandleResponse(HTTPMessage message)
 		{
-			_status = HTTPRequestStatus.Complete;
 			if (IndicatorType != ActivityIndicatorType.None)
 			{
 				GlobalController.Instance.HideNetworkLoading(this);

@@ -10,8 +10,6 @@ using PVEUI;
 public class PVEAdventureWindow : Window, IPopupWindow
 {
 	public PVEAdventureNode mainNode;
-	readonly bool _isNewbie;
-	int _chapterId;
 	int _selectedStageId;
 
 	public string ResourceName
@@ -29,7 +27,6 @@ public class PVEAdventureWindow : Window, IPopupWindow
 		UIPackage.AddPackage("UI/PVEUI");
 		PVEUIBinder.BindAll();
 		modal = true;
-		_isNewbie = isNewbie;
 		mainNode = (PVEAdventureNode)UIPackage.CreateObject("PVEUI", "PVEAdventureNode");
 		contentPane = mainNode;
 		mainNode.closeButton.onClick.Add(() => PopupManager.Instance.HideWindow(this));
@@ -50,7 +47,6 @@ public class PVEAdventureWindow : Window, IPopupWindow
 	public void ShowChapter(int chapterId)
 	{
 		var pveData = DataHandler<PveDataHandler>.Instance;
-		_chapterId = chapterId;
 		_selectedStageId = pveData.PveUserData.StageId;
 		mainNode.chapterLabel.text = chapterId.ToString();
 		var list = mainNode.checkpointNode.list;

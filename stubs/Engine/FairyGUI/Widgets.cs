@@ -12,9 +12,9 @@ namespace FairyGUI
         Radio,
     }
 
-    public class GButton : GComponent
+    /// <summary>A label that can be tapped: its title as a label's, with a mode and a related controller.</summary>
+    public class GButton : GLabel
     {
-        string _title = string.Empty;
         bool _selected;
 
         public GButton()
@@ -29,26 +29,6 @@ namespace FairyGUI
         public string relatedPage;
         public bool changeStateOnClick = true;
         public EventListener onChanged { get; private set; }
-
-        public string title
-        {
-            get { return _title; }
-            set
-            {
-                _title = value ?? string.Empty;
-                var child = GetChild("title");
-                if (child != null)
-                {
-                    child.text = _title;
-                }
-            }
-        }
-
-        public override string text
-        {
-            get { return title; }
-            set { title = value; }
-        }
 
         public bool selected
         {
@@ -83,11 +63,6 @@ namespace FairyGUI
         internal override void Setup(Utils.XML xml)
         {
             base.Setup(xml);
-            var titleText = xml.GetAttribute("title", null);
-            if (titleText != null)
-            {
-                title = titleText;
-            }
             var buttonMode = xml.GetAttribute("mode", null);
             if (buttonMode != null)
             {
