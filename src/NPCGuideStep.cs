@@ -4,8 +4,12 @@ using System.Collections.Generic;
 using DG.Tweening;
 using GameLib.NotificationCenter;
 using FairyGUI;
+using PVEUI;
+using BackpackUI;
 using EducationUI;
+using SetDecorationUI;
 using CommonUI;
+using Battle;
 using GuideUI;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using EducationUI;
-
 using UnityEngine;
 using Spine.Unity;
 using FairyGUI;
-
 using DG.Tweening;
 
 public class NewbieNPCDialogueStep : NPCDialogueStep

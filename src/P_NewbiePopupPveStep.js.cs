@@ -1,6 +1,5 @@
 using GameLib.NotificationCenter;
 
-
 public class NewbiePopupPveStep : NPCGuideStep
 {
     public NewbiePopupPveStep()

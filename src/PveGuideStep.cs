@@ -3,7 +3,9 @@ using DG.Tweening;
 using GameLib.NotificationCenter;
 using FairyGUI;
 using PVEUI;
+using BackpackUI;
 using EducationUI;
+using SetDecorationUI;
 using CommonUI;
 using Battle;
 
