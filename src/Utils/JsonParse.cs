@@ -19,7 +19,7 @@ public static class JsonParse
     };
 
     /// <summary>
-    /// Returns the JSON text of dictionaries, lists, strings, numbers and bools.
+    /// Returns the JSON text of dictionaries, lists, strings, numbers, enums (as numbers) and bools.
     /// </summary>
     public static string SerializeObject(object value)
     {
@@ -127,6 +127,9 @@ public static class JsonParse
                 return;
             case double d:
                 writer.WriteNumberValue(d);
+                return;
+            case Enum e:
+                writer.WriteNumberValue(Convert.ToInt64(e));
                 return;
             case IDictionary dictionary:
                 writer.WriteStartObject();

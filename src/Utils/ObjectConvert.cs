@@ -4,8 +4,8 @@ using System.Globalization;
 
 /// <summary>
 /// Lenient conversions of loosely typed values (JSON gives long, double, string, bool,
-/// Dictionary&lt;string, object&gt; and List&lt;object&gt;; game code adds int and float). A null or
-/// unconvertible value gives the default.
+/// Dictionary&lt;string, object&gt; and List&lt;object&gt;; game code adds int, float and enums). A null
+/// or unconvertible value gives the default.
 /// </summary>
 public static class ObjectConvert
 {
@@ -34,7 +34,7 @@ public static class ObjectConvert
     }
 
     /// <summary>
-    /// Numbers, bools (1 or 0) and numeric strings such as "12" or "12.0"; fractions are cut toward zero.
+    /// Numbers, enums, bools (1 or 0) and numeric strings such as "12" or "12.0"; fractions are cut toward zero.
     /// </summary>
     public static int toInt(this object obj, int defaultValue = 0)
     {
@@ -97,6 +97,9 @@ public static class ObjectConvert
                 return true;
             case bool b:
                 result = b ? 1 : 0;
+                return true;
+            case Enum e:
+                result = Convert.ToDouble(e);
                 return true;
             case string s:
                 return double.TryParse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out result);
