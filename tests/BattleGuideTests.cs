@@ -44,12 +44,6 @@ public class BattleGuideTests
         return Enumerable.Repeat(commands, count).SelectMany(c => c).ToArray();
     }
 
-    static void AssertSaved(GameRun run, int guideId, string output)
-    {
-        Assert.Contains("StopGuideData " + guideId, output);
-        run.AssertGuideSaved(guideId);
-    }
-
     [Fact]
     public void PveGuideLeadsThroughTheFirstBattle()
     {
@@ -63,10 +57,11 @@ public class BattleGuideTests
         Assert.Equal(2, Regex.Matches(output, "gesture -> points at PVEAdventureWindow/PVEAdventureNode/checkpointNode/list/stage1/bg").Count);
         Assert.Contains("GTextField winLabel \"Victory\"", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
-        AssertSaved(run, 23, output);
+        run.AssertGuideEnded(23, output);
         Assert.Contains("\"passStageIds\":[1]", run.Login(10001)["tables"]["pve"].ToJsonString());
 
         var again = Play(run, OpenAdventure, Do("print"));
+        Assert.Contains("Scene loaded: MainScene", again);
         Assert.DoesNotContain("gesture ->", again);
     }
 
@@ -84,7 +79,7 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/shootButton", output);
         Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/heroSkillNode/heroSkillBtn", output);
         Assert.Contains("GTextField winLabel \"Victory\"", output);
-        AssertSaved(run, 501, output);
+        run.AssertGuideEnded(501, output);
         Assert.True((bool)run.Login(10001)["tables"]["guide"]["501"]["complete"]);
     }
 
@@ -103,10 +98,10 @@ public class BattleGuideTests
         Assert.Contains("dialogText \"The league is open!", output);
         Assert.Contains("GTextField nameLabel \"Bandit Bill\"", output);
         Assert.Contains("gesture -> points at LeagueMainWindow/LeagueMainNode/list/LeagueEnemyCellNode/battleButton", output);
-        AssertSaved(run, 3, output);
+        run.AssertGuideEnded(3, output);
         Assert.Contains("dialogText \"Well fought!", output);
         Assert.Contains("gesture -> points at LeagueMainWindow/LeagueMainNode/closeButton", output);
-        AssertSaved(run, 502, output);
+        run.AssertGuideEnded(502, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["battle"]["leagueCount"]);
     }
 
@@ -127,7 +122,7 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at ChampionMainWindow/ChampionMainNode/battleBtn", output);
         Assert.Contains("gesture -> points at ChampionRivalWindow/ChampionRivalNode/list/ChampionRivalCellNode/fightingBtn", output);
         Assert.Contains("gesture -> points at ChampionMainWindow/ChampionMainNode/closeButton", output);
-        AssertSaved(run, 16, output);
+        run.AssertGuideEnded(16, output);
         Assert.Contains("Doc Holly", run.Login(10001)["tables"]["cupRank"]["fights"].ToJsonString());
     }
 
@@ -141,7 +136,7 @@ public class BattleGuideTests
 
         Assert.Contains("gesture -> points at BattleWindow/BattleNode/shootAndSkillNode/heroSkillNode/heroSkillBtn", output);
         Assert.Equal(3, Regex.Matches(output, "enemyLife 70/80").Count);
-        AssertSaved(run, 45, output);
+        run.AssertGuideEnded(45, output);
     }
 
     [Fact]
@@ -155,13 +150,13 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/mapBtn", output);
         Assert.Contains("gesture -> points at PVEMapWindow/PVEMapNode/list/chapter2/bg", output);
         Assert.Contains("GTextField chapterLabel \"2\"", output);
-        AssertSaved(run, 503, output);
+        run.AssertGuideEnded(503, output);
         Assert.DoesNotContain("StopGuideData 504", output);
 
         var again = Play(run, OpenAdventure, Do("tap mapBtn", "wait 2", "print"), Taps);
         Assert.DoesNotContain("StopGuideData 503", again);
         Assert.Contains("dialogText \"This is the map of all the chapters.", again);
-        AssertSaved(run, 504, again);
+        run.AssertGuideEnded(504, again);
     }
 
     [Fact]
@@ -173,10 +168,11 @@ public class BattleGuideTests
 
         Assert.Contains("GGraph maskGroup (untouchable)\n", output.Substring(0, output.IndexOf("Reach the target")));
         Assert.Contains("dialogText \"Reach the target of this stage", output);
-        AssertSaved(run, 505, output);
+        run.AssertGuideEnded(505, output);
         Assert.DoesNotContain("StopGuideData 506", output);
 
         var idle = Play(run, Do("tap PVEAdventureNode/closeButton", "wait 1"));
+        Assert.Contains("Scene loaded: MainScene", idle);
         Assert.DoesNotContain("StopGuideData 506", idle);
     }
 
@@ -190,7 +186,7 @@ public class BattleGuideTests
         Assert.Contains("dialogText \"Your cowboys earned gold", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/getBtn", output);
         Assert.Contains("gesture -> points at PVEAdventureWindow/PVEAdventureNode/closeButton", output);
-        AssertSaved(run, 506, output);
+        run.AssertGuideEnded(506, output);
         Assert.NotNull(run.Login(10001)["tables"]["pve"]["idleRewardTime"]);
     }
 
@@ -203,12 +199,12 @@ public class BattleGuideTests
             "print", "wait 2", "print", "tap teamNode", "wait 1", "print", "tap BattlePrepareEquipNode/closeButton", "wait 2", "print"), Taps,
             Do("print", "tap mantoTabBtn", "wait 1", "print", "tap barBuildingBtn/icon", "wait 2"));
 
-        AssertSaved(run, 504, output);
+        run.AssertGuideEnded(504, output);
         Assert.Contains("gesture -> points at EducationNode/groundNode/battePrepareGroundNode/teamNode", output);
         Assert.Contains("gesture -> points at BattlePrepareEquipWindow/BattlePrepareEquipNode/closeButton", output);
         Assert.Contains("dialogText \"This is the bar", output);
         Assert.DoesNotContain("[page=manto]", output);
-        AssertSaved(run, 500, output);
+        run.AssertGuideEnded(500, output);
     }
 
     [Fact]
@@ -221,7 +217,7 @@ public class BattleGuideTests
         var output = Play(run, Do("tap battleTabBtn", "wait 2", "print"), Taps);
 
         Assert.Contains("dialogText \"Speed-up props", output);
-        AssertSaved(run, 507, output);
+        run.AssertGuideEnded(507, output);
     }
 
     [Fact]
@@ -250,7 +246,7 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at EducationNode/battlePrepareNode/list/caveOfTrials/bg", output);
         Assert.Contains("gesture -> points at TrialWindow/TrialNode/trialList/trial1/bg", output);
         Assert.Contains("BattleWindow BattleWindow", output);
-        AssertSaved(run, 40, output);
+        run.AssertGuideEnded(40, output);
     }
 
     [Fact]
@@ -264,7 +260,7 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/raidEntry/title", output);
         Assert.Contains("gesture -> points at RaidWindow/RaidNode/chapterList/chapter1/bg", output);
         Assert.Contains("BattleWindow BattleWindow", output);
-        AssertSaved(run, 510, output);
+        run.AssertGuideEnded(510, output);
     }
 
     [Fact]
@@ -282,7 +278,7 @@ public class BattleGuideTests
         Assert.Contains("gesture -> points at EducationNode/entryComboxBox/entryListNode/bag/title", output);
         Assert.Contains("gesture -> points at SetDecorationWindow/SetDecorationNode/mantoList/SetDecorationMantoCellNode/bg", output);
         Assert.Contains("gesture -> points at AlertConfirmWindow/AlertConfirmNode/sureButton", output);
-        AssertSaved(run, 511, output);
+        run.AssertGuideEnded(511, output);
         var objects = run.Login(10001)["tables"]["object"]["main"];
         Assert.Equal(0, (int)objects["decoration1"]);
         Assert.Equal(1, (int)objects["mantoDecoration1"]);

@@ -18,8 +18,7 @@ public class CowboyShopGuideTests
         seed["guide"] = GameRun.GuidesComplete(open);
         seed["unlockSystem"] = JsonNode.Parse(unlocked);
         seed["manto"] ??= JsonNode.Parse("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}, \"2\": {\"id\": 2, \"status\": 2}}}");
-        var player = new JsonObject { ["user"] = new JsonObject { ["hashId"] = "SEED0001" }, ["tables"] = seed };
-        return new GameRun(Settings, new JsonObject { ["players"] = new JsonObject { ["10001"] = player } });
+        return new GameRun(Settings, GameRun.Seed(seed));
     }
 
     static string Play(GameRun run, params string[] commands)
@@ -48,7 +47,9 @@ public class CowboyShopGuideTests
         run.AssertGuideSaved(8);
         Assert.Equal(10, (int)Tables(run)["cowboyPiece"]["main"]["1"]);
 
-        Assert.DoesNotContain("GuideNodeLayer", Play(run, "wait 2", "print"));
+        var again = Play(run, "wait 2", "print");
+        Assert.Contains("Scene loaded: MainScene", again);
+        Assert.DoesNotContain("GuideNodeLayer", again);
     }
 
     [Fact]

@@ -29,8 +29,7 @@ public class ForgeGuideTests
         Assert.Contains("gesture -> points at ForgeWindow/ForgeNode/tipsNode/upgradeNode/upgradeList/equipment2", output);
         Assert.Contains("gesture -> points at ForgeWindow/ForgeNode/powerUpBtn", output);
         Assert.Contains("gesture -> points at ForgeWindow/ForgeNode/closeButton", output);
-        Assert.Contains("StopGuideData " + guideId, output);
-        run.AssertGuideSaved(guideId);
+        run.AssertGuideEnded(guideId, output);
         var main = run.Login(10001)["tables"]["equipment"]["main"];
         Assert.Equal(2, (int)main["1"]["level"]);
         Assert.Null(main["2"]);

@@ -193,6 +193,15 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
+    /// The guide ended in the output and the server holds it complete and uploaded.
+    /// </summary>
+    public void AssertGuideEnded(int guideId, string output)
+    {
+        Assert.Contains("StopGuideData " + guideId, output);
+        AssertGuideSaved(guideId);
+    }
+
+    /// <summary>
     /// The server holds the guide complete and uploaded.
     /// </summary>
     public void AssertGuideSaved(int guideId)

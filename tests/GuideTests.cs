@@ -26,6 +26,7 @@ public class GuideTests
         Assert.True((bool)guide["isUpload"]);
 
         var again = run.Play(Login.Concat(new[] { "tap tradeTabBtn", "wait 1", "print" }).ToArray());
+        Assert.Contains("Scene loaded: MainScene", again);
         Assert.DoesNotContain("GuideNodeLayer", again);
     }
 

@@ -19,11 +19,6 @@ public class MineGuideTests
         return guides;
     }
 
-    static JsonObject Seed(int level, JsonObject tables)
-    {
-        return GameRun.Seed(tables, level);
-    }
-
     static JsonObject Foremen(params int[] mantoIds)
     {
         var main = new JsonObject();
@@ -54,16 +49,10 @@ public class MineGuideTests
         return run.Play(Login.Concat(commands).Concat(new[] { "wait 3" }).ToArray());
     }
 
-    static void AssertSavedEnd(GameRun run, int guideId, string output)
-    {
-        Assert.Contains("StopGuideData " + guideId, output);
-        run.AssertGuideSaved(guideId);
-    }
-
     [Fact]
     public void UnlockMantoGuideLeadsThroughUnlockAndTnt()
     {
-        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["object"] = Diamonds(150) }));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["object"] = Diamonds(150) }));
 
         var output = Play(run, "tap background", "wait 2", "tap manto1", "print", "tap manto2/unlockedNode", "wait 2", "print",
             "tap manto2/unlockedNode", "wait 2", "print");
@@ -73,22 +62,26 @@ public class MineGuideTests
         Assert.Contains("tapped GuideNodeLayer/background", output);
         Assert.Contains("manto2 [status=unlocked]", output);
         Assert.Contains("manto2 [status=activate]", output);
-        AssertSavedEnd(run, 300, output);
+        run.AssertGuideEnded(300, output);
         var tables = run.Login(10001)["tables"];
         Assert.Equal(2, (int)tables["manto"]["main"]["2"]["status"]);
         Assert.Equal(50, (int)tables["object"]["main"]["diamond"]);
 
-        Assert.DoesNotContain("触发引导id 300", Play(run, "tap mantoTabBtn", "wait 1"));
+        var again = Play(run, "tap mantoTabBtn", "wait 1");
+        Assert.Contains("Scene loaded: MainScene", again);
+        Assert.DoesNotContain("触发引导id 300", again);
     }
 
     [Fact]
     public void UnlockMantoGuideWaitsForCostAndLevel()
     {
-        using var poor = new GameRun(Settings, Seed(1, new JsonObject { ["object"] = Diamonds(99) }));
-        Assert.DoesNotContain("触发引导id 300", Play(poor, "tap mantoTabBtn", "wait 1"));
+        using var poor = new GameRun(Settings, GameRun.Seed(new JsonObject { ["object"] = Diamonds(99) }));
+        var poorOutput = Play(poor, "tap mantoTabBtn", "wait 1");
+        Assert.Contains("Scene loaded: MainScene", poorOutput);
+        Assert.DoesNotContain("触发引导id 300", poorOutput);
 
         var tables = new JsonObject { ["object"] = Diamonds(500), ["manto"] = Active(2), ["guide"] = Done(7, 302) };
-        using var young = new GameRun(Settings, Seed(1, tables));
+        using var young = new GameRun(Settings, GameRun.Seed(tables));
         var output = Play(young, "tap mantoTabBtn", "wait 1", "print");
         Assert.DoesNotContain("触发引导", output);
         Assert.Contains("manto3 [status=locked]", output);
@@ -98,7 +91,7 @@ public class MineGuideTests
     public void HireForemanGuideAssignsAFreeForeman()
     {
         var tables = new JsonObject { ["guide"] = Done(300), ["manto"] = Active(2), ["foreman"] = Foremen(0, 0) };
-        using var run = new GameRun(Settings, Seed(1, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables));
 
         var output = Play(run, "tap background", "wait 2", "tap manto1/foremanAddButton", "wait 1", "tap foreman1/assignButton", "print",
             "tap foreman2/assignButton", "wait 1", "print", "tap improveBtn", "wait 3", "tap background", "wait 3", "print",
@@ -109,7 +102,7 @@ public class MineGuideTests
         Assert.Contains("points at ForemanWindow/ForemanNode/currentNode/currentButtons/improveBtn", output);
         Assert.Contains("[guideStatus=maskSkills]", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/closeButton", output);
-        AssertSavedEnd(run, 7, output);
+        run.AssertGuideEnded(7, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
     }
 
@@ -117,15 +110,18 @@ public class MineGuideTests
     public void HireForemanGuideNeedsTheUnlockGuideDone()
     {
         var tables = new JsonObject { ["manto"] = Active(2), ["foreman"] = Foremen(0), ["guide"] = Done(301, 302) };
-        using var run = new GameRun(Settings, Seed(1, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables));
 
-        Assert.DoesNotContain("触发引导", Play(run, "tap mantoTabBtn", "wait 1"));
+        var output = Play(run, "tap mantoTabBtn", "wait 1");
+
+        Assert.Contains("Scene loaded: MainScene", output);
+        Assert.DoesNotContain("触发引导", output);
     }
 
     [Fact]
     public void RemindToSetForemanGuideHiresAndAssigns()
     {
-        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["guide"] = Done(300, 7), ["manto"] = Active(2) }));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["guide"] = Done(300, 7), ["manto"] = Active(2) }));
 
         var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 1", "tap manto1/foremanAddButton", "wait 1",
             "tap hireButton", "wait 1", "print", "tap okBtn", "wait 1", "print", "tap assignButton", "wait 1", "tap closeButton", "wait 2");
@@ -133,7 +129,7 @@ public class MineGuideTests
         Assert.Contains("触发引导id 301", output);
         Assert.Contains("points at GetForemanWindow/GetForemanNode/okBtn", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/activeList/foreman1/foremanButtons/assignButton", output);
-        AssertSavedEnd(run, 301, output);
+        run.AssertGuideEnded(301, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["foreman"]["main"]["1"]["mantoId"]);
     }
 
@@ -141,31 +137,33 @@ public class MineGuideTests
     public void RemindToTouchMantoGuideEndsAtTheUnlock()
     {
         var tables = new JsonObject { ["guide"] = Done(300), ["object"] = Diamonds(300), ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
-        using var run = new GameRun(Settings, Seed(3, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables, 3));
 
         var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 2", "print", "tap manto3/unlockedNode", "wait 1", "print");
 
         Assert.Contains("触发引导id 302", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto3/unlockedNode", output);
         Assert.Contains("manto3 [status=unlocked]", output);
-        AssertSavedEnd(run, 302, output);
+        run.AssertGuideEnded(302, output);
     }
 
     [Fact]
     public void OreGuideCollectsByTapThenByTheForeman()
     {
-        using var run = new GameRun(Settings, Seed(1, new JsonObject { ["foreman"] = Foremen(1) }));
+        using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["foreman"] = Foremen(1) }));
 
         var output = Play(run, "tap mantoTabBtn", "wait 1", "print", "tap manto1", "wait 1", "tap background", "wait 12");
 
         Assert.Contains("触发引导id 50", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode", output);
-        AssertSavedEnd(run, 50, output);
+        run.AssertGuideEnded(50, output);
         Assert.True((int)run.Login(10001)["tables"]["object"]["main"]["ore1"] > 0);
 
         var unlocked = new JsonObject { ["foreman"] = Foremen(1), ["manto"] = Active(2, 3), ["guide"] = Done(300, 301) };
-        using var later = new GameRun(Settings, Seed(1, unlocked));
-        Assert.DoesNotContain("触发引导", Play(later, "wait 3", "tap mantoTabBtn", "wait 1"));
+        using var later = new GameRun(Settings, GameRun.Seed(unlocked));
+        var laterOutput = Play(later, "wait 3", "tap mantoTabBtn", "wait 1");
+        Assert.Contains("Scene loaded: MainScene", laterOutput);
+        Assert.DoesNotContain("触发引导", laterOutput);
     }
 
     [Fact]
@@ -173,7 +171,7 @@ public class MineGuideTests
     {
         var tables = new JsonObject { ["guide"] = Done(300, 50, 15), ["unlockSystem"] = new JsonObject { ["shortcutUpgradeCowboy"] = true },
             ["food"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 10 } }, ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
-        using var run = new GameRun(Settings, Seed(1, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables));
 
         var output = Play(run, "tap mantoTabBtn", "wait 2", "tap background", "wait 2", "print", "tap manto2/upgradeBtn", "wait 1", "print",
             "tap manto1/upgradeBtn", "wait 1", "tap manto1/upgradeBtn", "wait 2", "tap background", "wait 2");
@@ -181,7 +179,7 @@ public class MineGuideTests
         Assert.Contains("触发引导id 47", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanNode/eduUpNode/upgradeBtn", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode/foremanNode/eduUpNode/upgradeBtn", output);
-        AssertSavedEnd(run, 47, output);
+        run.AssertGuideEnded(47, output);
         var foreman = run.Login(10001)["tables"]["foreman"]["main"];
         Assert.Equal(3, (int)foreman["1"]["level"]);
         Assert.Equal(2, (int)foreman["2"]["level"]);
@@ -192,7 +190,7 @@ public class MineGuideTests
     {
         var tables = new JsonObject { ["guide"] = Done(30, 201, 203, 300), ["unlockSystem"] = new JsonObject { ["tradeTab"] = true },
             ["object"] = Diamonds(300), ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
-        using var run = new GameRun(Settings, Seed(3, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables, 3));
 
         var output = Play(run, "tap tradeTabBtn", "wait 1", "tap allianceBtn", "wait 1", "tap closeButton", "wait 1", "tap background", "wait 2", "print",
             "tap mantoTabBtn", "wait 2", "tap manto3/unlockedNode", "wait 2", "tap manto3/unlockedNode", "wait 2", "print");
@@ -200,7 +198,7 @@ public class MineGuideTests
         Assert.Contains("触发引导id 55", output);
         Assert.Contains("points at EducationNode/mantoTabBtn", output);
         Assert.Contains("manto3 [status=activate]", output);
-        AssertSavedEnd(run, 55, output);
+        run.AssertGuideEnded(55, output);
     }
 
     [Fact]
@@ -208,13 +206,13 @@ public class MineGuideTests
     {
         var tables = new JsonObject { ["guide"] = Done(30, 201, 203, 300), ["unlockSystem"] = new JsonObject { ["tradeTab"] = true, ["speedUpProps"] = true },
             ["speedUpProps"] = new JsonObject { ["main"] = new JsonObject { ["1"] = 2 } }, ["manto"] = Active(2), ["foreman"] = Foremen(1, 2) };
-        using var run = new GameRun(Settings, Seed(3, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables, 3));
 
         var output = Play(run, "tap tradeTabBtn", "wait 2", "print", "tap props1", "wait 2", "tap background", "wait 2");
 
         Assert.Contains("触发引导id 303", output);
         Assert.Contains("points at EducationNode/tradeNode/progressNode/propsNode/propsList/props1", output);
-        AssertSavedEnd(run, 303, output);
+        run.AssertGuideEnded(303, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["speedUpProps"]["main"]["1"]);
     }
 
@@ -222,7 +220,7 @@ public class MineGuideTests
     public void ForemanWindowHireGuideHiresThenAssignsTheBest()
     {
         var tables = new JsonObject { ["guide"] = Done(300, 7, 301, 302), ["manto"] = Active(2), ["foreman"] = Foremen(1, 0) };
-        using var run = new GameRun(Settings, Seed(1, tables));
+        using var run = new GameRun(Settings, GameRun.Seed(tables));
 
         var output = Play(run, "tap mantoTabBtn", "wait 1", "tap background", "wait 2", "print", "tap manto2/foremanAddButton", "wait 1", "print",
             "tap hireButton", "wait 1", "tap okBtn", "wait 1", "print", "tap foreman2/foremanButtons/assignButton", "wait 1", "print", "tap closeButton", "wait 2");
@@ -230,7 +228,7 @@ public class MineGuideTests
         Assert.Contains("触发引导id 52", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanAddButton", output);
         Assert.Contains("points at ForemanWindow/ForemanNode/hireButton", output);
-        AssertSavedEnd(run, 52, output);
+        run.AssertGuideEnded(52, output);
         Assert.Equal(2, (int)run.Login(10001)["tables"]["foreman"]["main"]["2"]["mantoId"]);
     }
 
@@ -238,7 +236,7 @@ public class MineGuideTests
     {
         var seed = JsonNode.Parse(tables).AsObject();
         seed["guide"] = GameRun.GuidesComplete(guideId);
-        return new GameRun(Settings, Seed(level, seed));
+        return new GameRun(Settings, GameRun.Seed(seed, level));
     }
 
     const string TwoMines = "\"manto\": {\"main\": {\"2\": {\"id\": 2, \"status\": 2}}}, \"foreman\": {\"main\": {\"1\": {\"id\": 1, \"mantoId\": 1, \"grade\": 1}, \"2\": {\"id\": 2, \"mantoId\": 2, \"grade\": 2}}}";
@@ -252,7 +250,7 @@ public class MineGuideTests
             "tap manto3/foremanAddButton", "wait 2");
 
         Assert.Contains("points at EducationNode/mantoNode/list/manto3/activateNode/foremanAddButton", output);
-        AssertSavedEnd(run, 304, output);
+        run.AssertGuideEnded(304, output);
         Assert.Equal(2, (int)run.Login(10001)["tables"]["manto"]["main"]["3"]["status"]);
     }
 
@@ -265,7 +263,7 @@ public class MineGuideTests
             "tap manto2/activateNode/foremanNode/skillButton", "wait 2", "print", "tap manto2/activateNode/collectBtn", "wait 2", "tap manto1/foremanAddButton", "wait 2");
 
         Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/collectBtn", output);
-        AssertSavedEnd(run, 305, output);
+        run.AssertGuideEnded(305, output);
         var tables = run.Login(10001)["tables"];
         Assert.True((int)tables["foreman"]["main"]["2"]["skillTime"] > 0);
         Assert.True((int)tables["object"]["main"]["ore2"] >= 10);
@@ -280,7 +278,7 @@ public class MineGuideTests
             "tap manto2/activateNode/foremanNode/skillButton", "wait 3");
 
         Assert.Contains("points at EducationNode/mantoNode/list/manto2/activateNode/foremanNode/skillButton", output);
-        AssertSavedEnd(run, 620, output);
+        run.AssertGuideEnded(620, output);
         var tables = run.Login(10001)["tables"];
         Assert.Equal(40, (int)tables["object"]["main"]["diamond"]);
         Assert.Equal(0, (int)tables["foreman"]["main"]["2"]["skillTime"]);
@@ -295,7 +293,7 @@ public class MineGuideTests
             "tap SpeedUpPropsNode/closeButton", "wait 2", "tap background", "wait 2");
 
         Assert.Contains("points at SpeedUpPropsWindow/SpeedUpPropsNode/list/propsCell1/useBtn", output);
-        AssertSavedEnd(run, 306, output);
+        run.AssertGuideEnded(306, output);
         Assert.Equal(1, (int)run.Login(10001)["tables"]["speedUpProps"]["main"]["1"]);
     }
 
@@ -308,7 +306,7 @@ public class MineGuideTests
             "tap SpeedUpPropsNode/closeButton", "wait 2", "print", "tap props2", "wait 2");
 
         Assert.Contains("points at EducationNode/tradeNode/progressNode/propsNode/propsList/props2", output);
-        AssertSavedEnd(run, 307, output);
+        run.AssertGuideEnded(307, output);
         var props = run.Login(10001)["tables"]["speedUpProps"]["main"];
         Assert.Equal(0, (int)props["2"]);
         Assert.Equal(1, (int)props["1"]);
@@ -322,7 +320,7 @@ public class MineGuideTests
         var output = Play(run, "tap mantoTabBtn", "wait 3", "tap background", "wait 2", "print", "tap manto1/foremanAddButton", "wait 2");
 
         Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode/foremanAddButton", output);
-        AssertSavedEnd(run, 308, output);
+        run.AssertGuideEnded(308, output);
     }
 
     [Fact]
@@ -333,6 +331,6 @@ public class MineGuideTests
         var output = Play(run, "tap mantoTabBtn", "wait 3", "tap background", "wait 2", "print", "tap background", "wait 2");
 
         Assert.Contains("dialogText \"The more days in a row", output);
-        AssertSavedEnd(run, 309, output);
+        run.AssertGuideEnded(309, output);
     }
 }

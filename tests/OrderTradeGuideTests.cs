@@ -106,6 +106,7 @@ public class OrderTradeGuideTests
         run.AssertGuideSaved(400);
 
         var again = Play(run, "wait 2", "print");
+        Assert.Contains("Scene loaded: MainScene", again);
         Assert.DoesNotContain("GuideNodeLayer", again);
     }
 
