@@ -111,6 +111,7 @@ public class OrderTradeGuideTests
         Assert.Equal(30, (int)stored["resource"]["main"]["1"]);
 
         var again = Play(run, "wait 2", "print");
+        Assert.Contains("Scene loaded: MainScene", again);
         Assert.DoesNotContain("GuideNodeLayer", again);
     }
 

@@ -12,9 +12,9 @@ namespace FairyGUI
         Radio,
     }
 
-    public class GButton : GComponent
+    /// <summary>A label that can be tapped: its title as a label's, with a mode and a related controller.</summary>
+    public class GButton : GLabel
     {
-        string _title = string.Empty;
         bool _selected;
 
         public GButton()
@@ -29,26 +29,6 @@ namespace FairyGUI
         public string relatedPage;
         public bool changeStateOnClick = true;
         public EventListener onChanged { get; private set; }
-
-        public string title
-        {
-            get { return _title; }
-            set
-            {
-                _title = value ?? string.Empty;
-                var child = GetChild("title");
-                if (child != null)
-                {
-                    child.text = _title;
-                }
-            }
-        }
-
-        public override string text
-        {
-            get { return title; }
-            set { title = value; }
-        }
 
         public bool selected
         {
@@ -83,11 +63,6 @@ namespace FairyGUI
         internal override void Setup(Utils.XML xml)
         {
             base.Setup(xml);
-            var titleText = xml.GetAttribute("title", null);
-            if (titleText != null)
-            {
-                title = titleText;
-            }
             var buttonMode = xml.GetAttribute("mode", null);
             if (buttonMode != null)
             {
@@ -125,8 +100,6 @@ namespace FairyGUI
             set { title = value; }
         }
 
-        public Color titleColor;
-
         internal override void Setup(Utils.XML xml)
         {
             base.Setup(xml);
@@ -140,8 +113,6 @@ namespace FairyGUI
 
     public class GTextField : GObject
     {
-        public Color color;
-        public bool UBBEnabled;
         public TextFormat textFormat = new TextFormat();
         bool _autoSizeHeight;
 
@@ -165,16 +136,6 @@ namespace FairyGUI
             textFormat.size = int.Parse(xml.GetAttribute("fontSize", "12"));
             base.Setup(xml);
         }
-
-        public float textWidth
-        {
-            get { return text.Length * 20; }
-        }
-
-        public float textHeight
-        {
-            get { return text.Split('\n').Length * 30; }
-        }
     }
 
     public class GRichTextField : GTextField
@@ -194,7 +155,6 @@ namespace FairyGUI
 
         public string promptText;
         public int maxLength;
-        public bool editable = true;
         public EventListener onChanged { get; private set; }
         public EventListener onFocusOut { get; private set; }
 
@@ -234,21 +194,8 @@ namespace FairyGUI
         }
     }
 
-    public class NTexture
-    {
-        public NTexture(Texture texture)
-        {
-            nativeTexture = texture;
-        }
-
-        public Texture nativeTexture { get; private set; }
-    }
-
     public class GLoader : GObject
     {
-        public NTexture texture;
-        public Color color;
-
         public string url
         {
             get { return icon; }
@@ -257,13 +204,12 @@ namespace FairyGUI
 
         public override string Describe()
         {
-            return base.Describe() + (string.IsNullOrEmpty(url) ? "" : " <" + url + ">") + (texture != null ? " <texture>" : "");
+            return base.Describe() + (string.IsNullOrEmpty(url) ? "" : " <" + url + ">");
         }
     }
 
     public class GProgressBar : GComponent
     {
-        public double min;
         public double max = 100;
         public double value;
 
@@ -279,11 +225,9 @@ namespace FairyGUI
 
     public class GGraph : GObject
     {
-        public Color color;
     }
 
     public class GImage : GObject
     {
-        public Color color;
     }
 }
