@@ -25,17 +25,17 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The table's "main" in tables, made when missing.
+        /// The table's part (its "main" by default) in tables, made when missing.
         /// </summary>
-        static JsonObject Main(JsonObject tables, string table)
+        static JsonObject Main(JsonObject tables, string table, string part = "main")
         {
             if (tables[table] is not JsonObject t)
             {
                 tables[table] = t = new JsonObject();
             }
-            if (t["main"] is not JsonObject main)
+            if (t[part] is not JsonObject main)
             {
-                t["main"] = main = new JsonObject();
+                t[part] = main = new JsonObject();
             }
             return main;
         }
@@ -93,7 +93,7 @@ namespace GameServer
 
         /// <summary>
         /// Order/complete: takes the order's request times the batch (0: as many as the player covers, at least
-        /// one), gives its ore's rewards (gold and experience scaled by the level's modulus, none for a level that the
+        /// one), gives its ore's rewards (gold and experience scaled by the level's modulus, 1 for a level that the
         /// config lacks) and adds its points to the order chest.
         /// </summary>
         public static JsonObject CompleteOrder(Player player, JsonObject p)
@@ -120,24 +120,11 @@ namespace GameServer
                 double scale = reward.Key == "resourceExp" ? modulus.ResourceExp : reward.Key == "resourceGold" ? modulus.ResourceGold : 0;
                 Add(player, changes, reward.Key, scale == 0 ? reward.Count : reward.Count * Mathl.CeilToLong(count * scale));
             }
-            var box = RewardBox(player);
+            var box = Main(player.Tables, "order", "rewardBox");
             long point = Store.ReadId(box["point"]) + unit.RewardPoints * Mathl.CeilToLong(count * modulus.RewardPoint);
             box["point"] = point;
-            changes["order"] = new JsonObject { ["rewardBox"] = new JsonObject { ["point"] = point } };
+            Main(changes, "order", "rewardBox")["point"] = point;
             return Answer(ServerErrorCode.NO_ERROR, changes);
-        }
-
-        static JsonObject RewardBox(Player player)
-        {
-            if (player.Tables["order"] is not JsonObject order)
-            {
-                player.Tables["order"] = order = new JsonObject();
-            }
-            if (order["rewardBox"] is not JsonObject box)
-            {
-                order["rewardBox"] = box = new JsonObject();
-            }
-            return box;
         }
 
         /// <summary>
@@ -154,7 +141,7 @@ namespace GameServer
             var changes = new JsonObject();
             Give(player, changes, (int)Store.ReadId(box["rewardId"]));
             box["point"] = point - cost;
-            changes["order"] = new JsonObject { ["rewardBox"] = new JsonObject { ["point"] = point - cost } };
+            Main(changes, "order", "rewardBox")["point"] = point - cost;
             return Answer(ServerErrorCode.NO_ERROR, changes);
         }
 
