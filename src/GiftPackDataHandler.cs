@@ -27,8 +27,8 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
     public const string WebSocketActionBuy = "buy";
 
     /// <summary>
-    /// Prefixes for UserDefaults keys. The pack type is appended, so the saved refresh mark and its
-    /// flag are kept per type, not per pack id.
+    /// Prefixes for UserDefaults keys. The saved refresh mark is kept per pack id, and the flag per
+    /// pack type.
     /// </summary>
     public const string PackRefreshTimeMark = "PackRefreshTimeMark";
     public const string IsRefreshPackRefreshTime = "IsRefreshPackRefreshTime";
@@ -575,17 +575,17 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
     }
 
     /// <summary>
-    /// Unlock is checked on the pack from GetLimitPackData. If its EffectTime is above 0, the type
-    /// counts as timed and needs an open limited pack. Otherwise it is treated as periodic, and a
-    /// null from GetShowPeriodicPack gives false.
+    /// Unlock is checked on the first pack of this type. If the pack from GetLimitPackData has an
+    /// EffectTime above 0, the type counts as timed and needs an open limited pack. Otherwise it is
+    /// treated as periodic, and a null from GetShowPeriodicPack gives false.
     /// </summary>
     public bool CheckHasPack(string type)
     {
         GiftPackData packData = GetLimitPackData(type);
-        bool hasUnlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("giftPack", ObjectConvert.toString(packData.Id));
+        bool hasUnlocked = CheckPackIsUnlocked(type);
         if (hasUnlocked)
         {
-            if(packData.EffectTime > 0)
+            if(packData != null && packData.EffectTime > 0)
             {
                 List<GiftPackData> limitPackList = GetLimitPackByType(type);
                 hasUnlocked = limitPackList.Count > 0;
@@ -673,18 +673,17 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
     }
 
     /// <summary>
-    /// Runs on the timer. When a pack's RefreshTime differs from the mark saved for its type, the
-    /// new value is saved, the type's flag is set and RefreshPackResult is posted with the type.
-    /// Packs of one type share one mark.
+    /// Runs on the timer. When a pack's RefreshTime differs from the mark saved for it, the new
+    /// value is saved, the type's flag is set and RefreshPackResult is posted with the type.
     /// </summary>
     public void CheckPackRefreshTime(object param = null)
     {
         foreach (var data in GiftPackList)
         {
-            int saveRefreshTime = Common.IntegerFromUserDefaults(PackRefreshTimeMark + data.Config.Type);
+            int saveRefreshTime = Common.IntegerFromUserDefaults(PackRefreshTimeMark + data.Id);
             if (saveRefreshTime != data.RefreshTime)  //這是應該顯示購買週期間内只能顯示剩餘次數但不刷新到達刷新時間才能顯示的功能
             {
-                Common.SetIntegerToUserDefaults(data.RefreshTime, PackRefreshTimeMark + data.Config.Type);
+                Common.SetIntegerToUserDefaults(data.RefreshTime, PackRefreshTimeMark + data.Id);
                 Common.SetBoolToUserDefaults(true, IsRefreshPackRefreshTime + data.Config.Type);
                 NotificationCenter.Default.Post("RefreshPackResult", null, data.Config.Type);
             }
@@ -705,11 +704,21 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
         }
         Dictionary<string, object> serverDatas = DictionaryConvert.dictionaryValue<string, object>(datas, "main");
         Dictionary<string, object> tmpUserData = DictionaryConvert.dictionaryValue<string, object>(_userData, "main");
+        if (tmpUserData == null)
+        {
+            tmpUserData = new Dictionary<string, object>();
+            _userData["main"] = tmpUserData;
+        }
         foreach (KeyValuePair<string, object> pair in serverDatas)
         {
             string id = pair.Key;
             Dictionary<string, object> serverGiftPackData = ObjectConvert.toDictionary(pair.Value);
             GiftPackData giftPackCache = GetCacheData(ObjectConvert.toInt(id));
+            // A pack with no config has no record, as at load.
+            if (giftPackCache == null)
+            {
+                continue;
+            }
             giftPackCache.ReloadData(serverGiftPackData);
             tmpUserData[id] = giftPackCache.Data;
             // One GiftPackDataReload per changed pack, posted after its cache is updated.

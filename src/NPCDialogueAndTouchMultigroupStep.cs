@@ -30,6 +30,7 @@ public class NPCDialogueAndTouchMultigroupStep : NPCDialogueStep
 
 	public override void StepComplete()
 	{
+		EducationNode.educationNode.guideMask.visible = false;
 		TradeNode tradeNode = EducationNode.educationNode.tradeNode;
 		OrderCellNode orderCellNode = tradeNode.GetOrderCellNode();
 		Common.ChangeGraphicsLayer(orderCellNode.selectedNode.displayObject, FairyGUI.NGraphics.sortingLayer);

@@ -172,6 +172,10 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
             foreach (var pair in mainData) {
                 int key = pair.Key.toInt(0);
                 var data = _oreTradeDatas.objectValue(key);
+                // An order with no config is left out.
+                if (data == null) {
+                    continue;
+                }
                 _oreTradeDatas[pair.Key.toInt(0)] = data;
                 data.ReloadData(pair.Value.toDictionary());
             }
@@ -245,6 +249,11 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
     public long GetSelectCount(int index)
     {
         List<long> list = GetMultigroupOrderList();
+        if (list.Count == 0)
+        {
+            // No group covers the level: one batch.
+            return 1;
+        }
         if (index >= list.Count)
         {
             // An out-of-range stored index falls back to the first entry.
@@ -315,6 +324,11 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
         {
             Dictionary<string, object> orders = _data.dictValueForKey<string, object>("main", null);
             Dictionary<string, object> storages = _userData.dictValueForKey<string, object>("main", null);
+            if (storages == null)
+            {
+                storages = new Dictionary<string, object>();
+                _userData["main"] = storages;
+            }
             if (!orders.isEmpty())
             {
                 foreach (var pair in orders)
@@ -322,6 +336,10 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
                     string key = pair.Key;
                     Dictionary<string, object> chagedData = pair.Value.toDictionary();
                     var data = GetCacheData(key.toInt(0));
+                    if (data == null)
+                    {
+                        continue;
+                    }
                     data.ReloadData(chagedData);
                     // Written back so the saved user data matches the reloaded order.
                     storages[key] = data.Data;

@@ -28,7 +28,7 @@ public class TouchViewTrainOrderBtnStep : NPCGuideStep
 
         GObject btn = null;
 
-        // When the first cell is not a TrainOrdersCellNode, the step completes and btn stays null.
+        // When the first cell is not a TrainOrdersCellNode, the step completes without a gesture.
         if (node != null)
         {
             btn = node.viewBtn;
@@ -36,6 +36,7 @@ public class TouchViewTrainOrderBtnStep : NPCGuideStep
         else
         {
             this.StepComplete();
+            return;
         }
 
         base.SetGestures(btn, btn, null);

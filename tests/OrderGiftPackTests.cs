@@ -23,7 +23,7 @@ public class OrderGiftPackTests
         {
             ["unlockSystem"] = new JsonObject { ["ore"] = new JsonObject { ["1"] = true, ["2"] = true } },
             ["object"] = new JsonObject { ["main"] = new JsonObject { ["ore1"] = 30 } },
-            ["order"] = new JsonObject { ["main"] = new JsonObject { ["1"] = new JsonObject { ["id"] = 1, ["mark"] = "server" } } },
+            ["order"] = new JsonObject { ["main"] = new JsonObject { ["1"] = new JsonObject { ["id"] = 1, ["mark"] = "server" }, ["99"] = new JsonObject { ["id"] = 99 } } },
         };
         using var run = new GameRun(null, GameRun.Seed(tables));
         run.LoginHere(10001);
@@ -41,6 +41,16 @@ public class OrderGiftPackTests
         Assert.Equal(2, (int)stored["resource"]["main"]["3"]);
         Assert.Equal(1, (int)stored["order"]["rewardBox"]["point"]);
         Assert.Equal(1, orders.PointsCount);
+
+        // An order that the config lacks is left out, at login as in an answer.
+        Assert.Null(orders.GetCacheData(99));
+        orders.SetCacheData(Main("99", new Dictionary<string, object> { ["id"] = 99 }));
+        Assert.Null(orders.GetCacheData(99));
+    }
+
+    static Dictionary<string, object> Main(string id, Dictionary<string, object> entry)
+    {
+        return new Dictionary<string, object> { ["main"] = new Dictionary<string, object> { [id] = entry } };
     }
 
     [Fact]
@@ -49,7 +59,9 @@ public class OrderGiftPackTests
         var tables = new JsonObject
         {
             ["object"] = new JsonObject { ["main"] = new JsonObject { ["diamond"] = 500 } },
-            ["giftPack"] = new JsonObject { ["main"] = new JsonObject { ["3001"] = new JsonObject { ["id"] = 3001, ["buyCount"] = 1 } } },
+            ["giftPack"] = new JsonObject { ["main"] = new JsonObject { ["3001"] = new JsonObject { ["id"] = 3001, ["buyCount"] = 1, ["refreshTime"] = 100 },
+                ["3002"] = new JsonObject { ["id"] = 3002, ["refreshTime"] = 200 } } },
+            ["unlockSystem"] = new JsonObject { ["giftPack"] = new JsonObject { ["3001"] = true } },
         };
         using var run = new GameRun(null, GameRun.Seed(tables));
         run.LoginHere(10001);
@@ -66,5 +78,43 @@ public class OrderGiftPackTests
         Assert.Equal(1000, (int)stored["resource"]["main"]["1"]);
         Assert.Equal(1, (int)stored["giftPack"]["main"]["1001"]["buyCount"]);
         Assert.Equal(1, packs.GetCacheData(1001).BuyCount);
+
+        // The periodic type has a pack left to show; a type without packs has none.
+        Assert.True(packs.CheckHasPack("cowboyPackage"));
+        Assert.False(packs.CheckHasPack("none"));
+        // Each pack keeps its own refresh mark, so two packs of one type refresh once, not at every tick.
+        packs.CheckPackRefreshTime();
+        int refreshed = 0;
+        NotificationCenter.Default.Register("RefreshPackResult", "test", msg => refreshed++);
+        packs.CheckPackRefreshTime();
+        NotificationCenter.Default.RemoveRegister("RefreshPackResult", "test", null);
+        Assert.Equal(0, refreshed);
+        // A pack that the config lacks is left out.
+        packs.SetCacheData(Main("9999", new Dictionary<string, object> { ["id"] = 9999, ["buyCount"] = 1 }));
+        Assert.Null(packs.GetCacheData(9999));
+    }
+
+    [Fact]
+    public void TablesWithoutEntriesTakeTheirFirstOnes()
+    {
+        var tables = new JsonObject
+        {
+            ["object"] = new JsonObject { ["main"] = new JsonObject { ["diamond"] = 500 } },
+            ["order"] = new JsonObject { ["rewardBox"] = new JsonObject { ["point"] = 1 } },
+        };
+        using var run = new GameRun(null, GameRun.Seed(tables, 1000));
+        run.LoginHere(10001);
+        var orders = DataHandler<OrderDataHandler>.Instance;
+        var packs = DataHandler<GiftPackDataHandler>.Instance;
+
+        // No batch group covers level 1000: an order goes in one batch.
+        Assert.Equal(1, orders.GetCacheData(1).SelectCount);
+        orders.SetCacheData(Main("1", new Dictionary<string, object> { ["id"] = 1, ["mark"] = "answer" }));
+        var answer = WaitFor("BuyPackResult", () => packs.WebBuyPack(1001));
+        Assert.Equal(ServerErrorCode.NO_ERROR, answer.ErrorCode);
+        Assert.Equal(1, packs.GetCacheData(1001).BuyCount);
+        var stored = run.Login(10001)["tables"];
+        Assert.Equal("answer", (string)stored["order"]["main"]["1"]["mark"]);
+        Assert.Equal(1, (int)stored["giftPack"]["main"]["1001"]["buyCount"]);
     }
 }

@@ -145,6 +145,8 @@ public class OrderTradeGuideTests
         Assert.DoesNotContain("GuideNodeLayer", output.Substring(0, output.IndexOf("tapped SimpleAlertWindow")));
         Assert.Contains("gesture -> points at EducationNode/tradeNode/list/OrderCellNode/selectedNode/btn3", output);
         Assert.Contains("requestLabel \"Copper ore x100\"", output);
+        // The mask over the orders goes with the step that showed it.
+        Assert.DoesNotContain("GGraph guideMask", output.Substring(output.IndexOf("selectedNode/btn3/title")));
         Assert.Contains("StopGuideData 104", output);
         run.AssertGuideSaved(104);
     }
