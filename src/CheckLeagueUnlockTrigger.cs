@@ -71,10 +71,10 @@ public class CheckLeagueUnlockTrigger:GuideTrigger
             return;
         }
         // 检测经验是否达到开启经验
-        if(level >= openLevel)
+        if(level == openLevel)
         {
-            // Experience is compared even when the level is above the threshold. For example,
-            // level 6 against Level 5 still fails if EXP ShowCount is 90 and Trigger.Exp is 100.
+            // The experience threshold belongs to the opening level. Above it, the level alone is
+            // enough.
             long exp = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.EXP).ShowCount;
             long openExp = this.GuideConfig.Trigger.Exp;
             if(exp < openExp)

@@ -12,6 +12,12 @@ public class ForgeClickPowerUpBtnStep : NPCGuideStep
         base.StepProcess();
 
         ForgeWindow window = GetTopWindow() as ForgeWindow;
+        // Any other window on top ends the guide.
+        if (window == null)
+        {
+            StepEnd();
+            return;
+        }
         GObject touchNode = window.mainNode.guideTouchNode;
         // Points at the node the forge window exposes for guide touches.
         SetGestures(touchNode, touchNode);

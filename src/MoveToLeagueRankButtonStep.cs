@@ -26,6 +26,12 @@ public class MoveToLeagueRankButtonStep : NPCGuideStep
         var node = EducationUI.EducationNode.educationNode.GetChildByTabPage("battle") as EducationUI.BattlePrepareNode;
         node.ScrollToCentre(BattleModeType.League, delegate ()
         {
+            // The scroll callback can arrive after the step has been destroyed.
+            if (_isDestroyed)
+            {
+                return;
+            }
+
             this.StepComplete();
         });
     }

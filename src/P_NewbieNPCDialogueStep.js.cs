@@ -41,9 +41,13 @@ public class NewbieNPCDialogueStep : NPCDialogueStep
             EducationNode.educationNode.groundNode.npcButton.visible = true;
         }
 
-        // Release the copy's graph before disposing the copy itself.
-        FairyGUIConvert.NativeObjectDispose(_node.npcGraph);
-        _sa = null;
-        _node.Dispose();
+        // Release the copy's graph before disposing the copy itself. No copy was made without the
+        // education node.
+        if (_node != null)
+        {
+            FairyGUIConvert.NativeObjectDispose(_node.npcGraph);
+            _sa = null;
+            _node.Dispose();
+        }
     }
 }

@@ -170,7 +170,12 @@ public class TouchPveMapStep : NPCGuideStep
         }
 
         // Uses the map list child at index 1, not the first child.
-        PVEMapCellNode node = pveWindow.mainNode.list.GetChildAt(1) as PVEMapCellNode;
+        PVEMapCellNode node = pveWindow.mainNode.list.numChildren > 1 ? pveWindow.mainNode.list.GetChildAt(1) as PVEMapCellNode : null;
+        if (node == null)
+        {
+            StepEnd();
+            return;
+        }
 
         GObject area = node.guideNode;
         SetGestures(area, area);
@@ -235,6 +240,11 @@ public class TouchGetPveIdleRewardBtnStep : NPCGuideStep
         base.StepProcess();
 
         PVEAdventureWindow pveWindow = GetTopWindow() as PVEAdventureWindow;
+        if (pveWindow == null)
+        {
+            StepEnd();
+            return;
+        }
         GObject area = pveWindow.mainNode.getBtn;
         SetGestures(area, area);
     }
@@ -270,6 +280,11 @@ public class PveSlideToTheLastStage : NPCGuideStep
         base.StepPrepare();
 
         PVEAdventureWindow pveWindow = GetTopWindow() as PVEAdventureWindow;
+        if (pveWindow == null)
+        {
+            StepEnd();
+            return;
+        }
         pveWindow.mainNode.checkpointNode.moveLastStage();
     }
 }
@@ -284,9 +299,10 @@ public class TouchMaskStageCowboy : NPCGuideStep
         base.StepPrepare();
         
         PVEAdventureWindow pveWindow = GetTopWindow() as PVEAdventureWindow;
-        // If the adventure window is not on top, nothing happens and the step is left open.
+        // If the adventure window is not on top, there is no mask to show and the guide ends.
         if(null == pveWindow)
         {
+            StepEnd();
             return;
         }
 
@@ -310,6 +326,7 @@ public class TouchPveEnd : NPCGuideStep
         PVEAdventureWindow pveWindow = GetTopWindow() as PVEAdventureWindow;
         if(null == pveWindow)
         {
+            StepEnd();
             return;
         }
 
@@ -329,6 +346,12 @@ public class TouchPveCloseBtnStep : NPCGuideStep
         base.StepPrepare();
 
         PVEAdventureWindow pveWindow = GetTopWindow() as PVEAdventureWindow;
+        // If the adventure window is already closed, the goal is met, so the step completes.
+        if (pveWindow == null)
+        {
+            StepComplete();
+            return;
+        }
         GObject area = pveWindow.mainNode.closeButton;
         SetGestures(area, area);
     }

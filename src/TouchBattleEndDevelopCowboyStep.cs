@@ -6,6 +6,10 @@ public class TouchBattleEndDevelopCowboyStep : NPCGuideStep {
         base.StepProcess();
 
         BattleOverUI.BattlePVEResultWindow battleResultWindow = (GetTopWindow() as BattleOverUI.BattlePVEResultWindow);
+        if (battleResultWindow == null) {
+            this.StepEnd();
+            return;
+        }
         // Points at the confirm button of the PVE result window on top.
         GObject gObject = battleResultWindow.mainNode.confirmButton;
         this.SetGestures(gObject, gObject);

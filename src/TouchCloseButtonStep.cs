@@ -6,6 +6,11 @@ public class TouchCloseButtonStep : NPCGuideStep {
         base.StepProcess();
 
         PVEAdventureWindow window = (GetTopWindow() as PVEAdventureWindow);
+        // If the adventure window is already closed, the goal is met, so the step completes.
+        if (window == null) {
+            this.StepComplete();
+            return;
+        }
         GObject gObject = window.mainNode.closeButton;
         this.SetGestures(gObject, gObject);
 

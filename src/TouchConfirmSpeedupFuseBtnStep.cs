@@ -27,14 +27,19 @@ public class TouchConfirmSpeedupFuseBtnStep : NPCGuideStep
 		}
 		GObject sureBtn = spendConfirmWindow.mainNode.sureBtn;
 		SetGestures(sureBtn, sureBtn, null);
-		// Checks once right away so a slot that is already Complete does not wait a second. After
-		// that it polls every second.
-		timeOver(null);
+		// Polls every second, and checks once right away so a slot that is already Complete does not
+		// wait a second; completing removes the timer.
 		Timers.inst.Add(1f, 0, new TimerCallback(timeOver));
+		timeOver(null);
 	}
 
 	private void timeOver(object param = null)
 	{
+		// The timer can fire after the step has ended.
+		if (_isDestroyed)
+		{
+			return;
+		}
 		FuseSlotListNode slotListNode = EducationNode.educationNode.subTopBar.tradeBar.slotListNode;
 		FuseSlotBtn slotBtn = slotListNode.GetSlotBtn(0);
 		if (slotBtn.slotData.Status == FuseSlotStatus.Complete)

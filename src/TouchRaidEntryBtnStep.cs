@@ -21,7 +21,7 @@ public class TouchRaidEntryBtnStep : NPCGuideStep
     
     public override void StepProcess()
     {
-		base.StepPrepare();
+		base.StepProcess();
 
         GlobalController.Instance.GuideLayer.background.visible = true;
 

@@ -20,7 +20,7 @@ public class WaitUnlockCupRankAnimationStep : NPCGuideStep
 
     public override void StepPrepare()
     {
-        base.StepProcess();
+        base.StepPrepare();
 
         var node = EducationUI.EducationNode.educationNode.battlePrepareNode;
         var cell = node.getBattleRankCellNode(BattleModeType.CupRank);

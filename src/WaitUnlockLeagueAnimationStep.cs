@@ -18,7 +18,7 @@ public class WaitUnlockLeagueAnimationStep : NPCGuideStep
 
     public override void StepPrepare()
     {
-        base.StepProcess();
+        base.StepPrepare();
 
         var node = EducationUI.EducationNode.educationNode.battlePrepareNode;
         var cell = node.getBattleRankCellNode(BattleModeType.League);
