@@ -580,6 +580,11 @@ public class CollectMantoTouchStep : NPCGuideStep
   {
     _collectBtn.onClick.Remove(CollectBtnEvent);
     _collectBtn = null;
+    // A tap after the step has ended only drops the handler.
+    if (_isDestroyed)
+    {
+      return;
+    }
     StepComplete();
   }
 }
@@ -989,6 +994,11 @@ public class UseSpeedUpPropsNPCDialogueStep : NPCDialogueStep
     if (EducationNode.educationNode != null)
     {
       EducationNode.educationNode.guideMask.visible = false;
+      SpeedUpPropsBtn speedupBtn = EducationNode.educationNode.subTopBar.speedupBtn;
+      if (speedupBtn != null)
+      {
+        Common.ChangeGraphicsLayer(speedupBtn.displayObject, NGraphics.sortingLayer);
+      }
     }
     
     base.StepEnd();
@@ -1008,12 +1018,13 @@ public class UseSpeedUpPropsByFastTrackStep: NPCDialogueStep
     _mainList = chestProgressNode.propsNode.propsList;
     _mainList.scrollPane.SetPosX(0, false);
     // Bounceback is turned off so the scroll pane doesn't pull back while posY is tweened to 840
-    // over 0.5 s.
+    // over 0.5 s, and back on when the tween ends.
     tradeNode.list.scrollPane.bouncebackEffect = false;
     // SetTarget ties the tween to the scroll pane, so it can be found or killed through that pane.
     DOTween.To(() => tradeNode.list.scrollPane.posY, 
           x => tradeNode.list.scrollPane.SetPosY(x, false), 840, 0.5f)
-          .SetTarget(tradeNode.list.scrollPane);
+          .SetTarget(tradeNode.list.scrollPane)
+          .OnComplete(() => tradeNode.list.scrollPane.bouncebackEffect = true);
     // 滚动到交易订单
     ScrollToOrderTrade();    
   }

@@ -7,8 +7,10 @@ using GameLib.NotificationCenter;
 /// </summary>
 public class HintTabSpeedUpPropsGuideStep: NPCGuideStep
 {
-    public HintTabSpeedUpPropsGuideStep() : base()
+    public override void Start()
     {
+        // Registered at each start, as Stop removes it.
+        base.Start();
         NotificationCenter.Default.Register("GuideStepInTouchBlockButtonNotification", this,
             msg =>
             {

@@ -254,7 +254,7 @@ public class NPCGuideStep : GuideStep
         string gesturesResourceName = Config.CurrentResourceName;
         bool notCheckPopup = Config.NotCheckPopup;
 
-        if (gesturesResourceName != null && !notCheckPopup)
+        if (!string.IsNullOrEmpty(gesturesResourceName) && !notCheckPopup)
         {
             IPopupWindow topWindow = PopupManager.Instance.GetTopWindow();
             if (gesturesResourceName == "EducationNode")
@@ -411,6 +411,7 @@ public class NPCGuideStep : GuideStep
         // Last line. Both branches end in ShowOut, whose update calls StepComplete.
         if (_textType == NPCTextType.NPCTextTypeHuman)
         {
+            GlobalController.Instance.SetTouchStatus(GuideNodeLayerTouchStatus.Block);
             EducationNode.educationNode.PlayHideNpcDialog(delegate()
             {
                 GlobalController.Instance.SetTouchStatus(GuideNodeLayerTouchStatus.Normal);

@@ -7,10 +7,13 @@ public class WaitAutoCollectStep : NPCGuideStep
 
     public WaitAutoCollectStep()
     {
-        // This handler is registered for the object's whole life, so collect results are counted
-        // even before StepProcess runs.
+        // Collect results count only from StepProcess until the step completes.
         NotificationCenter.Default.Register("MantoCollectResult", this, (msg) =>
         {
+            if (Status != GuideStepStatus.Process)
+            {
+                return;
+            }
             _index++;
             if (_index >= Config.AutoCollectCount)
             {

@@ -32,6 +32,10 @@ public class RemindForemanAssignButtonStep : NPCGuideStep {
     public override void StepProcess() {
         base.StepProcess();
         ForemanWindow window = GetTopWindow() as ForemanWindow;
+        if (window == null) {
+            this.StepEnd();
+            return;
+        }
         ForemanUI.ForemanNode node = window.mainNode;
         ForemanUI.ForemanCellNode foremanCellNode = node.GetMantoFirstCellNode();
         // Unlike TouchForemanAssignButtonStep, a missing cell ends the step rather than completing
@@ -49,7 +53,7 @@ public class RemindForemanAssignButtonStep : NPCGuideStep {
     public override void StepComplete() {
         base.StepComplete();
         ForemanWindow window = GetTopWindow() as ForemanWindow;
-        ForemanUI.ForemanNode node = (window.mainNode);
+        ForemanUI.ForemanNode node = window != null ? window.mainNode : null;
         if (node == null) {
             this.StepEnd();
             return;

@@ -58,10 +58,10 @@ public class SecondGuideTouchMantoUnlockStep : NPCGuideStep
         _mantoId = lockedMantoData.id;
 
         MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
-        MantoCellNode mantoCellNode = mantoNode.GetMantoCellNode(_mantoId);
+        MantoCellNode mantoCellNode = mantoNode != null ? mantoNode.GetMantoCellNode(_mantoId) : null;
         if (mantoCellNode == null)
         {
-            // A missing cell completes the step rather than ending the guide.
+            // A missing tab or cell completes the step rather than ending the guide.
             StepComplete();
             return;
         }

@@ -109,7 +109,10 @@ public class TouchForemanChangeButtonStep : TouchForemanAssignButtonStep {
         // sorts descending, so grades 2, 5, 3 put 5 first.
         var foremanDatas = DataHandler<ForemanDataHandler>.Instance.GetForemanList(x => x.MantoId == 0);
         foremanDatas.Sort((x, y) => -x.Grade.CompareTo(y.Grade));
-        // At least one unassigned foreman must exist, or indexing fails.
+        // With no unassigned foreman there is no cell, and the base step completes.
+        if (foremanDatas.Count == 0) {
+            return null;
+        }
         var foremanData = foremanDatas[0];
         ForemanWindow window = GetTopWindow() as ForemanWindow;
         ForemanUI.ForemanNode node = window.mainNode;

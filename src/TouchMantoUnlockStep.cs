@@ -33,8 +33,8 @@ public class TouchMantoUnlockStep : NPCGuideStep
         // 如果服务器在点击的时候快速完成了解锁，那么认为直接完成
         if (mantoCellNode.MantoData.Status == MantoStatus.Activate)
         {
-            // Completing does not return here. The list is still locked and scrolled below.
             StepComplete();
+            return;
         }
 
         _mainList = mantoNode.list;
@@ -44,8 +44,8 @@ public class TouchMantoUnlockStep : NPCGuideStep
 
     private void updatePos()
     {
-        // After the scroll, touchCellNode runs again every 0.5 s. Once the step is stopped, each
-        // call returns at once.
+        // After the scroll, touchCellNode runs again every 0.5 s until removed in ClearGuideData.
+        // Once the step is stopped, each call returns at once.
         Timers.inst.Add(0.5f, 0, touchCellNode);
     }
     /// <summary>
@@ -76,5 +76,12 @@ public class TouchMantoUnlockStep : NPCGuideStep
         GGraph unlockTouchNode = mantoCellNode.guideTouchUnlockNode;
 
         SetGestures(unlockTouchNode, mantoCellNode.unlockedNode);
+    }
+
+    public override void ClearGuideData()
+    {
+        // Stop the repeating timer before the step is reset.
+        Timers.inst.Remove(touchCellNode);
+        base.ClearGuideData();
     }
 }

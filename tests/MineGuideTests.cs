@@ -1,4 +1,5 @@
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class MineGuideTests
@@ -152,11 +153,13 @@ public class MineGuideTests
     {
         using var run = new GameRun(Settings, GameRun.Seed(new JsonObject { ["foreman"] = Foremen(1) }));
 
-        var output = Play(run, "tap mantoTabBtn", "wait 1", "print", "tap manto1", "wait 1", "tap background", "wait 12");
+        var output = Play(run, "tap mantoTabBtn", "wait 1", "print", "tap manto1", "wait 1", "tap background", "wait 12", "print", "wait 6");
 
         Assert.Contains("触发引导id 50", output);
         Assert.Contains("points at EducationNode/mantoNode/list/manto1/activateNode", output);
         run.AssertGuideEnded(50, output);
+        // The tap's collect does not count: the foreman's third collect, 15 seconds on, ends the guide.
+        Assert.Equal(2, Regex.Matches(output.Substring(0, output.IndexOf("StopGuideData 50")), "GRoot GRoot").Count);
         Assert.True((int)run.Login(10001)["tables"]["object"]["main"]["ore1"] > 0);
 
         var unlocked = new JsonObject { ["foreman"] = Foremen(1), ["manto"] = Active(2, 3), ["guide"] = Done(300, 301) };
