@@ -299,7 +299,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
             }
         }
         // Guide 50 counts as done once the trigger's SaveMantoId manto is activated or unlocked.
-        if (config.Id == 50)
+        if (config.Id == GuideId.RemindToTouchMantoOre)
         {
             var saveMantoId = config.Trigger.SaveMantoId;
             MantoData mantoData =DataHandler<MantoDataHandler>.Instance.GetCacheData(saveMantoId);
@@ -313,7 +313,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         }
         
         //老用户已完成主界面消耗教学，不再进入主界面消耗教学
-        if (config.Id == 101)
+        if (config.Id == GuideId.NewbieGuide)
         {
             bool isPass = DataHandler<PveDataHandler>.Instance.checkStageIdIsPass(101);
             if (isPass || OldGuideIdComplete())
@@ -323,7 +323,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         }
 
         //老用户已完成背包相关引导，不再进入背包相关引导
-        if (config.Id == 102)
+        if (config.Id == GuideId.NewbieGuide2)
         {
             bool hadRewardBox = DataHandler<OrderDataHandler>.Instance.hadRewardBoxData();
             if (hadRewardBox || OldGuideIdComplete())
@@ -333,7 +333,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         }
 
         //老用户已完成tab栏地图的引导
-        if (config.Id == 103)
+        if (config.Id == GuideId.NewbieGuide3)
         {
             bool isPass = DataHandler<PveDataHandler>.Instance.checkStageIdIsPass(102);
             if (isPass || OldGuideIdComplete())
@@ -342,7 +342,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
             }
         }
         //老用户已完成牛仔培育界面的引导
-        if (config.Id == 105)
+        if (config.Id == GuideId.NewbieGuide5)
         {
             MantoData mantoData = DataHandler<MantoDataHandler>.Instance.GetCacheData(2);
             if (mantoData.Status != MantoStatus.Locked || OldGuideIdComplete())
@@ -359,7 +359,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
     /// <returns><c>true</c>, if new bie guide1 completed was newed, <c>false</c> otherwise.</returns>
     public bool NewBieGuide1Completed()
     {
-        return GetGuideComplete(101);
+        return GetGuideComplete(GuideId.NewbieGuide);
     }
     
     /// <summary>
@@ -368,13 +368,13 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
     /// <returns><c>true</c>, if new bie guide1 completed was newed, <c>false</c> otherwise.</returns>
     public bool NewBieGuide6Completed()
     {
-        return GetGuideComplete(106);
+        return GetGuideComplete(GuideId.NewbieGuide6);
     }
 
     /// <summary>
     /// Relies on CurrentGuideData being set whenever IsGuiding is true.
     /// </summary>
-    public bool IsNewBieGuide6() => IsGuiding && CurrentGuideData.GuideConfig.Id == 106;
+    public bool IsNewBieGuide6() => IsGuiding && CurrentGuideData.GuideConfig.Id == GuideId.NewbieGuide6;
     
     /// <summary>
     /// 老用户是否完成引导
@@ -383,8 +383,8 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
     private bool OldGuideIdComplete()
     {
         // A player counts as an old user when guide 1 or guide 51 is complete.
-        bool id1Complete = GetGuideComplete(1);
-        bool id51Complete = GetGuideComplete(51);
+        bool id1Complete = GetGuideComplete(GuideId.OldId1);
+        bool id51Complete = GetGuideComplete(GuideId.OldId2);
 
         //是老用户 过滤情景引导
         if (id1Complete || id51Complete)
@@ -411,7 +411,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         {
             int guideId = config.Id;
             //情境引导11，当前的已激活的Manoid比引导要求的Manoid多时满足
-            if (guideId == 11)
+            if (guideId == GuideId.Addforeman)
             {
                 // Guide 11 needs a foreman on every activated manto whose id is at or below the
                 // trigger MantoId, and the trigger manto itself must be Activate. Example: with
@@ -444,7 +444,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
     private bool CheckOldUserUnlockTabGuide(int guideId)
     {
         // Guides 30, 101, 23 and 28 complete as soon as the "league" system is unlocked.
-        if (guideId == 30 || guideId == 101 || guideId == 23 ||guideId == 28)
+        if (guideId == GuideId.TradeTab || guideId == GuideId.NewbieGuide || guideId == GuideId.PveUnlock ||guideId == GuideId.DailyRewardsUnlock)
         {
             return DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("league");
         }
@@ -470,7 +470,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
             {
                 return;
             }
-            if (guideId == 11)
+            if (guideId == GuideId.Addforeman)
             {
                 bool check = CheckNotSaveCanComplete(config);
                 if (check)
@@ -619,7 +619,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         if (triggered)
         {
             Common.Log("触发引导id " + guideData.GuideConfig.Id);
-            if (guideData.GuideConfig.Id == 103)
+            if (guideData.GuideConfig.Id == GuideId.NewbieGuide3)
             {
                 IsNewbieGuide3 = true;
             }
@@ -656,7 +656,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
                 SaveGuideToDataBase();
             }
         }
-        if (CurrentGuideData.GuideConfig.Id == 102)
+        if (CurrentGuideData.GuideConfig.Id == GuideId.NewbieGuide2)
         {
             if (EducationUI.EducationNode.educationNode != null && EducationUI.EducationNode.educationNode.mantoNode != null)
             {
@@ -709,7 +709,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
             return;
         }
         //情境引导11，当前的已激活的Manoid比引导要求的Manoid多时满足
-        if (guideId == 11)
+        if (guideId == GuideId.Addforeman)
         {
             bool check = CheckNotSaveCanComplete(GetGuideConfig(guideId));
             if (check)

@@ -1,6 +1,6 @@
 /// <summary>
-/// Guide step ids. The values are ids, not an order, and they aren't declared in sequence. Each
-/// must stay distinct so no two names stand for one step.
+/// Guide ids. The values are ids, not an order, and they aren't declared in sequence. Each
+/// must stay distinct so no two names stand for one guide.
 /// </summary>
 public class GuideId
 {

@@ -16,7 +16,7 @@ public class WaitUnlockAniStep : NPCGuideStep
 
         int mantoId = this.GuideConfig.Trigger.MantoId;
         // For guide config id 101, the target is the manto after the trigger's manto.
-        if (this.GuideConfig.GuideData.GuideConfig.Id == 101) mantoId++;
+        if (this.GuideConfig.GuideData.GuideConfig.Id == GuideId.NewbieGuide) mantoId++;
         MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
         if (mantoNode == null)
         {
