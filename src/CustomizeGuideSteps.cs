@@ -160,8 +160,7 @@ public class TouchSecondMantoForemanSlotStep : NPCGuideStep
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
     // If the cell would need scrolling to reach, the step ends instead of pointing.
-    bool scroll = mantoNode.CheckNeedScroll(_mantoId);
-    if (scroll)
+    if (mantoNode.CheckNeedScroll(_mantoId))
     {
       StepEnd();
     } else {

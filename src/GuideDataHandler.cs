@@ -465,15 +465,13 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
         {
             int guideId = config.Id;
             //如果已经完成，不保存服务器
-            bool id = GetGuideComplete(guideId);
-            if (id)
+            if (GetGuideComplete(guideId))
             {
                 return;
             }
             if (guideId == GuideId.Addforeman)
             {
-                bool check = CheckNotSaveCanComplete(config);
-                if (check)
+                if (CheckNotSaveCanComplete(config))
                 {
                     SaveCompleteGuideDataWithGuideId(guideId);
                 }
@@ -563,8 +561,7 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
     /// <param name="guideId">Guide identifier.</param>
     public Dictionary<string, object> GetGuideData(int guideId)
     {
-        Dictionary<string, object> localGuideData = _localGuideUserData.dictionaryValue(ObjectConvert.toString(guideId), null);
-        return localGuideData;
+        return _localGuideUserData.dictionaryValue(ObjectConvert.toString(guideId), null);
     }
 
     public GuideData GetGuideInstanceData(int guideId)
@@ -703,16 +700,14 @@ internal sealed class GuideDataHandler : DataHandler<GuideDataHandler>
             return;
         }
 
-        bool id = GetGuideComplete(guideId);
-        if (id)
+        if (GetGuideComplete(guideId))
         {
             return;
         }
         //情境引导11，当前的已激活的Manoid比引导要求的Manoid多时满足
         if (guideId == GuideId.Addforeman)
         {
-            bool check = CheckNotSaveCanComplete(GetGuideConfig(guideId));
-            if (check)
+            if (CheckNotSaveCanComplete(GetGuideConfig(guideId)))
             {
                 ConstraintSaveGuideData(guideId,1);
             }

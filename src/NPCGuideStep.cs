@@ -214,8 +214,7 @@ public class NPCGuideStep : GuideStep
             if (_typingEffect != null)
             {
                 // Print returns false once the whole line has been typed.
-                bool line = _typingEffect.Print();
-                if (!line)
+                if (!_typingEffect.Print())
                 {
                     NPCTextAnimationFinish();
                 }
@@ -466,9 +465,7 @@ public class NPCGuideStep : GuideStep
         }
         else if (TextStatus == NPCGuideStepStatus.ShowTextEnd)
         {
-            bool result = CanTouchEvent();
-
-            if (result)
+            if (CanTouchEvent())
             {
                 if (_hadTexts)
                 {

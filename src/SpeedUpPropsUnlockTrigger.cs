@@ -50,8 +50,7 @@ public class SpeedUpPropsUnlockTrigger : GuideTrigger
             return;
 
         //检查天生可用系统
-        var now=DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("speedUpProps");
-        if(!now)
+        if(!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("speedUpProps"))
             return;
 
         // Reached only when every gate above has passed.
