@@ -6,7 +6,7 @@ public class BackHomeGuideTrigger : GuideTrigger
 	{
 		// Registered under this class's key. ClearNotification must remove it with the same name
 		// and key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", "BackHomeGuideTrigger", new GameLib.NotificationCenter.NotificationDelegate(BackHomeEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", BackHomeGuideTriggerKey, BackHomeEvent);
 	}
 
 	private void BackHomeEvent(GameLib.NotificationCenter.NotificationMessage msg)
@@ -16,7 +16,7 @@ public class BackHomeGuideTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", "BackHomeGuideTrigger", new GameLib.NotificationCenter.NotificationDelegate(BackHomeEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", BackHomeGuideTriggerKey, BackHomeEvent);
 	}
 
 	protected override void CheckTrigger()

@@ -16,9 +16,9 @@ public class TouchMantoForemanNodeStep : NPCGuideStep
   {
     // The gesture is hidden on this notification only while this step is the one guiding, so other
     // steps' gestures are left alone.
-    NotificationCenter.Default.Register("GuideInHideGesturesNotification", this, new NotificationDelegate((msg) => {
+    NotificationCenter.Default.Register("GuideInHideGesturesNotification", this, (msg) => {
       HideGesture();
-    }));
+    });
   }
 
   private void HideGesture()
@@ -85,12 +85,12 @@ public class TouchSecondMantoForemanSlotStep : NPCGuideStep
   private float maxHeight = 2500.0f;
   public TouchSecondMantoForemanSlotStep()
   {
-    NotificationCenter.Default.Register("GuideInHideGesturesNotification", this, new NotificationDelegate((msg) => {
+    NotificationCenter.Default.Register("GuideInHideGesturesNotification", this, (msg) => {
       HideGesture();
-    }));
-    NotificationCenter.Default.Register("GuideStepInTouchBlockButtonNotification", this, new NotificationDelegate((msg) => {
+    });
+    NotificationCenter.Default.Register("GuideStepInTouchBlockButtonNotification", this, (msg) => {
       CheckCanStepEnd();
-    }));
+    });
   }
 
   private void HideGesture()
@@ -242,7 +242,7 @@ public class TouchMantoForemanSkillNPCDialogueStep : NPCGuideStep
     base.ShowTextEndEvent();    
     int mantoId = GuideConfig.Trigger.MantoId;
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       if (_isDestroyed)
       {
         return;
@@ -258,7 +258,7 @@ public class TouchMantoForemanSkillNPCDialogueStep : NPCGuideStep
       {
         StepComplete();
       }
-    }));
+    });
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
   }
@@ -273,7 +273,7 @@ public class TouchMantoOreStep : NPCGuideStep
     base.StepProcess();
     int mantoId = GuideConfig.Trigger.MantoId;
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       if (_isDestroyed)
       {
         return;
@@ -281,7 +281,7 @@ public class TouchMantoOreStep : NPCGuideStep
       MantoCellNode cellNode = mantoNode.GetMantoCellNode(mantoId);
       GGraph touchNode = cellNode.guideTouchNode;
       SetGestures(touchNode, touchNode);
-    }));
+    });
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
   }
@@ -290,9 +290,9 @@ public class TouchMantoOreOptionalStep : NPCGuideStep
 {
   public TouchMantoOreOptionalStep()
   {
-    NotificationCenter.Default.Register("GuideStepInTouchBlockButtonNotification", this, new NotificationDelegate((msg) => {
+    NotificationCenter.Default.Register("GuideStepInTouchBlockButtonNotification", this, (msg) => {
       CheckCanStepEnd();
-    }));
+    });
   }
 
   private void CheckCanStepEnd()
@@ -308,7 +308,7 @@ public class TouchMantoOreOptionalStep : NPCGuideStep
     base.StepProcess();
     int mantoId = GuideConfig.Trigger.MantoId;
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       if (_isDestroyed)
       {
         return;
@@ -316,7 +316,7 @@ public class TouchMantoOreOptionalStep : NPCGuideStep
       MantoCellNode cellNode = mantoNode.GetMantoCellNode(mantoId);
       GGraph touchNode = cellNode.guideTouchNode;
       SetGestures(touchNode, touchNode);
-    }));
+    });
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
   }
@@ -409,13 +409,13 @@ public class MantoScrollStep : NPCGuideStep
     int mantoId = GuideConfig.Trigger.MantoId;
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     // The step completes only after the scroll tween finishes.
-    mantoNode.ScrollToBottom(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToBottom(mantoId, () => {
       if (_isDestroyed)
       {
         return;
       }
       StepComplete();
-    }));
+    });
   }
   public override void StepComplete()
   {
@@ -442,7 +442,7 @@ public class ChangeForemanMantoScrollStep: NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(ScrollToCentreEvent));
+    mantoNode.ScrollToCentre(mantoId, ScrollToCentreEvent);
   }
 
   private void ScrollToCentreEvent()
@@ -531,7 +531,7 @@ public class CollectMantoScrollStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(findMantoData.id, new TweenCallback(ScrollToCentreEvent));
+    mantoNode.ScrollToCentre(findMantoData.id, ScrollToCentreEvent);
   }
 
   private void ScrollToCentreEvent()
@@ -557,9 +557,9 @@ public class CollectMantoTouchStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       ScrollToCentreEvent(mantoNode, mantoId);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode, int mantoId)
@@ -599,9 +599,9 @@ public class TouchMantoUnlockButtonNPCDialogueStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       ScrollToCentreEvent(mantoNode, mantoId);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode, int mantoId)
@@ -637,9 +637,9 @@ public class WaitMantoUnlockEndStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       ScrollToCentreEvent(mantoNode, mantoId);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode, int mantoId)
@@ -702,9 +702,9 @@ public class TouchMantoUnlockedButtonNPCDialogueStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       ScrollToCentreEvent(mantoNode, mantoId);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode, int mantoId)
@@ -739,14 +739,14 @@ public class TouchSpeedupBtnStep : NPCGuideStep
       StepEnd();
       return;
     }
-    NotificationCenter.Default.Register("GuideTriggerForemanCooldownEndNotification", this, new NotificationDelegate((msg) => {
+    NotificationCenter.Default.Register("GuideTriggerForemanCooldownEndNotification", this, (msg) => {
       int foremanMantoId = ObjectConvert.toInt(msg.UserInfo);
       // Only the end of cooldown for this foreman's mine ends the step.
       if (foremanMantoId == foremanData.MantoId)
       {
         StepEnd();
       }
-    }));
+    });
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     // 记录是因为工人冷却引导而打开的manto
     if (mantoNode.guideMantoId == 0)
@@ -756,9 +756,9 @@ public class TouchSpeedupBtnStep : NPCGuideStep
     }
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoNode.guideMantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoNode.guideMantoId, () => {
       ScrollToCentreEvent(mantoNode);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode)
@@ -792,7 +792,7 @@ public class CommonMantoScrollStep: NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(ScrollToCentreEvent));
+    mantoNode.ScrollToCentre(mantoId, ScrollToCentreEvent);
   }
 
   private void ScrollToCentreEvent()
@@ -838,9 +838,9 @@ public class TouchMantoUpgradeForemanStep : NPCGuideStep
     MantoNode mantoNode = (EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode);
     _mainList = mantoNode.list;
     ForbiddenTouchEffect(_mainList);
-    mantoNode.ScrollToCentre(mantoId, new TweenCallback(() => {
+    mantoNode.ScrollToCentre(mantoId, () => {
       ScrollToCentreEvent(mantoNode, mantoId);
-    }));
+    });
   }
 
   private void ScrollToCentreEvent(MantoNode mantoNode, int mantoId)
