@@ -32,8 +32,8 @@ public class CheckTouchTabStep : NPCGuideStep
         {
             // The button name is the page name plus "Tab". For example, "battle" becomes
             // "battleTab".
-            var slot = EducationUI.EducationNode.educationNode.getTabBtn(string.Format("{0}Tab", page));
-            base.SetGestures(slot, slot, null);
+            var tabButton = EducationUI.EducationNode.educationNode.getTabBtn(string.Format("{0}Tab", page));
+            base.SetGestures(tabButton, tabButton, null);
         }
     }
 

@@ -39,11 +39,11 @@ public class ClickUpgradeButtonStep : NPCGuideStep {
         MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
         MantoCellNode node = mantoNode.GetMantoCellNode(mantoId);
         GObject gObject = node.activateNode.foremanNode.eduUpNode.upgradeBtn;
-        ButtonUI.SmallUpgradeButton fgObject = node.activateNode.foremanNode.eduUpNode.upgradeBtn as ButtonUI.SmallUpgradeButton;
+        ButtonUI.SmallUpgradeButton upgradeButton = node.activateNode.foremanNode.eduUpNode.upgradeBtn as ButtonUI.SmallUpgradeButton;
 
         // A button on the "disable" page can't be tapped, so the step completes instead of
         // waiting.
-        if (fgObject.status.selectedPage == "disable") {
+        if (upgradeButton.status.selectedPage == "disable") {
             this.StepComplete();
             return;
         }

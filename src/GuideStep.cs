@@ -62,12 +62,12 @@ public class GuideStep
     /// 分配字段
     /// </summary>
     /// <param name="stepConfig"></param>
-    /// <param name="guideData"></param>
-    public void Init(GuideStepConfig stepConfig, GuideConfig guideData)
+    /// <param name="guideConfig"></param>
+    public void Init(GuideStepConfig stepConfig, GuideConfig guideConfig)
     {
         // Init leaves Status at None. Start must run before UpdateStatus advances the step.
         Config = stepConfig;
-        this.GuideConfig = guideData;
+        this.GuideConfig = guideConfig;
         ResetStatus();
     }
 
