@@ -64,7 +64,7 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         if (mantoData == null)
             return;
 
-        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(13);
+        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(GuideId.ChangeCowboy);
         if (isComplete)
             return;
 

@@ -68,7 +68,7 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
         if (data.Status != Manto.Status.Init)
             return;
 
-        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(13);
+        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(GuideId.ChangeCowboy);
         if (isComplete)
             return;
 

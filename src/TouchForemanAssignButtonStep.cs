@@ -45,7 +45,7 @@ public class TouchForemanAssignButtonStep : NPCGuideStep {
 
     public override bool CanTouchEvent() {
         // Config id 105 always returns false. Every other id defers to the base.
-        if( GuideConfig.Id == 105 ) {
+        if( GuideConfig.Id == GuideId.NewbieGuide5 ) {
             return false;
         } else {
             return base.CanTouchEvent();

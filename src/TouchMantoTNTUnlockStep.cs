@@ -19,7 +19,7 @@ public class TouchMantoTNTUnlockStep : NPCGuideStep
         base.StepProcess();
         _mantoId = this.GuideConfig.Trigger.MantoId;
         // For guide config id 101, the target is the manto after the trigger's manto.
-        if (this.GuideConfig.GuideData.GuideConfig.Id == 101) _mantoId++;
+        if (this.GuideConfig.GuideData.GuideConfig.Id == GuideId.NewbieGuide) _mantoId++;
         MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
         MantoCellNode mantoCellNode = mantoNode.GetMantoCellNode(_mantoId);
         if (mantoCellNode == null)
