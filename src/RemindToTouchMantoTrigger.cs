@@ -14,17 +14,17 @@ public class RemindToTouchMantoTrigger : GuideTrigger
 
     public RemindToTouchMantoTrigger()
     {
-        NotificationCenter.Default.Register(EducationNotificationKey.EducationTabChangeNotification, RemindToTouchMantoTriggerKey, RemindToSetEvent);
+        NotificationCenter.Default.Register(EducationNotificationKey.EducationTabChangeNotification, RemindToTouchMantoTriggerKey, TabChangeEvent);
     }
 
-    private void RemindToSetEvent(NotificationMessage msg)
+    private void TabChangeEvent(NotificationMessage msg)
     {
         CheckCanOperation();
     }
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister(EducationNotificationKey.EducationTabChangeNotification, RemindToTouchMantoTriggerKey, RemindToSetEvent);
+        NotificationCenter.Default.RemoveRegister(EducationNotificationKey.EducationTabChangeNotification, RemindToTouchMantoTriggerKey, TabChangeEvent);
     }
 
     protected override void CheckTrigger()

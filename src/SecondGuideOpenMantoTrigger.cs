@@ -15,17 +15,17 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
 
     public SecondGuideOpenMantoTrigger()
     {
-        NotificationCenter.Default.Register("PopupWindowOnHideNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        NotificationCenter.Default.Register("PopupWindowOnHideNotification", CheckCanUnlockMantoTriggerKey, PopupHideEvent);
     }
 
-    private void TabChangeEvent(NotificationMessage msg)
+    private void PopupHideEvent(NotificationMessage msg)
     {
         CheckCanOperation();
     }
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", CheckCanUnlockMantoTriggerKey, PopupHideEvent);
     }
 
     protected override void CheckTrigger()
