@@ -56,8 +56,8 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         if (null != topWindow)
             return;
 
-        List<ForemanData> commonForemans = DataHandler<ForemanDataHandler>.Instance.GetFreeForemans();
-        if (commonForemans.Count == 0)
+        List<ForemanData> freeForemans = DataHandler<ForemanDataHandler>.Instance.GetFreeForemans();
+        if (freeForemans.Count == 0)
             return;
 
         MantoData mantoData = DataHandler<MantoDataHandler>.Instance.getFreeManto();
