@@ -10,8 +10,7 @@ public class ForemanUpgradeScrollMantoStep : NPCGuideStep {
         // Same choice as TouchMantoUpgradeCowboyStep: the first upgradable foreman, or else the
         // first in the list.
         foreach (var data in foremanList) {
-            var dictionary = DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(data.Id);
-            if (dictionary != null) {
+            if (DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(data.Id) != null) {
                 foremanData = data;
                 break;
             }

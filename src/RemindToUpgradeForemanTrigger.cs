@@ -106,8 +106,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger
         }
 
         // The unlock check comes after the data checks, so all earlier conditions must hold too.
-        var now = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy");
-        if (!now)
+        if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy"))
             return;
 
         Triggered = true;
