@@ -56,15 +56,15 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         if (null != topWindow)
             return;
 
-        List<ForemanData> commonForemans = DataHandler<ForemanDataHandler>.Instance.GetFreeForemans();
-        if (commonForemans.Count == 0)
+        List<ForemanData> freeForemans = DataHandler<ForemanDataHandler>.Instance.GetFreeForemans();
+        if (freeForemans.Count == 0)
             return;
 
         MantoData mantoData = DataHandler<MantoDataHandler>.Instance.getFreeManto();
         if (mantoData == null)
             return;
 
-        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(13);
+        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(GuideId.ChangeCowboy);
         if (isComplete)
             return;
 
