@@ -6,7 +6,7 @@ public class CheckBattleUseSkillTrigger : GuideTrigger
 	{
 		// Registered under this class's key. ClearNotification must remove it with the same name
 		// and key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideCheckTriggerUseSkillNotification", "CheckBattleUseSkillTrigger", new GameLib.NotificationCenter.NotificationDelegate(triggrtEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideCheckTriggerUseSkillNotification", CheckBattleUseSkillTriggerKey, triggrtEvent);
 	}
 
 	private void triggrtEvent(GameLib.NotificationCenter.NotificationMessage msg)
@@ -17,7 +17,7 @@ public class CheckBattleUseSkillTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideCheckTriggerUseSkillNotification", "CheckBattleUseSkillTrigger", new GameLib.NotificationCenter.NotificationDelegate(triggrtEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideCheckTriggerUseSkillNotification", CheckBattleUseSkillTriggerKey, triggrtEvent);
 	}
 
 	protected override void CheckTrigger()
