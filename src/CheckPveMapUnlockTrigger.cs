@@ -49,10 +49,9 @@ public class CheckPveMapUnlockTrigger:GuideTrigger
         // The key always comes out as "chapter2"; the chapter number in it is fixed, not taken
         // from ChapterId.
         int chapter = DataHandler<PveDataHandler>.Instance.PveUserData.ChapterId;
-        bool flag = Common.BoolFromUserDefaults(key);
         // Either condition blocks the guide. For example, ChapterId 1 stays off even with the flag
         // unset, and ChapterId 3 stays off once the flag is true.
-        if(flag || chapter == 1)
+        if(Common.BoolFromUserDefaults(key) || chapter == 1)
         {
             return;
         }

@@ -31,8 +31,7 @@ public class TouchBattleBarButtonNPCDialogueStep : NPCGuideStep
     /// </summary>
     public override void ShowOutPrepareEvent()
     {
-        var show = this.IsGuidingStep();
-        if (!show)
+        if (!this.IsGuidingStep())
         {
             return;
         }

@@ -32,8 +32,7 @@ public class TouchBattleBarButtonStep : NPCGuideStep
     private void HideGesture()
     {
         // The notification can arrive while another step is guiding; it is ignored then.
-        var show = this.IsGuidingStep();
-        if (!show)
+        if (!this.IsGuidingStep())
         {
             return;
         }

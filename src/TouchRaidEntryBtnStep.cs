@@ -116,8 +116,7 @@ public class TouchDecorationTabBuyButtonStep : NPCGuideStep
     }
     void HideGesture()
     {
-        bool isThisStep = IsGuidingStep();
-        if (!isThisStep)
+        if (!IsGuidingStep())
         {
             return;
         }
