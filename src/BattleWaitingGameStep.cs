@@ -43,8 +43,8 @@ public class BattleWaitingGameStep : NPCGuideStep
     private void checkComplete(NotificationMessage msg)
     {
         // The second window is checked, not the top one.
-        var topWindow = SingletonData<PopupManager>.Instance.GetSecondWindow();
-        if (topWindow != null && topWindow.ResourceName == "BattleNode")
+        var secondWindow = SingletonData<PopupManager>.Instance.GetSecondWindow();
+        if (secondWindow != null && secondWindow.ResourceName == "BattleNode")
         {
             this.StepComplete();
         }

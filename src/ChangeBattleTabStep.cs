@@ -26,8 +26,8 @@ public class ChangeBattleTabStep : NPCGuideStep
         // is already BattleEntrance, the step completes at once.
         if (node.Tab != EducationUI.BattlePrepareNodeTab.BattleEntrance)
         {
-            var up = EducationUI.EducationNode.educationNode.groundNode.battePrepareGroundNode.barBuildingBtn.touchGraph;
-            base.SetGestures(up, up, null);
+            var touchGraph = EducationUI.EducationNode.educationNode.groundNode.battePrepareGroundNode.barBuildingBtn.touchGraph;
+            base.SetGestures(touchGraph, touchGraph, null);
         }
         else
         {
