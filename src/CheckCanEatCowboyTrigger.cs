@@ -4,7 +4,7 @@ public class CheckCanEatCowboyTrigger : GuideTrigger
 	private const string CheckCanEatCowboyTriggerKey = "CheckCanEatCowboyTrigger";
 	public CheckCanEatCowboyTrigger()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideTouchPveStageStepNotification", "CheckCanEatCowboyTrigger", new GameLib.NotificationCenter.NotificationDelegate(TouchPveStageEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideTouchPveStageStepNotification", CheckCanEatCowboyTriggerKey, TouchPveStageEvent);
 	}
 
 	private void TouchPveStageEvent(GameLib.NotificationCenter.NotificationMessage msg)
@@ -14,7 +14,7 @@ public class CheckCanEatCowboyTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideTouchPveStageStepNotification", "CheckCanEatCowboyTrigger", new GameLib.NotificationCenter.NotificationDelegate(TouchPveStageEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideTouchPveStageStepNotification", CheckCanEatCowboyTriggerKey, TouchPveStageEvent);
 	}
 
 	protected override void CheckTrigger()
