@@ -11,7 +11,7 @@ public class TouchConfirmSpeedupFuseBtnStep : NPCGuideStep
 	public override void ClearGuideData()
 	{
 		// Removes the poll timer so it cannot fire after the guide data is cleared.
-		Timers.inst.Remove(new TimerCallback(timeOver));
+		Timers.inst.Remove(timeOver);
 		base.ClearGuideData();
 	}
 
@@ -29,7 +29,7 @@ public class TouchConfirmSpeedupFuseBtnStep : NPCGuideStep
 		SetGestures(sureBtn, sureBtn, null);
 		// Polls every second, and checks once right away so a slot that is already Complete does not
 		// wait a second; completing removes the timer.
-		Timers.inst.Add(1f, 0, new TimerCallback(timeOver));
+		Timers.inst.Add(1f, 0, timeOver);
 		timeOver(null);
 	}
 
@@ -57,7 +57,7 @@ public class TouchConfirmSpeedupFuseBtnStep : NPCGuideStep
 		{
 			spendConfirmWindow.CloseBtnEvent();
 		}
-		Timers.inst.Remove(new TimerCallback(timeOver));
+		Timers.inst.Remove(timeOver);
 		base.StepComplete();
 	}
 }

@@ -15,7 +15,7 @@ public class TouchFuseCellNodeStep : NPCGuideStep
 	public override void ClearGuideData()
 	{
 		// Removes the poll timer so it cannot fire after the guide data is cleared.
-		Timers.inst.Remove(new TimerCallback(timeOver));
+		Timers.inst.Remove(timeOver);
 		base.ClearGuideData();
 	}
 
@@ -34,7 +34,7 @@ public class TouchFuseCellNodeStep : NPCGuideStep
 		this._mainList = slotListNode.slotList;
 		ForbiddenTouchEffect(this._mainList);
 		// Repeat count 0 keeps the timer firing every second until it is removed.
-		Timers.inst.Add(1f, 0, new TimerCallback(timeOver));
+		Timers.inst.Add(1f, 0, timeOver);
 	}
 
 	private void timeOver(object param = null)
@@ -49,7 +49,7 @@ public class TouchFuseCellNodeStep : NPCGuideStep
 
 	public override void StepComplete()
 	{
-		Timers.inst.Remove(new TimerCallback(timeOver));
+		Timers.inst.Remove(timeOver);
 		base.StepComplete();
 	}
 }
