@@ -56,7 +56,7 @@ public class CheckCanOpenCardPackTrigger : GuideTrigger
         if (packageData.Count == 0)
             return;
 
-        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(105);
+        bool isComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(GuideId.NewbieGuide5);
         if (!isComplete)
             return;
 
