@@ -16,7 +16,6 @@ public class TouchCollectComplexBtnStep : NPCGuideStep
 		this._mainList = slotListNode.slotList;
 		ForbiddenTouchEffect(this._mainList);
 		FuseSlotBtn slotBtn = slotListNode.GetSlotBtn(0);
-		FuseSlotBtn fuseSlotBtn = slotBtn;
-		SetGestures(fuseSlotBtn, fuseSlotBtn, null);
+		SetGestures(slotBtn, slotBtn, null);
 	}
 }
