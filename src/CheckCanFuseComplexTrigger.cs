@@ -17,11 +17,11 @@ public class CheckCanFuseComplexTrigger : GuideTrigger
     {
         var center = NotificationCenter.Default;
 
-        center.Register("BackHomeGuideCheckNotification", CheckCanFuseComplexTriggerKey, OnShowEvent);
-        center.Register("EducationTabChangeNotification", CheckCanFuseComplexTriggerKey, OnShowEvent);
+        center.Register("BackHomeGuideCheckNotification", CheckCanFuseComplexTriggerKey, RecheckEvent);
+        center.Register("EducationTabChangeNotification", CheckCanFuseComplexTriggerKey, RecheckEvent);
     }
 
-    private void OnShowEvent(NotificationMessage msg)
+    private void RecheckEvent(NotificationMessage msg)
     {
         CheckCanOperation();
     }
@@ -29,8 +29,8 @@ public class CheckCanFuseComplexTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanFuseComplexTriggerKey, OnShowEvent);
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanFuseComplexTriggerKey, OnShowEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanFuseComplexTriggerKey, RecheckEvent);
+        center.RemoveRegister("EducationTabChangeNotification", CheckCanFuseComplexTriggerKey, RecheckEvent);
     }
 
     protected override void CheckTrigger()

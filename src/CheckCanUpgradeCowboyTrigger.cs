@@ -179,11 +179,11 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     {
         var center = NotificationCenter.Default;
 
-        center.Register("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
-        center.Register("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.Register("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, RecheckEvent);
+        center.Register("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, RecheckEvent);
     }
 
-    private void TabChangeEvent(NotificationMessage msg)
+    private void RecheckEvent(NotificationMessage msg)
     {
         CheckCanOperation();
     }
@@ -191,8 +191,8 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, RecheckEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, RecheckEvent);
     }
 
     protected override void CheckTrigger()
