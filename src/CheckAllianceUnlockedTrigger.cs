@@ -6,9 +6,9 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 	{
 		// Three notifications lead to the same check. Each one must be removed in
 		// ClearNotification with the same key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
 	}
 
 	private void OnHideEvent(GameLib.NotificationCenter.NotificationMessage msg)
@@ -18,9 +18,9 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
 	}
 
 	protected override void CheckTrigger()

@@ -8,7 +8,7 @@ public class CheckAppearSuperOrderTrigger : GuideTrigger
 	{
 		// Registered under this class's key. ClearNotification must remove it with the same name
 		// and key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("CompleteTradeResult", "CheckAppearSuperOrderTrigger", new GameLib.NotificationCenter.NotificationDelegate(CompleteTradeResultEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("CompleteTradeResult", CheckAppearSuperOrderTriggerKey, CompleteTradeResultEvent);
 	}
 
 	private void CompleteTradeResultEvent(GameLib.NotificationCenter.NotificationMessage msg)
@@ -47,7 +47,7 @@ public class CheckAppearSuperOrderTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("CompleteTradeResult", "CheckAppearSuperOrderTrigger", new GameLib.NotificationCenter.NotificationDelegate(CompleteTradeResultEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("CompleteTradeResult", CheckAppearSuperOrderTriggerKey, CompleteTradeResultEvent);
 	}
 
 	protected override void CheckTrigger()
