@@ -15,32 +15,27 @@ public class CheckAppearSuperOrderTrigger : GuideTrigger
 	{
 		WebSocketMessage webSocketMessage = msg.UserInfo as WebSocketMessage;
 		// Replies with a non-zero ErrorCode are ignored.
-		if ((int)webSocketMessage.ErrorCode != 0)
+		if (webSocketMessage.ErrorCode != ServerErrorCode.NO_ERROR)
 		{
 			return;
 		}
 		// Only Data.changeObject.trade.main is read. If that level is null, nothing is checked.
-		Dictionary<string, object> dictionary = ObjectConvert.toDictionary(webSocketMessage.Data, null);
-		Dictionary<string, object> dictionary2 = DictionaryConvert.dictionaryValue<string, object>(dictionary, "changeObject", null);
-		Dictionary<string, object> dictionary3 = DictionaryConvert.dictionaryValue<string, object>(dictionary2, "trade", null);
-		Dictionary<string, object> dictionary4 = DictionaryConvert.dictionaryValue<string, object>(dictionary3, "main", null);
-		if (dictionary4 == null)
+		Dictionary<string, object> data = ObjectConvert.toDictionary(webSocketMessage.Data, null);
+		Dictionary<string, object> changeObject = DictionaryConvert.dictionaryValue<string, object>(data, "changeObject", null);
+		Dictionary<string, object> trade = DictionaryConvert.dictionaryValue<string, object>(changeObject, "trade", null);
+		Dictionary<string, object> tradeMain = DictionaryConvert.dictionaryValue<string, object>(trade, "main", null);
+		if (tradeMain == null)
 		{
 			return;
 		}
 		// Each entry that carries superTradeEndTime runs the check. For example, two such entries
 		// run it twice in one event.
-		using (Dictionary<string, object>.ValueCollection.Enumerator enumerator = dictionary4.Values.GetEnumerator())
+		foreach (object tradeEntry in tradeMain.Values)
 		{
-			while (enumerator.MoveNext())
+			Dictionary<string, object> tradeData = ObjectConvert.toDictionary(tradeEntry, null);
+			if (DictionaryConvert.containsKey<string, object>(tradeData, "superTradeEndTime"))
 			{
-				object current = enumerator.Current;
-				Dictionary<string, object> dictionary5 = ObjectConvert.toDictionary(current, null);
-				bool flag = DictionaryConvert.containsKey<string, object>(dictionary5, "superTradeEndTime");
-				if (flag)
-				{
-					CheckCanOperation();
-				}
+				CheckCanOperation();
 			}
 		}
 	}
