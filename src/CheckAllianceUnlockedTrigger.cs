@@ -38,8 +38,7 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 			return;
 		}
 		// Both matesTab and alliance must be unlocked, and matesTab is checked first.
-		bool flag = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("matesTab", null);
-		if (!flag)
+		if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("matesTab", null))
 		{
 			return;
 		}

@@ -17,8 +17,7 @@ public class MoveOrderMultigroupStep : NPCGuideStep
 		// ScrollToOrderTrade starts at the same time, and its callback completes the step.
 		DOTween.To(delegate
 		{
-			float posY = tradeNode.list.scrollPane.posY;
-			return posY;
+			return tradeNode.list.scrollPane.posY;
 		}, delegate(float x)
 		{
 			tradeNode.list.scrollPane.SetPosY(x, false);

@@ -49,8 +49,7 @@ public class TouchContinuousCompletionStep : NPCGuideStep
     private void HideGesture()
     {
         // Hide the gesture only while this step is the one guiding.
-        var visible = IsGuidingStep();
-        if (!visible)
+        if (!IsGuidingStep())
         {
             return;
         }

@@ -12,8 +12,7 @@ public class WaitCompleteTradeAnimationStep : NPCGuideStep
 		base.StepPrepare();
 		// Waits only when ExtraData sets triggerByCompleteTrade. A missing key counts as false and
 		// skips the step.
-		bool flag = DictionaryConvert.boolValue<string, object>(base.GuideConfig.ExtraData, "triggerByCompleteTrade", false);
-		if (!flag)
+		if (!DictionaryConvert.boolValue<string, object>(base.GuideConfig.ExtraData, "triggerByCompleteTrade", false))
 		{
 			base.StepComplete();
 		}
