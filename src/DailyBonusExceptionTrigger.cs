@@ -46,7 +46,7 @@ public class DailyBonusExceptionTrigger:GuideTrigger
             return;
         }
         // The prerequisite guide id is fixed in code rather than read from Trigger.GuideId.
-        if(!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(28))
+        if(!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(GuideId.DailyRewardsUnlock))
         {
             return;
         }
