@@ -6,21 +6,21 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 	{
 		// Three notifications lead to the same check. Each one must be removed in
 		// ClearNotification with the same key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
 	}
 
-	private void OnHideEvent(GameLib.NotificationCenter.NotificationMessage msg)
+	private void TabChangeEvent(GameLib.NotificationCenter.NotificationMessage msg)
 	{
 		CheckCanOperation();
 	}
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, OnHideEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
 	}
 
 	protected override void CheckTrigger()

@@ -19,11 +19,11 @@ public class CheckGuideMultigroupOrderTrigger:GuideTrigger
     /// </summary>
     public CheckGuideMultigroupOrderTrigger()
     {
-        NotificationCenter.Default.Register("PopupWindowOnHideNotification", CheckGuideMultigroupOrderTriggerKey, OnShowEvent);
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckGuideMultigroupOrderTriggerKey, OnShowEvent);
+        NotificationCenter.Default.Register("PopupWindowOnHideNotification", CheckGuideMultigroupOrderTriggerKey, PopupHideOrUnlockEvent);
+        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckGuideMultigroupOrderTriggerKey, PopupHideOrUnlockEvent);
     }
 
-    private void OnShowEvent(NotificationMessage msg)
+    private void PopupHideOrUnlockEvent(NotificationMessage msg)
     {
         CheckCanOperation();
     }
@@ -34,8 +34,8 @@ public class CheckGuideMultigroupOrderTrigger:GuideTrigger
     /// </summary>
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", CheckGuideMultigroupOrderTriggerKey, OnShowEvent);
-        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckGuideMultigroupOrderTriggerKey, OnShowEvent);
+        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", CheckGuideMultigroupOrderTriggerKey, PopupHideOrUnlockEvent);
+        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckGuideMultigroupOrderTriggerKey, PopupHideOrUnlockEvent);
     }
 
     /**

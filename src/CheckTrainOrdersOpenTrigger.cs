@@ -41,10 +41,10 @@ public class CheckTrainOrdersOpenTrigger:GuideTrigger
         // Reset first so that a missing or different top window leaves the trigger off.
         this.Triggered = false;
 
-        // This is an as cast, so no open popup, or a window of another type, leaves rewardWindow
+        // This is an as cast, so no open popup, or a window of another type, leaves trainOrdersWindow
         // null and the check ends.
-        TrainOrdersWindow rewardWindow = SingletonData<PopupManager>.Instance.GetTopWindow() as TrainOrdersWindow;
-        if (ObjectConvert.isNull(rewardWindow))
+        TrainOrdersWindow trainOrdersWindow = SingletonData<PopupManager>.Instance.GetTopWindow() as TrainOrdersWindow;
+        if (ObjectConvert.isNull(trainOrdersWindow))
         {
             return;
         }

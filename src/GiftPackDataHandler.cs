@@ -592,12 +592,12 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
             }
             else
             {
-                List<GiftPackData> hirePackList = GetShowPeriodicPack(type);
-                if(ObjectConvert.isNull(hirePackList))
+                List<GiftPackData> periodicPackList = GetShowPeriodicPack(type);
+                if(ObjectConvert.isNull(periodicPackList))
                 {
                     return false;
                 }
-                hasUnlocked = hirePackList.Count > 0;
+                hasUnlocked = periodicPackList.Count > 0;
             }
         }
 

@@ -158,12 +158,12 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
         // still exist.
         foreach (var pair in _configRoot.Config)
         {
-            OrderData OrderData = new OrderData();
-            _oreTradeDatas.Add(pair.Key, OrderData);
-            OrderData.ReloadData(new Dictionary<string, object> {
+            OrderData orderData = new OrderData();
+            _oreTradeDatas.Add(pair.Key, orderData);
+            orderData.ReloadData(new Dictionary<string, object> {
                 {"id", pair.Key},
             });
-            OrderData.ReloadUnlockData();
+            orderData.ReloadUnlockData();
         }
 
         Dictionary<string, object> mainData = _userData.dictValueForKey<string, object>("main", null);
@@ -310,19 +310,19 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
 
     public override void SetCacheData(System.Object userData)
     {
-        Dictionary<string, object> _data = userData.toDictionary();
-        if (_data.isEmpty()) return;
+        Dictionary<string, object> newData = userData.toDictionary();
+        if (newData.isEmpty()) return;
 
         // The first payload becomes the whole user data; later payloads are deltas merged per
         // order.
         if (_userData.isEmpty())
         {
-            _userData = _data;
+            _userData = newData;
             this.OnLoadUserData();
         }
         else
         {
-            Dictionary<string, object> orders = _data.dictValueForKey<string, object>("main", null);
+            Dictionary<string, object> orders = newData.dictValueForKey<string, object>("main", null);
             Dictionary<string, object> storages = _userData.dictValueForKey<string, object>("main", null);
             if (storages == null)
             {
@@ -347,7 +347,7 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
                     NotificationCenter.Default.Post(OrderNotification.SingleDataReload, null, data);
                 }
             }
-            _rewardBoxData.ReloadData(_data.dictValueForKey<string, object>("rewardBox", null));
+            _rewardBoxData.ReloadData(newData.dictValueForKey<string, object>("rewardBox", null));
             // Keeps the stored reward box in step with the reloaded one before saving.
             _userData["rewardBox"] = _rewardBoxData.Data;
         }

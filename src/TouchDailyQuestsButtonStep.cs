@@ -18,31 +18,31 @@ public class TouchDailyQuestsButtonStep : NPCGuideStep {
             if (this._isDestroyed) {
                 return;
             }
-            QuestsBtn dailyRewardBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
+            QuestsBtn dailyQuestsBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
             // A missing button ends the step, which also hides the background shown above.
-            if (dailyRewardBtn == null) {
+            if (dailyQuestsBtn == null) {
                 this.StepEnd();
                 return;
             }
-            this.SetGestures(dailyRewardBtn.guideTouch, dailyRewardBtn.guideTouch);
-            Common.ChangeGraphicsLayer(dailyRewardBtn.displayObject, "21");
+            this.SetGestures(dailyQuestsBtn.guideTouch, dailyQuestsBtn.guideTouch);
+            Common.ChangeGraphicsLayer(dailyQuestsBtn.displayObject, "21");
         });
     }
 
     public override void StepEnd() {
         // Each exit looks the button up again by key, since it may no longer exist.
-        QuestsBtn dailyRewardBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
-        if (dailyRewardBtn != null) {
-            Common.ChangeGraphicsLayer(dailyRewardBtn.displayObject, FairyGUI.NGraphics.sortingLayer);
+        QuestsBtn dailyQuestsBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
+        if (dailyQuestsBtn != null) {
+            Common.ChangeGraphicsLayer(dailyQuestsBtn.displayObject, FairyGUI.NGraphics.sortingLayer);
         }
         GlobalController.Instance.GuideLayer.background.visible = false;
         base.StepEnd();
     }
 
     public override void StepComplete() {
-        QuestsBtn dailyRewardBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
-        if (dailyRewardBtn != null) {
-            Common.ChangeGraphicsLayer(dailyRewardBtn.displayObject, FairyGUI.NGraphics.sortingLayer);
+        QuestsBtn dailyQuestsBtn = EducationNode.educationNode.entryComboxBox.entryListNode.getBtn("dailyQuestsEntry") as QuestsBtn;
+        if (dailyQuestsBtn != null) {
+            Common.ChangeGraphicsLayer(dailyQuestsBtn.displayObject, FairyGUI.NGraphics.sortingLayer);
         }
         GlobalController.Instance.GuideLayer.background.visible = false;
         base.StepComplete();
