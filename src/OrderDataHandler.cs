@@ -186,8 +186,7 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
     public bool hadRewardBoxData()
     {
         // Checks the raw user data, not _rewardBoxData, which always exists after config load.
-        Dictionary<string, object> _dataInfo = _userData.dictValueForKey<string, object>("rewardBox", null);
-        return _dataInfo != null;
+        return _userData.dictValueForKey<string, object>("rewardBox", null) != null;
     }
     public OrderConfig GetCacheConfig(int oreId)
     {
