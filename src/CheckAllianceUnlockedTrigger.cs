@@ -6,21 +6,21 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 	{
 		// Three notifications lead to the same check. Each one must be removed in
 		// ClearNotification with the same key.
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.Register("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
 	}
 
-	private void OnHideEvent(GameLib.NotificationCenter.NotificationMessage msg)
+	private void TabChangeEvent(GameLib.NotificationCenter.NotificationMessage msg)
 	{
 		CheckCanOperation();
 	}
 
 	protected override void ClearNotification()
 	{
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
-		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", "CheckAllianceUnlockedTrigger", new GameLib.NotificationCenter.NotificationDelegate(OnHideEvent));
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
+		GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification", CheckAllianceUnlockedTriggerKey, TabChangeEvent);
 	}
 
 	protected override void CheckTrigger()
@@ -38,8 +38,7 @@ public class CheckAllianceUnlockedTrigger : GuideTrigger
 			return;
 		}
 		// Both matesTab and alliance must be unlocked, and matesTab is checked first.
-		bool flag = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("matesTab", null);
-		if (!flag)
+		if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("matesTab", null))
 		{
 			return;
 		}
