@@ -18,7 +18,7 @@ public class NTPManger {
 	/// Epoch shifted by the same 8 hours; ZeroTimeStamp measures from here to cancel the shift
 	/// added in ServerNowTime.
 	/// </summary>
-	public static DateTime ServerDateTime = UnixDateTime.AddSeconds (28800);
+	public static DateTime ServerDateTime = UnixDateTime.AddSeconds (ServerTimeOffset);
 
 	double _networkOffset;
 	double _serverTime;
@@ -54,7 +54,7 @@ public class NTPManger {
 
 	public DateTime ServerNowTime {
 		get{
-			var serverNowTime = DateTime.UtcNow.AddSeconds(_networkOffset + 28800);
+			var serverNowTime = DateTime.UtcNow.AddSeconds(_networkOffset + ServerTimeOffset);
 			return serverNowTime;
 		}
 	}
