@@ -47,15 +47,13 @@ public class NTPManger {
 
 	public DateTime NowTime {
 		get{
-			DateTime now = DateTime.UtcNow.AddSeconds(_networkOffset);
-			return now;
+			return DateTime.UtcNow.AddSeconds(_networkOffset);
 		}
 	}
 
 	public DateTime ServerNowTime {
 		get{
-			var serverNowTime = DateTime.UtcNow.AddSeconds(_networkOffset + ServerTimeOffset);
-			return serverNowTime;
+			return DateTime.UtcNow.AddSeconds(_networkOffset + ServerTimeOffset);
 		}
 	}
 
@@ -69,12 +67,9 @@ public class NTPManger {
 
 	public int time {
 		get {
-			_time = (int)millisecondTime;
-			return _time;
+			return (int)millisecondTime;
 		}
 	}
-
-	int _time ;
 
 	public double millisecondTime {
 		get {
@@ -160,9 +155,7 @@ public class NTPManger {
 
 	string GetOpenDeviceTime()
 	{
-		string timeString="0";
-		timeString = "0";
-		return timeString;
+		return "0";
 	}
 		
 

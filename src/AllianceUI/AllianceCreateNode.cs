@@ -96,11 +96,9 @@ namespace AllianceUI
 
 				// In setting mode the name goes to the read-only nameLabel; nameInputLabel is left
 				// as it is.
-				FairyGUI.GTextField field1 = this.nameLabel;
-				field1.text = allianceData.Name;
+				this.nameLabel.text = allianceData.Name;
 
-				FairyGUI.GTextInput input = desInputLabel;
-				input.text = allianceData.Desc;
+				desInputLabel.text = allianceData.Desc;
 
 				level = allianceData.MinLevel;
 				trophiesNode.setDesType (allianceData.TotalContribution.toString ());

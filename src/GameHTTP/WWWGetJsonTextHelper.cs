@@ -19,8 +19,7 @@ public class WWWGetJsonTextHelper
     private static WWWGetJsonTextBehaviour GetOrCreateItem()
     {
         GameObject gameObject = GlobalController.Instance.gameObject;
-        WWWGetJsonTextBehaviour result = gameObject.AddComponent<WWWGetJsonTextBehaviour>();
-        return result;
+        return gameObject.AddComponent<WWWGetJsonTextBehaviour>();
     }
 }
 

@@ -19,8 +19,7 @@ public class WWWLoadTextureHelper
     private static WWWLoadTextureBehaviour GetOrCreateItem()
     {
         GameObject gameObject = GlobalController.Instance.gameObject;
-        WWWLoadTextureBehaviour result = gameObject.AddComponent<WWWLoadTextureBehaviour>();
-        return result;
+        return gameObject.AddComponent<WWWLoadTextureBehaviour>();
     }
 }
 

@@ -14,8 +14,7 @@ namespace GameHTTP
 		public static WebSocketRequest CreateRequest(string module, string action, OnResponse callback)
 		{
 			// Requests are not pooled: every call builds a new instance.
-			WebSocketRequest response = new WebSocketRequest (module, action, callback);
-			return response;
+			return new WebSocketRequest (module, action, callback);
 		}
 
 		public static void Clear()
