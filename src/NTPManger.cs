@@ -67,11 +67,11 @@ public class NTPManger {
 
 	public int time {
 		get {
-			return (int)millisecondTime;
+			return (int)preciseTime;
 		}
 	}
 
-	public double millisecondTime {
+	public double preciseTime {
 		get {
 			return Common.DateTimeToGreenwichTimestampToDouble(NowTime, UnixDateTime);
 		}

@@ -65,13 +65,13 @@ namespace GameHTTP
 
 			// The payload arrives as a JSON string under "message"; null or empty sets
 			// MESSAGE_DECODE_FAIL and base.Init is not called.
-			string __message = _message.stringValue ("message");
-			if (String.IsNullOrEmpty (__message)) {
+			string payloadText = _message.stringValue ("message");
+			if (String.IsNullOrEmpty (payloadText)) {
 				_errorCode = ServerErrorCode.MESSAGE_DECODE_FAIL;
 				_errorMsg = "Message decode failed";
 			} else {
-				var ___message = JsonParse.DeserializeObject<Dictionary<string,object>> (__message);
-				base.Init (___message);
+				var payload = JsonParse.DeserializeObject<Dictionary<string,object>> (payloadText);
+				base.Init (payload);
 			}
 		}
 

@@ -659,10 +659,10 @@ namespace LoadingUI
                 return;
             }
 
-            bool newVersionCode = Common.compareAppVersionMore(oldVersionCode, DeleteVersionCode);
+            bool isNewerVersion = Common.compareAppVersionMore(oldVersionCode, DeleteVersionCode);
             bool isTheSameVersion = oldVersionCode.Equals(DeleteVersionCode);
 
-			if (newVersionCode || isTheSameVersion)
+			if (isNewerVersion || isTheSameVersion)
 			{
 				ConfigHandler<ModuleManager>.Instance.DropDB();
 			}
