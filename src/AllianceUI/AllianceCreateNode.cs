@@ -185,7 +185,7 @@ namespace AllianceUI
                     // createBtnEvent is passed as the alert's OK event, so accepting it runs the
                     // whole creation again, validation included.
                     PopupManager.ProcessErrorCodeForLackCount(code,
-                        _dollarCount, new CommonUI.AlertWindowOkEvent(createBtnEvent));
+                        _dollarCount, createBtnEvent);
                 }
                 else
                 {
