@@ -18,7 +18,7 @@ public class NTPManger {
 	/// Epoch shifted by the same 8 hours; ZeroTimeStamp measures from here to cancel the shift
 	/// added in ServerNowTime.
 	/// </summary>
-	public static DateTime ServerDateTime = UnixDateTime.AddSeconds (28800);
+	public static DateTime ServerDateTime = UnixDateTime.AddSeconds (ServerTimeOffset);
 
 	double _networkOffset;
 	double _serverTime;
@@ -47,15 +47,13 @@ public class NTPManger {
 
 	public DateTime NowTime {
 		get{
-			DateTime now = DateTime.UtcNow.AddSeconds(_networkOffset);
-			return now;
+			return DateTime.UtcNow.AddSeconds(_networkOffset);
 		}
 	}
 
 	public DateTime ServerNowTime {
 		get{
-			var serverNowTime = DateTime.UtcNow.AddSeconds(_networkOffset + 28800);
-			return serverNowTime;
+			return DateTime.UtcNow.AddSeconds(_networkOffset + ServerTimeOffset);
 		}
 	}
 
@@ -69,14 +67,11 @@ public class NTPManger {
 
 	public int time {
 		get {
-			_time = (int)millisecondTime;
-			return _time;
+			return (int)preciseTime;
 		}
 	}
 
-	int _time ;
-
-	public double millisecondTime {
+	public double preciseTime {
 		get {
 			return Common.DateTimeToGreenwichTimestampToDouble(NowTime, UnixDateTime);
 		}
@@ -160,9 +155,7 @@ public class NTPManger {
 
 	string GetOpenDeviceTime()
 	{
-		string timeString="0";
-		timeString = "0";
-		return timeString;
+		return "0";
 	}
 		
 
