@@ -13,8 +13,7 @@ public class TouchMantoUpgradeCowboyStep : NPCDialogueStep {
         // Picks the first foreman, in getInMantoForemansSort order, that has a non-null upgrade
         // food dictionary.
         foreach (ForemanData data in foremanList) {
-            Dictionary<string, int> eatFoodDict = DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(data.Id);
-            if (eatFoodDict != null) {
+            if (DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(data.Id) != null) {
                 foremanData = data;
                 break;
             }
