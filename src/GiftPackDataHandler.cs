@@ -703,12 +703,7 @@ sealed class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
             return;
         }
         Dictionary<string, object> serverDatas = DictionaryConvert.dictionaryValue<string, object>(datas, "main");
-        Dictionary<string, object> tmpUserData = DictionaryConvert.dictionaryValue<string, object>(_userData, "main");
-        if (tmpUserData == null)
-        {
-            tmpUserData = new Dictionary<string, object>();
-            _userData["main"] = tmpUserData;
-        }
+        Dictionary<string, object> tmpUserData = GetOrCreateMainData();
         foreach (KeyValuePair<string, object> pair in serverDatas)
         {
             string id = pair.Key;

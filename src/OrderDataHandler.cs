@@ -322,12 +322,7 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
         else
         {
             Dictionary<string, object> orders = newData.dictValueForKey<string, object>("main", null);
-            Dictionary<string, object> storages = _userData.dictValueForKey<string, object>("main", null);
-            if (storages == null)
-            {
-                storages = new Dictionary<string, object>();
-                _userData["main"] = storages;
-            }
+            Dictionary<string, object> storages = GetOrCreateMainData();
             if (!orders.isEmpty())
             {
                 foreach (var pair in orders)

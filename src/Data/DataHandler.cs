@@ -51,16 +51,24 @@ public abstract class DataHandler<T> : ConfigHandler<T> where T : class, new()
 		{
 			return;
 		}
+		GetOrCreateMainData().addEntriesFromDictionary(changed);
+		reload(changed);
+		SaveUserData();
+		NotificationCenter.Default.Post(notification, this, null);
+	}
+
+	/// <summary>
+	/// The table's "main", made empty when the table has none yet.
+	/// </summary>
+	protected Dictionary<string, object> GetOrCreateMainData()
+	{
 		var mainData = _userData.dictionaryValue("main", null);
 		if (mainData == null)
 		{
 			mainData = new Dictionary<string, object>();
 			_userData["main"] = mainData;
 		}
-		mainData.addEntriesFromDictionary(changed);
-		reload(changed);
-		SaveUserData();
-		NotificationCenter.Default.Post(notification, this, null);
+		return mainData;
 	}
 
 	protected void SetUserData(string key, object value, bool save)
